@@ -1,0 +1,24 @@
+using VALNEVIK.Brivodex.UI.Controls.External;
+using VALNEVIK.Brivodex.UI.Framework.Skin;
+
+namespace Brivodex.UI.Component.Skin.Modern.External
+{
+    public class ExtXtraTabControlModern : BaseComponentSkin<ExtXtraTabControl>
+    {
+        public ExtXtraTabControlModern(ISkinManager skinManager)
+            : base(skinManager)
+        {
+        }
+
+        protected override IStyleDescriptor<ExtXtraTabControl> CreateDescriptor()
+        {
+            var descriptor = new StyleDescriptor<ExtXtraTabControl>()
+                .Once(p =>
+                {
+                    // Sets how far the first tab header is offset from the control's edge.
+                    p.HeaderIndent = 12;
+                });
+            return descriptor;
+        }
+    }
+}
