@@ -1,0 +1,40 @@
+namespace Brivodex.Examples
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+
+    /// <summary>
+    /// Runs one example by its command name: mono Brivodex.Examples.exe COMMAND [ARGS].
+    /// </summary>
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            var commands = new Dictionary<string, Func<string[], int>>(StringComparer.OrdinalIgnoreCase)
+            {
+                // part 002 / 004
+
+                // part 005
+
+                // part 006
+
+                // parts 008 / 010 / 012
+
+                // parts 003 / 011
+
+                // part 009
+
+            };
+
+            Func<string[], int> command;
+            if (args.Length == 0 || !commands.TryGetValue(args[0], out command))
+            {
+                Console.Error.WriteLine("usage: Brivodex.Examples.exe COMMAND [ARGS]; commands: " + string.Join(", ", commands.Keys.OrderBy(k => k)));
+                return 2;
+            }
+
+            return command(args.Skip(1).ToArray());
+        }
+    }
+}
