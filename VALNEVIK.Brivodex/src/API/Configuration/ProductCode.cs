@@ -1,0 +1,8 @@
+namespace VALNEVIK.Brivodex.API.Configuration
+{
+    public enum ProductCode
+    {
+        None,
+        Brivodex1
+    }
+}

@@ -1,0 +1,8 @@
+using VALNEVIK.Brivodex.API.Entities;
+
+namespace VALNEVIK.Brivodex.BusinessLayer.Entities
+{
+    public class CompanyPreferences : IIntCompanyPreferences
+    {
+    }
+}

@@ -1,0 +1,13 @@
+namespace VALNEVIK.Brivodex.RF.API.Core.ViewModels
+{
+    /// <summary>
+    /// The parameters for printing one record on a form.
+    /// </summary>
+    public class FormPrintingParams : FormDataParams
+    {
+        public FormPrintingParams(int recordId)
+            : base(recordId)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace VALNEVIK.Brivodex.RF.API.FormTemplates
+{
+    public enum FormCategories
+    {
+        Invoice,
+        Statement,
+        Purchase
+    }
+}

@@ -1,0 +1,9 @@
+namespace VALNEVIK.Brivodex.RF.API.FormTemplates
+{
+    public enum FormSubCategories
+    {
+        Invoice,
+        PurchaseOrder,
+        CustomerStatement
+    }
+}

@@ -1,0 +1,9 @@
+namespace VALNEVIK.Brivodex.RF.API.FormTemplates
+{
+    /// <summary>
+    /// A company's layout of a form template.
+    /// </summary>
+    public interface ICustomForm
+    {
+    }
+}
