@@ -20,6 +20,14 @@ namespace Brivodex.Examples
                 // part 006
 
                 // parts 008 / 010 / 012
+                { "business-details", Part008.BusinessDetailsExample.Run },
+                { "amounts-to-words", Part010.ResourcesExamples.AmountsToWords },
+                { "lexicon", Part010.ResourcesExamples.Lexicon },
+                { "enum-text", Part010.ResourcesExamples.EnumText },
+                { "rf-text", Part010.ResourcesExamples.RFText },
+                { "hover-help", Part010.ResourcesExamples.HoverHelp },
+                { "image", Part010.ResourcesExamples.Image },
+                { "forms-data", Part012.FormsDataExample.Run },
 
                 // parts 003 / 011
 

@@ -1,0 +1,61 @@
+namespace Brivodex.Examples.Part012
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using VALNEVIK.Brivodex.API.Configuration;
+    using VALNEVIK.Brivodex.API.Entities;
+    using VALNEVIK.Brivodex.BusinessLayer.Entities;
+    using VALNEVIK.Brivodex.BusinessLayer.Framework.Core;
+    using VALNEVIK.Brivodex.Forms.DataFactory;
+    using VALNEVIK.Brivodex.RF.API.Core.ViewModels;
+    using VALNEVIK.Brivodex.RF.API.FormTemplates;
+    using VALNEVIK.Brivodex.RF.Forms.Forms;
+    using VALNEVIK.Brivodex.RF.Resources.Utilities;
+
+    /// <summary>
+    /// forms-data CATEGORY SUBCATEGORY RECORDID... : opens a company file and gathers a form's data the way the
+    /// XAML forms engine (part 003) does: category folders to a template, then data, layout and a view model per record.
+    /// </summary>
+    public static class FormsDataExample
+    {
+        public static int Run(string[] args)
+        {
+            var application = new Application(typeof(CompanyFile).Assembly);
+            var companyFile = new CompanyFile(application, new ProductProfile(ProductCode.Brivodex1, ComplianceRegion.Australia));
+            companyFile.SaveRecord<ICompany>(1, new Company { Name = "Example Company" });
+            companyFile.SaveRecord<ICompanySettings>(1, new CompanySettings());
+            companyFile.SaveRecord<ICompanyPreferences>(1, new CompanyPreferences());
+
+            FormTemplateInfo info = FormTypesUtil.GetFormTemplateInfos(i => i.FormCategoryDirectoryName == args[0] && i.FormSubCategoryDirectoryName == args[1]).FirstOrDefault();
+            if (info == null)
+            {
+                Console.Error.WriteLine("no form category " + args[0] + "/" + args[1]);
+                return 1;
+            }
+
+            var context = new CompanyDataContext(companyFile);
+            Console.WriteLine("company: " + ((Company)context.CompanyInfo).Name + ", settings: " + context.CompanySettings.GetType().Name + ", preferences: " + context.CompanyPreferences.GetType().Name);
+
+            IFormDataModelFactoryHelper helper = new FormDataModelFactoryHelper(companyFile);
+            Console.WriteLine("product profile: " + RFResourcesProductInfo.Current.ProductCode + " " + RFResourcesProductInfo.Current.ComplianceRegion);
+            List<FormTemplateDefinition> definitions = helper.GetFormTemplateDefinitions(info.Category, info.SubCategory).ToList();
+            Console.WriteLine("templates for " + info.Category + "/" + info.SubCategory + ": " + string.Join(", ", definitions.Select(d => d.FormTemplateName + " (" + d.TemplateType + ")")));
+
+            FormTemplateDefinition definition = definitions.First();
+            IEnumerable<FormPrintingParams> printingParams = args.Skip(2).Select(id => new FormPrintingParams(int.Parse(id))).ToList();
+            IDictionary<FormDataParams, object> formData = helper.GetFormData(definition, printingParams);
+            ICustomForm customForm = helper.GetCustomForm(definition);
+            Console.WriteLine("layout: " + ((CustomForm)customForm).FormDefinition.FormTemplateName);
+            foreach (KeyValuePair<FormDataParams, object> formModel in formData)
+            {
+                using (var viewModel = (FormWorkspaceViewModel)helper.GetFormWorkspaceViewModel(definition, customForm, formModel))
+                {
+                    var model = (FormDataModel)viewModel.FormModel;
+                    Console.WriteLine("record " + viewModel.FormParams.RecordId + ": " + viewModel.FormDefinition.FormTemplateName + " for " + ((Company)model.Company).Name);
+                }
+            }
+            return 0;
+        }
+    }
+}

@@ -1,0 +1,38 @@
+namespace Brivodex.Tests.Part010
+{
+    using System;
+    using System.Linq;
+    using System.Reflection;
+    using VALNEVIK.Brivodex.API.Configuration;
+    using VALNEVIK.Brivodex.RF.Resources.Utilities;
+    using Xunit;
+
+    [Collection("RFResourcesProductInfo")]
+    public class RFLocalisationUtilTests
+    {
+        [Theory]
+        [InlineData(ComplianceRegion.NewZealand, "Report_ProfitNLoss_Statement_Title", "Profit N Loss Statement Title")]
+        [InlineData(ComplianceRegion.Australia, "Report_ProfitNLoss_Statement_Title", null)]
+        [InlineData(ComplianceRegion.Australia, "Report_Payroll_Pay_Frequency_TwiceMonthly", "Payroll Pay Frequency Twice Monthly")]
+        [InlineData(ComplianceRegion.NewZealand, "Account_Balance", "Account Balance")]
+        [InlineData(ComplianceRegion.Wide, "Account_Balance", "")]
+        public void GetRFLocalisedTextReadsTheRegionsStringsThenTheNeutralOnes(ComplianceRegion region, string key, string expected)
+        {
+            RFResourcesProductInfo.Current = new ProductProfile(ProductCode.Brivodex1, region);
+            Assert.Equal(expected, RFLocalisationUtil.GetRFLocalisedText(key));
+        }
+
+        [Theory]
+        [InlineData("VALNEVIK.Brivodex.RF.Resources.Languages.RFStrings")]
+        [InlineData("VALNEVIK.Brivodex.RF.Resources.Languages.AU.RFStrings")]
+        [InlineData("VALNEVIK.Brivodex.RF.Resources.Languages.NZ.RFStrings")]
+        public void EveryRFStringsPropertyHasItsResource(string className)
+        {
+            Type strings = typeof(RFLocalisationUtil).Assembly.GetType(className);
+            var missing = strings.GetProperties(BindingFlags.Public | BindingFlags.Static)
+                .Where(p => p.PropertyType == typeof(string) && string.IsNullOrEmpty((string)p.GetValue(null)))
+                .Select(p => p.Name);
+            Assert.Empty(missing);
+        }
+    }
+}
