@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlServerCe;
+using System.Text.RegularExpressions;
 
 namespace Brivodex.SqlServer.Compact
 {
@@ -75,9 +76,8 @@ namespace Brivodex.SqlServer.Compact
                 sqlScript = InsertParameters(sqlScript);
             }
 
-            // Splitting is case-sensitive and plain text, so GO inside an identifier or string
-            // literal also splits the script.
-            foreach (var query in sqlScript.Split(new[] {"GO"}, StringSplitOptions.RemoveEmptyEntries))
+            // Batches are separated by lines holding only GO.
+            foreach (var query in Regex.Split(sqlScript, @"^\s*GO\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase))
             {
                 // This removes the literal backslash-r-backslash-n text, not real line breaks;
                 // Trim handles actual whitespace.

@@ -20,9 +20,7 @@ namespace Brivodex.SqlServer.Compact
         public static bool IsUpgradeRequired(string filePath)
         {
             var fileVersion = DetermineVersion(filePath);
-            // Unknown sorts below SQLCE35, so any open failure also counts as needing an upgrade
-            // here.
-            return fileVersion < SQLCEVersion.SQLCE40;
+            return fileVersion == SQLCEVersion.SQLCE35;
         }
 
         private static void Upgrade(string connectionString)
@@ -72,9 +70,6 @@ namespace Brivodex.SqlServer.Compact
             return $@"Data Source=""{filePath}"";max database size=4091;enlist = true";
         }
 
-        /// <summary>
-        /// Member order matters: IsUpgradeRequired compares these values with less-than.
-        /// </summary>
         private enum SQLCEVersion
         {
             Unknown,

@@ -14,8 +14,7 @@ namespace AR.Common.Database
     public class SqlExpressLocalDbFileWrapper : IDbFileWrapper
     {
         /// <summary>
-        /// This is only set by the single-argument constructor. With the two-argument constructor
-        /// it stays null, so the instance methods that read it get a null path.
+        /// The path to the Sql Express data file.
         /// </summary>
         private readonly string _filePath;
 
@@ -33,11 +32,6 @@ namespace AR.Common.Database
         /// The local db Server name.
         /// </summary>
         public const string Server = @"(LocalDb)\MSSQLLocalDB";
-        /// <summary>
-        /// This field is never assigned in the code shown, so SetProductVersionAndFeatureSetMask
-        /// depends on it being set before the call.
-        /// </summary>
-        private SqlConnection databaseConnection;
 
         /// <summary>
         /// The file dialog filter for Sql Express data files only.
@@ -97,8 +91,8 @@ namespace AR.Common.Database
         /// <param name="filePath">File path.</param>
         public SqlExpressLocalDbFileWrapper(string connectionString, string filePath)
         {
-            // The filePath argument is ignored, so _filePath stays null here.
             this.ConnectionString = connectionString ?? throw new ArgumentNullException(nameof(connectionString));
+            this._filePath = filePath;
         }
 
         /// <summary>
@@ -170,8 +164,7 @@ namespace AR.Common.Database
         /// <returns>A <see cref="SqlConnection" /> object with the specified connection string for sql express.</returns>
         public static DbConnection GetDbConnection(string filePath, bool isReadOnly = false)
         {
-            // isReadOnly is ignored, so this always returns a read-write connection.
-            return new SqlConnection(GetConnectionString(filePath));
+            return new SqlConnection(isReadOnly ? GetReadOnlyConnectionString(filePath) : GetConnectionString(filePath));
         }
 
         /// <summary>
@@ -215,7 +208,7 @@ namespace AR.Common.Database
             var companyName = Path.GetFileNameWithoutExtension(filePath);
             // Unlike the read-write string, this one leaves pooling on. The format call has no
             // placeholders, so the concatenated values are not reformatted.
-            return string.Format(CultureInfo.InvariantCulture, @"Server=(LocalDb)\MSSQLLocalDB;Integrated Security=true;Initial Catalog=" + companyName + ";AttachDbFileName=\"" + filePath + "\";MultipleActiveResultSets=True;mode = Read Only", Array.Empty<object>());
+            return string.Format(CultureInfo.InvariantCulture, @"Server=(LocalDb)\MSSQLLocalDB;Integrated Security=true;Initial Catalog=" + companyName + ";AttachDbFileName=\"" + filePath + "\";MultipleActiveResultSets=True;ApplicationIntent=ReadOnly", Array.Empty<object>());
         }
 
         /// <summary>
@@ -296,7 +289,7 @@ namespace AR.Common.Database
         /// <param name="featureSetMask">The feature set mask.</param>
         public void SetProductVersionAndFeatureSetMask(Version productVersion, int featureSetMask)
         {
-            using (SqlConnection dbConnection = this.databaseConnection)
+            using (SqlConnection dbConnection = (SqlConnection)this.GetDbConnection())
             {
                 dbConnection.Open();
                 using (SqlCommand command = dbConnection.CreateCommand())

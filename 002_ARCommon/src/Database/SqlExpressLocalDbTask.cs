@@ -5,6 +5,7 @@ namespace AR.Common.Database
     using System.Data;
     using System.Data.SqlClient;
     using System.Globalization;
+    using System.Text.RegularExpressions;
 
     /// <summary>
     /// This class executes sql query.
@@ -139,13 +140,12 @@ namespace AR.Common.Database
             if (this.Parameters != null)
             {
                 // Placeholders are replaced before splitting on GO, so the values should not
-                // contain "GO".
+                // contain a GO line.
                 sqlScript = this.InsertParameters(sqlScript);
             }
 
-            // The split matches "GO" anywhere, case-sensitively, including inside words such as
-            // "GOTO" or "CATEGORY". It is not limited to batch-separator lines.
-            string[] sqlCommands = sqlScript.Split(new string[] { "GO" }, StringSplitOptions.RemoveEmptyEntries);
+            // Batches are separated by lines holding only GO.
+            string[] sqlCommands = Regex.Split(sqlScript, @"^\s*GO\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase);
             foreach (string commnad in sqlCommands)
             {
                 // This removes the literal characters backslash-r-backslash-n, not real line
