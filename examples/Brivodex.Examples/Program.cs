@@ -14,6 +14,17 @@ namespace Brivodex.Examples
             var commands = new Dictionary<string, Func<string[], int>>(StringComparer.OrdinalIgnoreCase)
             {
                 // part 002 / 004
+                { "companyfile-wrapper", Part002.CompanyFileExamples.Wrapper },
+                { "companyfile-create", Part002.CompanyFileExamples.Create },
+                { "companyfile-task", Part002.CompanyFileExamples.Task },
+                { "companyfile-insert", Part002.CompanyFileExamples.Insert },
+                { "companyfile-ef", Part002.CompanyFileExamples.EntityFramework },
+                { "companyfile-upgrade", Part002.CompanyFileExamples.Upgrade },
+                { "localdb", Part002.CompanyFileExamples.LocalDb },
+                { "app-folders", Part002.CommonExamples.Folders },
+                { "cloud-config", Part002.CommonExamples.CloudConfig },
+                { "dates", Part002.CommonExamples.Dates },
+                { "wcf-headers", Part002.CommonExamples.WcfHeaders },
 
                 // part 005
 

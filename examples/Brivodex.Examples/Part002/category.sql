@@ -1,0 +1,3 @@
+-- Adds a category named by the $(CategoryName) parameter.
+INSERT INTO [Category] ([Name]) VALUES (N'$(CategoryName)')
+GO
