@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Builds every project of Brivodex.sln and runs every test under Mono, on a clean checkout.
-# Installs what is missing first: mono-complete, xvfb and xauth from Debian.
+# Installs what is missing first: mono-complete, xvfb, xauth and libsqlite3-0 (SQL Server Compact stand-in) from Debian.
 set -euo pipefail
 cd "$(dirname "$0")"
 
@@ -8,6 +8,7 @@ need=()
 command -v mono >/dev/null || need+=(mono-complete)
 command -v xvfb-run >/dev/null || need+=(xvfb)
 command -v xauth >/dev/null || need+=(xauth)
+/sbin/ldconfig -p | grep -q 'libsqlite3\.so\.0' || need+=(libsqlite3-0)
 if [ ${#need[@]} -gt 0 ]; then
     sudo=""
     [ "$(id -u)" = 0 ] || sudo=sudo
