@@ -52,7 +52,7 @@ namespace Brivodex.Tests.Part002
         {
             var wrapper = _files.CreateCompanyFile();
             wrapper.CreateDatabase();
-            Assert.Equal(0L, Scalar(wrapper.GetDbConnection(), "SELECT COUNT(*) FROM sqlite_master"));
+            Assert.Throws<SqlCeException>(() => Scalar(wrapper.GetDbConnection(), "SELECT COUNT(*) FROM [DbVersionInfo]"));
         }
 
         [Fact]
