@@ -110,7 +110,7 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Shared
             return rules?.Where(r => r != null).Select(ToWire).ToArray();
         }
 
-        public static IEnumerable<IBusinessRuleDescriptor> FromWire(IEnumerable<IBusinessRuleDescriptor> rules)
+        public static IEnumerable<IBusinessRuleDescriptor> FromWire(this IEnumerable<IBusinessRuleDescriptor> rules)
         {
             return rules?.Where(r => r != null).Select(FromWire).ToArray();
         }

@@ -78,7 +78,7 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Shared
         }
 
         public static IEnumerable<IValidationResult> ApplyWire(
-            IEnumerable<IValidationResult> wireResults,
+            this IEnumerable<IValidationResult> wireResults,
             object businessObject)
         {
             return ApplyWire(wireResults, businessObject, null);
@@ -113,7 +113,7 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Shared
         }
 
         public static IEnumerable<IValidationResult> ApplyWire(
-            IEnumerable<IValidationResult> wireResults,
+            this IEnumerable<IValidationResult> wireResults,
             object businessObject,
             IEnumerable<string> propertyNames)
         {

@@ -46,7 +46,7 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.EntitlementPa
 
         public IEnumerable<IValidationResult> Validate(object entity)
         {
-            return Validate(entity, null);
+            return Validate(entity, (IEnumerable<string>)null);
         }
 
         /// <summary>

@@ -140,16 +140,16 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.PayRun
             return local;
         }
 
-        private static IPayRun ToWirePayRun(IPayRun payRun)
+        private static API.DTO.IPayRun ToWirePayRun(API.DTO.IPayRun payRun)
         {
             if (payRun == null) { return null; }
-            return TypedWirePropertyCopier.CreateWire<IPayRun>(payRun, (System.Collections.Generic.ISet<string>)LeafExcluded);
+            return TypedWirePropertyCopier.CreateWire<API.DTO.IPayRun>(payRun, (System.Collections.Generic.ISet<string>)LeafExcluded);
         }
 
-        private static IPayRun FromWirePayRun(IPayRun payRun)
+        private static API.DTO.IPayRun FromWirePayRun(API.DTO.IPayRun payRun)
         {
             if (payRun == null) { return null; }
-            return TypedWirePropertyCopier.CreateLocal<IPayRun>(payRun, LeafExcluded);
+            return TypedWirePropertyCopier.CreateLocal<API.DTO.IPayRun>(payRun, LeafExcluded);
         }
 
         /// <summary>

@@ -6,6 +6,7 @@ using VALNEVIK.Brivodex.API.Services.Core;
 using VALNEVIK.Brivodex.ApplicationServices.Container.API;
 using VALNEVIK.Brivodex.ServiceModel.Proxy;
 using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.PrintSuperannuationChoice.Adapter;
+using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Shared;
 using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Shared.Adapters;
 using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Contract.Payroll.PrintSuperannuationChoice;
 using VALNEVIK.Brivodex.Utilities.Context;

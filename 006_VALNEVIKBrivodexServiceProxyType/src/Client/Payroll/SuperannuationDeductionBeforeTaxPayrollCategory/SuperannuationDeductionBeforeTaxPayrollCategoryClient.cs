@@ -55,7 +55,7 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.Superannuatio
         }
         public IEnumerable<IValidationResult> Validate(ISuperannuationDeductionBeforeTaxPayrollCategory item)
         {
-            return Validate(item, null);
+            return Validate(item, (IEnumerable<string>)null);
         }
         /// <summary>
         /// The single name is passed through as given, including null, and results are mapped

@@ -15,7 +15,7 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Shared.Adapters
         /// arguments are required.
         /// </summary>
         public static CompositeObjectBase<TContainer> ApplyEnvelope<TContainer>(
-            CompositeEnvelopeDtoBase<TContainer> wire,
+            this CompositeEnvelopeDtoBase<TContainer> wire,
             TContainer objectContainer)
             where TContainer : class, IObjectContainer
         {

@@ -38,7 +38,7 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Shared.Adapters
         /// A null sequence yields an empty array, and null entries are dropped, so the result may
         /// be shorter than the input.
         /// </summary>
-        public static IObjectSetVersion[] ToWire(System.Collections.Generic.IEnumerable<IObjectSetVersion> sources)
+        public static IObjectSetVersion[] ToWire(this System.Collections.Generic.IEnumerable<IObjectSetVersion> sources)
         {
             if (sources == null)
             {

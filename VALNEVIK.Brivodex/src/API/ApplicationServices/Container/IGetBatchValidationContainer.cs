@@ -1,0 +1,6 @@
+namespace VALNEVIK.Brivodex.API.ApplicationServices.Container
+{
+    public interface IGetBatchValidationContainer
+    {
+    }
+}

@@ -1,0 +1,20 @@
+using System.Runtime.Serialization;
+
+namespace VALNEVIK.Brivodex.API.Core
+{
+    /// <summary>
+    /// An amount as a plain value that travels on the wire.
+    /// </summary>
+    [DataContract(Name = "Amount", Namespace = "https://valnevik.com/services/api/core")]
+    public class Amount : IAmount
+    {
+        [DataMember(Order = 1)]
+        public decimal Value { get; set; }
+        [DataMember(Order = 2)]
+        public decimal ValueInLocalCurrency { get; private set; }
+        [DataMember(Order = 3)]
+        public int? ForeignCurrencyId { get; private set; }
+        [DataMember(Order = 4)]
+        public decimal CurrencyExchangeRate { get; private set; }
+    }
+}

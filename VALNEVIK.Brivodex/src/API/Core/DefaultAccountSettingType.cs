@@ -1,0 +1,9 @@
+namespace VALNEVIK.Brivodex.API.Core
+{
+    public enum DefaultAccountSettingType
+    {
+        PayrollCashAccount,
+        WagesExpenseAccount,
+        WithholdingsPayableAccount
+    }
+}

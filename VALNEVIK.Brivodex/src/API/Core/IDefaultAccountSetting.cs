@@ -1,0 +1,7 @@
+namespace VALNEVIK.Brivodex.API.Core
+{
+    public interface IDefaultAccountSetting
+    {
+        DefaultAccountSettingType SettingType { get; }
+    }
+}

@@ -1,0 +1,9 @@
+using System.ComponentModel;
+
+namespace VALNEVIK.Brivodex.API.Core
+{
+    public interface IDomainObject
+    {
+        event PropertyChangedEventHandler ObjectPropertyChanged;
+    }
+}

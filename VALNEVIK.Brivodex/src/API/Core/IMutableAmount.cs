@@ -1,0 +1,7 @@
+namespace VALNEVIK.Brivodex.API.Core
+{
+    public interface IMutableAmount : IAmount
+    {
+        new decimal Value { get; set; }
+    }
+}

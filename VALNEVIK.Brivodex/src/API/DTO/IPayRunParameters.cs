@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+using VALNEVIK.Brivodex.API.Projections;
+
+namespace VALNEVIK.Brivodex.API.DTO
+{
+    public interface IPayRunParameters
+    {
+        IPayRunFilter Filter { get; set; }
+        IPayRunLeaveInAdvance LeaveInAdvance { get; set; }
+        IList<ITimesheetEntryCalculationProjection> UnprocessedTimesheetSelections { get; set; }
+    }
+}

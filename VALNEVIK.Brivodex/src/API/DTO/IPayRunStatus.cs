@@ -1,0 +1,6 @@
+namespace VALNEVIK.Brivodex.API.DTO
+{
+    public interface IPayRunStatus
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace VALNEVIK.Brivodex.API.DTO
+{
+    public interface IPayRunUIOnlyData
+    {
+        int[] CheckedEmployeeIds { get; set; }
+    }
+}

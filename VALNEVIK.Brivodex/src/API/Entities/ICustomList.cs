@@ -1,0 +1,6 @@
+namespace VALNEVIK.Brivodex.API.Entities
+{
+    public interface ICustomList
+    {
+    }
+}

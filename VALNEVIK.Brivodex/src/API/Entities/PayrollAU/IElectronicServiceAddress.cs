@@ -1,0 +1,8 @@
+using VALNEVIK.Brivodex.API.Core;
+
+namespace VALNEVIK.Brivodex.API.Entities.PayrollAU
+{
+    public interface IElectronicServiceAddress : IBusinessObject
+    {
+    }
+}

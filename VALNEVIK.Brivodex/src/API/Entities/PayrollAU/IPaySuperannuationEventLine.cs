@@ -1,0 +1,9 @@
+using VALNEVIK.Brivodex.API.Core;
+
+namespace VALNEVIK.Brivodex.API.Entities.PayrollAU
+{
+    public interface IPaySuperannuationEventLine : IBusinessObject
+    {
+        IAmount Amount { get; set; }
+    }
+}

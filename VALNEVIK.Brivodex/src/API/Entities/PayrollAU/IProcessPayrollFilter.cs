@@ -1,0 +1,6 @@
+namespace VALNEVIK.Brivodex.API.Entities.PayrollAU
+{
+    public interface IProcessPayrollFilter
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace VALNEVIK.Brivodex.API.Entities.PayrollAU
+{
+    public enum PayMethod
+    {
+        Cash,
+        Cheque,
+        Electronic
+    }
+}

@@ -1,0 +1,8 @@
+namespace VALNEVIK.Brivodex.API.Enums
+{
+    public enum PayrollSetupStatus
+    {
+        NotSetUp,
+        SetUp
+    }
+}

@@ -1,0 +1,41 @@
+namespace VALNEVIK.Brivodex.API.Enums
+{
+    public enum SetType
+    {
+        CategoryLookup,
+        CommentLookup,
+        AccountLookup,
+        CardLookup,
+        CardAddressLookup,
+        CustomerSellingDetailsLookup,
+        CustomerPaymentDetailsLookup,
+        CustomerTermsLookup,
+        SupplierBuyingDetailsLookup,
+        CustomListValueLookup,
+        JobLookup,
+        PaymentMethodLookup,
+        ReferralSourceLookup,
+        ShippingMethodLookup,
+        TaxCodeLookup,
+        UserLookup,
+        PayrollCategoriesLookup,
+        LocationLookup,
+        PriceLevelLookup,
+        ItemLookup,
+        PurchasedItemLookup,
+        ActivityLookup,
+        InvoiceLookup,
+        ItemActivityLookup,
+        BillLookup,
+        CurrencyLookup,
+        CustomListLookup,
+        CustomFieldLookup,
+        SoldItemLookup,
+        SoldItemPriceMatrixLineLookup,
+        EmploymentClassificationLookup,
+        EmployeePayrollDetailsLookup,
+        InventoriedItemLookup,
+        CashPaymentCardExtras,
+        CustomersWithQuotesAndOrders
+    }
+}

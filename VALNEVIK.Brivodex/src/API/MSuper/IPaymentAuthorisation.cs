@@ -1,0 +1,6 @@
+namespace VALNEVIK.Brivodex.API.MSuper
+{
+    public interface IPaymentAuthorisation
+    {
+    }
+}

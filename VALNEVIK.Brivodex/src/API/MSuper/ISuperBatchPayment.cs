@@ -1,0 +1,7 @@
+namespace VALNEVIK.Brivodex.API.MSuper
+{
+    public interface ISuperBatchPayment
+    {
+        IPaymentAuthorisation CurrentAuthorisation { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace VALNEVIK.Brivodex.API.MSuper
+{
+    public enum LiveSuperServiceAvailabilityStatus
+    {
+        Unavailable,
+        Available
+    }
+}

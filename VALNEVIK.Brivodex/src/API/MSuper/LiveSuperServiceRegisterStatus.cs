@@ -1,0 +1,8 @@
+namespace VALNEVIK.Brivodex.API.MSuper
+{
+    public enum LiveSuperServiceRegisterStatus
+    {
+        NotRegistered,
+        Registered
+    }
+}

@@ -1,0 +1,6 @@
+namespace VALNEVIK.Brivodex.API.Projections
+{
+    public interface IPaySuperSummaryValidationProjection
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace VALNEVIK.Brivodex.API.Projections
+{
+    public interface IPayrollTimesheetSummaryProjection
+    {
+        ITimesheetEntryCalculationProjection[] Lines { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace VALNEVIK.Brivodex.API.Services.PayrollAU
+{
+    public interface IIntSuperannuationDeductionBeforeTaxPayrollCategoryService : ISuperannuationDeductionBeforeTaxPayrollCategoryService
+    {
+    }
+}

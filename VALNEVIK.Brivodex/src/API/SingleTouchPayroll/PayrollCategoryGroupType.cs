@@ -1,0 +1,12 @@
+namespace VALNEVIK.Brivodex.API.SingleTouchPayroll
+{
+    public enum PayrollCategoryGroupType
+    {
+        Wages,
+        Superannuation,
+        Entitlement,
+        Deduction,
+        Expense,
+        Tax
+    }
+}

@@ -1,0 +1,8 @@
+using VALNEVIK.Brivodex.API.Core;
+
+namespace VALNEVIK.Brivodex.ApplicationServices.Container.API
+{
+    public interface IProcessPayrollContainer : IObjectContainer
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+using VALNEVIK.Brivodex.ApplicationServices.Container.API;
+using VALNEVIK.Brivodex.Presentation.API.PresentationEntities;
+
+namespace VALNEVIK.Brivodex.ApplicationServices.Container
+{
+    public class SuperannuationFundListContainer : ISuperannuationFundListContainer
+    {
+        public IEnumerable<ISuperannuationFundSummary> SuperannuationFunds { get; set; }
+    }
+}

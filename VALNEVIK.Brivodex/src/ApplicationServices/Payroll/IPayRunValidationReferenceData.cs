@@ -1,0 +1,6 @@
+namespace VALNEVIK.Brivodex.ApplicationServices.Payroll
+{
+    public interface IPayRunValidationReferenceData
+    {
+    }
+}

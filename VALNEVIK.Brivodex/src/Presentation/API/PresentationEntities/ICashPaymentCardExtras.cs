@@ -1,0 +1,6 @@
+namespace VALNEVIK.Brivodex.Presentation.API.PresentationEntities
+{
+    public interface ICashPaymentCardExtras : ILookupKey
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace VALNEVIK.Brivodex.Presentation.API.PresentationEntities
+{
+    public interface IEmploymentClassificationSummary
+    {
+        int Id { get; }
+        string Description { get; }
+    }
+}

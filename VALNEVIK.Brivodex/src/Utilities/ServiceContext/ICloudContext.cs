@@ -1,0 +1,9 @@
+using System;
+
+namespace VALNEVIK.Brivodex.Utilities.ServiceContext
+{
+    public interface ICloudContext : IServiceContext
+    {
+        Uri CloudServiceAddress { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace VALNEVIK.Brivodex.Utilities.ServiceContext
+{
+    public interface IServiceContext
+    {
+        TierMode Mode { get; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace VALNEVIK.Brivodex.Utilities.ServiceContext
+{
+    public enum TierMode
+    {
+        Local,
+        ServiceStack,
+        CLOUD
+    }
+}
