@@ -18,6 +18,7 @@ namespace Brivodex.Examples
                 // part 005
 
                 // part 006
+                { "ensure-host", Part006.EnsureHostExample.Run },
 
                 // parts 008 / 010 / 012
 

@@ -10,10 +10,13 @@ namespace VALNEVIK.Brivodex.API.Core
     {
         [DataMember(Order = 1)]
         public decimal Value { get; set; }
+
         [DataMember(Order = 2)]
         public decimal ValueInLocalCurrency { get; private set; }
+
         [DataMember(Order = 3)]
         public int? ForeignCurrencyId { get; private set; }
+
         [DataMember(Order = 4)]
         public decimal CurrencyExchangeRate { get; private set; }
     }

@@ -12,13 +12,21 @@ namespace VALNEVIK.Brivodex.ApplicationServices.Container
     public class ESAPayrollContainer : IESAPayrollContainer
     {
         public bool HavePayrollSetting { get; set; }
+
         public bool IsPayrollLoaded { get; set; }
+
         public DateTime? TaxTableRevisionDate { get; set; }
+
         public IPayrollSettings PayrollSettings { get; set; }
+
         public IList<IDefaultAccountSetting> DefaultAccountSetting { get; set; }
+
         public IList<ICardLookup> AllEmployeeLookups { get; set; }
+
         public ICompanyPreferences CompanyPreferences { get; set; }
+
         public IList<IBusinessRuleDescriptor> CompanyPreferenceRules { get; set; }
+
         public IList<IBusinessRuleDescriptor> DefaultAccountsRules { get; set; }
     }
 }

@@ -10,13 +10,21 @@ namespace VALNEVIK.Brivodex.ApplicationServices.Container
     public class EntitlementPayrollCategoryContainer : IEntitlementPayrollCategoryContainer
     {
         public IEntitlementPayrollCategory PayrollCategory { get; set; }
+
         public IEnumerable<Tuple<int, int>> ExemptList { get; set; }
+
         public IEnumerable<int> AddLinkedEmployees { get; set; }
+
         public IEnumerable<int> RemoveLinkedEmployees { get; set; }
+
         public IEntitlementExemptPayrollCategoryRef NewExemptionPayrollCategoryRef { get; private set; }
+
         public IEnumerable<int> SelectedEmployees { get; private set; }
+
         public IWagesPayrollCategory WagesPayrollCategory { get; private set; }
+
         public IHourlyGroupPayrollCategory HourlyGroupPayrollCategory { get; private set; }
+
         public IEnumerable<IBusinessRuleDescriptor> EntitlementPayrollCategoryRules { get; private set; }
     }
 }

@@ -8,7 +8,9 @@ namespace VALNEVIK.Brivodex.ApplicationServices.Container
     public class ProcessEmployeePaymentsContainerResult : IProcessEmployeePaymentsContainerResult
     {
         public IList<IPayRunSummaryProjection> PayRunSummary { get; set; }
+
         public IEnumerable<IValidationResult> ValidationResults { get; set; }
+
         IEnumerable<IPayRunSummaryProjection> IProcessEmployeePaymentsContainerResult.PayRunSummary => PayRunSummary;
     }
 }

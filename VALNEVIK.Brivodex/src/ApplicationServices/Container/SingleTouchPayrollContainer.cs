@@ -5,6 +5,7 @@ namespace VALNEVIK.Brivodex.ApplicationServices.Container
     public class SingleTouchPayrollContainer : ISingleTouchPayrollContainer
     {
         public bool IsTransitioningToPhase2 { get; set; }
+
         public ISingleTouchPayrollReadinessCheckFilter SingleTouchPayrollReadinessCheckFilter { get; set; }
     }
 }

@@ -7,7 +7,9 @@ namespace VALNEVIK.Brivodex.ApplicationServices.Container
     public class SuperannuationFundContainer : ISuperannuationFundContainer
     {
         public ISuperannuationFund SuperannuationFund { get; set; }
+
         public IEnumerable<ISuperannuationProduct> SuperannuationProducts { get; set; }
+
         public IEnumerable<IElectronicServiceAddress> ElectronicServiceAddresses { get; set; }
     }
 }

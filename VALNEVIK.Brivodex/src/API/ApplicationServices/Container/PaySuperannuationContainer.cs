@@ -8,7 +8,9 @@ namespace VALNEVIK.Brivodex.API.ApplicationServices.Container
     public class PaySuperannuationContainer : IPaySuperannuationContainer
     {
         public IList<IPaySuperSummaryProjection> PaySuperannuationSummaryList { get; set; }
+
         public IPaySuperannuationEvent PaySuperannuationEvent { get; set; }
+
         public ISuperBatchPayment BatchPayment { get; set; }
     }
 }

@@ -5,6 +5,7 @@ namespace VALNEVIK.Brivodex.API.ApplicationServices.Container
     public class SingleTouchPayrollReadinessCheckFilter : ISingleTouchPayrollReadinessCheckFilter
     {
         public IList<int> EmployeeIds { get; set; }
+
         public IList<int> PayrollCategoryIds { get; set; }
     }
 }

@@ -11,8 +11,10 @@ namespace VALNEVIK.Brivodex.API.Core.Validation
     {
         [DataMember(Order = 1)]
         public string Name { get; set; }
+
         [DataMember(Order = 2)]
         public string Type { get; set; }
+
         [DataMember(Order = 3)]
         public string Value { get; set; }
     }
