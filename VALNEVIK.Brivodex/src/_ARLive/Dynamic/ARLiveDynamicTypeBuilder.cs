@@ -102,7 +102,7 @@ namespace VALNEVIK.ARLive.Dynamic
             }
 
             string name = (ordered ? "ARLive.Ordered." : "ARLive.Local.") + interfaceType.FullName.Replace('+', '.');
-            TypeBuilder type = module.DefineType(name, TypeAttributes.Public | TypeAttributes.Class | TypeAttributes.Sealed);
+            TypeBuilder type = module.DefineType(name, TypeAttributes.Public | TypeAttributes.Class);
             foreach (Type implemented in interfaces)
             {
                 type.AddInterfaceImplementation(implemented);
