@@ -29,6 +29,7 @@ namespace Brivodex.Examples
                 // part 005
 
                 // part 006
+                { "ensure-host", Part006.EnsureHostExample.Run },
 
                 // parts 008 / 010 / 012
                 { "business-details", Part008.BusinessDetailsExample.Run },

@@ -1,4 +1,5 @@
 using VALNEVIK.Brivodex.API.Configuration;
+using VALNEVIK.Brivodex.Utilities.ServiceContext;
 
 namespace VALNEVIK.Brivodex.API.Core
 {
@@ -7,5 +8,9 @@ namespace VALNEVIK.Brivodex.API.Core
         IApplication Application { get; }
 
         IProductProfile ProductProfile { get; }
+
+        IServiceContext ServiceContext { get; }
+
+        bool IsOnlineFile { get; }
     }
 }

@@ -2,13 +2,15 @@ using System;
 using System.Collections.Generic;
 using VALNEVIK.Brivodex.API.Configuration;
 using VALNEVIK.Brivodex.API.Core;
+using VALNEVIK.Brivodex.Utilities.ServiceContext;
 
 namespace VALNEVIK.Brivodex.BusinessLayer.Framework.Core
 {
     /// <summary>
     /// A company file over a plain in-memory store: its records kept by id under the type they are saved as.
+    /// It is its own service context: local, on a network server (ServerName, Port) or online (CloudServiceAddress).
     /// </summary>
-    public class CompanyFile : ICompanyFile
+    public class CompanyFile : ICompanyFile, ICloudContext, INetworkContext
     {
         private readonly Dictionary<(Type, int), object> _records = new Dictionary<(Type, int), object>();
 
@@ -21,6 +23,18 @@ namespace VALNEVIK.Brivodex.BusinessLayer.Framework.Core
         public IApplication Application { get; }
 
         public IProductProfile ProductProfile { get; }
+
+        public IServiceContext ServiceContext => this;
+
+        public TierMode Mode { get; set; }
+
+        public bool IsOnlineFile { get; set; }
+
+        public Uri CloudServiceAddress { get; set; }
+
+        public string ServerName { get; set; }
+
+        public int Port { get; set; }
 
         /// <summary>
         /// Null when no record of the type has the id.
