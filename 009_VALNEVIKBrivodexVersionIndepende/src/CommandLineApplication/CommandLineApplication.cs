@@ -604,7 +604,7 @@ namespace VALNEVIK.Brivodex.VersionIndependent.Utilities.App.CommandLineApplicat
             foreach (var a in mandatoryArgs)
             {
                 var value = this.GetValue(a.Name) ?? this.GetValue(a.ShortName);
-                if (value == null || string.IsNullOrEmpty(value as string))
+                if (value == null || value as string == string.Empty)
                 {
                     yield return a.Name;
                 }
@@ -702,9 +702,9 @@ namespace VALNEVIK.Brivodex.VersionIndependent.Utilities.App.CommandLineApplicat
                     t =>
                         {
                             var vals = t.Split('=');
-                            // Only the part after the first '=' is kept, so "a=b=c" gives "b". No
-                            // '=' gives null, as with a flag.
-                            return vals.Length <= 1 ? null : vals[1];
+                            // All after the first '=' is kept, so "a=b=c" gives "b=c". No '='
+                            // gives null, as with a flag.
+                            return vals.Length <= 1 ? null : t.Substring(t.IndexOf('=') + 1);
                         });
 
             foreach (var kvp in this.CommandLineArgumentKeyValuePairs)

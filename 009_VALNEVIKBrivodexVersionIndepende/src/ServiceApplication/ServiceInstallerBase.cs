@@ -24,7 +24,7 @@ namespace VALNEVIK.Brivodex.VersionIndependent.Utilities.App.ServiceApplication
         private string _servicePort;
 
         private ServiceProcessInstaller serviceProcessInstaller;
-        private ServiceInstaller serviceInstaller;
+        private System.ServiceProcess.ServiceInstaller serviceInstaller;
 
         /// <summary>
         /// A null or blank servicePortRegistryValue turns off all registry writes and deletes on
@@ -273,7 +273,7 @@ namespace VALNEVIK.Brivodex.VersionIndependent.Utilities.App.ServiceApplication
         private void InitializeComponent()
         {
             serviceProcessInstaller = new ServiceProcessInstaller();
-            serviceInstaller = new ServiceInstaller();
+            serviceInstaller = new System.ServiceProcess.ServiceInstaller();
             Installers.AddRange(new Installer[] {
             serviceProcessInstaller,
             serviceInstaller});
