@@ -24,6 +24,7 @@ namespace Brivodex.Examples
                 // parts 003 / 011
 
                 // part 009
+                { "version-detection", Part009.VersionDetectionExample.Run },
 
             };
 
