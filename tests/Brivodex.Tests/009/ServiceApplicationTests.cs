@@ -1,0 +1,81 @@
+namespace Brivodex.Tests.Part009
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Diagnostics;
+    using System.IO;
+    using System.Threading;
+
+    using Brivodex.ServiceHost;
+
+    using ServiceControlManager;
+
+    using VALNEVIK.Brivodex.VersionIndependent.Utilities.App.ServiceApplication;
+
+    using Xunit;
+
+    public class ServiceApplicationTests
+    {
+        [Theory]
+        [InlineData("--name=Svc", "At least one Operation must be specified.")]
+        [InlineData("--uninstall", "The service Name was not specified.")]
+        [InlineData("--install --name=Svc", "The service Description was not specified.")]
+        [InlineData("--install --name=Svc --description=D", "A firewall Port Number was not specified.")]
+        [InlineData("--install --name=Svc --description=D --port=1 --account=User", "A Username for the service was not specified.")]
+        [InlineData("--install --name=Svc --description=D --port=1 --account=User --username=U", "A Password for the service was not specified")]
+        [InlineData("--install --start-service", "Could not parse command line arguments")]
+        public void RejectsIncompleteSetupCommandsWithUsage(string commandLine, string message)
+        {
+            var serviceTypes = new Dictionary<Type, Type> { [typeof(HostService)] = typeof(HostServiceInstaller) };
+            var controlManager = new Win32ServiceManagementStandIn(Path.GetTempFileName());
+            var processor = new ServiceCommandProcessor(serviceTypes.Values, null, new ServiceInstallerStandIn(controlManager), controlManager);
+
+            using (var log = new LogCapture())
+            {
+                Assert.Equal(2, new ServiceApplication(serviceTypes, processor: processor).Run(commandLine.Split(' ')));
+                Assert.Contains(message, log.Text);
+                Assert.Contains("Usage: Operation [Options]", log.Text);
+            }
+
+            Assert.Empty(controlManager.Services);
+        }
+
+        [Fact]
+        public void RunsTheRegisteredServiceUnderMonoService()
+        {
+            var lockFile = Path.GetTempFileName();
+            File.Delete(lockFile);
+            var host = new ProcessStartInfo("mono-service", $"--no-daemon -l:{lockFile} Brivodex.ServiceHost.exe")
+            {
+                WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory,
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            };
+
+            using (var process = Process.Start(host))
+            {
+                var output = process.StandardOutput;
+                Assert.Contains("BrivodexHost started", ReadUntil(output, "started"));
+                Process.Start("kill", File.ReadAllText(lockFile).Trim()).WaitForExit();
+                Assert.Contains("BrivodexHost stopped", output.ReadToEnd());
+                Assert.True(process.WaitForExit(10000));
+            }
+        }
+
+        private static string ReadUntil(StreamReader output, string text)
+        {
+            string line;
+            var deadline = DateTime.UtcNow.AddSeconds(30);
+            while ((line = output.ReadLine()) != null && DateTime.UtcNow < deadline)
+            {
+                if (line.Contains(text))
+                {
+                    Thread.Sleep(200);
+                    return line;
+                }
+            }
+
+            return line;
+        }
+    }
+}
