@@ -5,9 +5,9 @@ namespace VALNEVIK.Brivodex.VersionIndependent.Utilities
     /// </summary>
     public class WinRegistryHelper : IWinRegistryHelper
     {
-        public const string UninstallRegistryKey = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall";
-        public const string BrivodexClientRegistryKey = @"SOFTWARE\VALNEVIK\Brivodex\Client";
-        public const string FullInstallerClientVersionsRegistryKey = @"SOFTWARE\VALNEVIK\Brivodex\FullInstaller\Client";
+        private const string UninstallRegistryKey = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall";
+        private const string BrivodexClientRegistryKey = @"SOFTWARE\VALNEVIK\Brivodex\Client";
+        private const string FullInstallerClientVersionsRegistryKey = @"SOFTWARE\VALNEVIK\Brivodex\FullInstaller\Client";
 
         public IRegistryKeyWrapper GetUninstallRegistryKey()
         {

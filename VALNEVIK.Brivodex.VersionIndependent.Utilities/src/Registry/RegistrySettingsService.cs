@@ -10,13 +10,13 @@ namespace VALNEVIK.Brivodex.VersionIndependent.Utilities.Registry
     /// </summary>
     public class RegistrySettingsService : IRegistrySettingsService
     {
-        public const string ServerRegistryKey = @"SOFTWARE\VALNEVIK\Brivodex\Server";
+        private const string ServerRegistryKey = @"SOFTWARE\VALNEVIK\Brivodex\Server";
 
         private readonly ILogger _logger;
 
-        public RegistrySettingsService(ILogger logger = null)
+        public RegistrySettingsService(ILogger logger)
         {
-            _logger = logger ?? LogManager.GetCurrentClassLogger();
+            _logger = logger;
         }
 
         public void SetBrivodexServerRegValue(string valueName, string value, string version)

@@ -5,6 +5,7 @@ namespace Brivodex.Tests.Part009
     using System.Diagnostics;
     using System.IO;
     using System.Threading;
+    using System.Threading.Tasks;
 
     using Brivodex.ServiceHost;
 
@@ -54,25 +55,31 @@ namespace Brivodex.Tests.Part009
 
             using (var process = Process.Start(host))
             {
-                var output = process.StandardOutput;
-                Assert.Contains("BrivodexHost started", ReadUntil(output, "started"));
-                Process.Start("kill", File.ReadAllText(lockFile).Trim()).WaitForExit();
-                Assert.Contains("BrivodexHost stopped", output.ReadToEnd());
-                Assert.True(process.WaitForExit(10000));
+                try
+                {
+                    var started = Task.Run(() => ReadUntil(process.StandardOutput, "started"));
+                    Assert.True(started.Wait(30000), "the service did not start");
+                    Assert.Contains("BrivodexHost started", started.Result);
+                    Thread.Sleep(1000); // mono-service starts listening for signals after the service has started
+                    Process.Start("kill", File.ReadAllText(lockFile).Trim()).WaitForExit();
+                    Assert.True(process.WaitForExit(30000), "the service did not stop");
+                    Assert.Contains("BrivodexHost stopped", process.StandardOutput.ReadToEnd());
+                }
+                finally
+                {
+                    if (!process.HasExited)
+                    {
+                        process.Kill();
+                    }
+                }
             }
         }
 
         private static string ReadUntil(StreamReader output, string text)
         {
             string line;
-            var deadline = DateTime.UtcNow.AddSeconds(30);
-            while ((line = output.ReadLine()) != null && DateTime.UtcNow < deadline)
+            while ((line = output.ReadLine()) != null && !line.Contains(text))
             {
-                if (line.Contains(text))
-                {
-                    Thread.Sleep(200);
-                    return line;
-                }
             }
 
             return line;
