@@ -65,7 +65,7 @@ namespace VALNEVIK.Brivodex.VersionIndependent.Utilities.App.ServiceApplication
             {
                 var errorLevel = ErrorLevel.Success;
 
-                _logger.Debug("ServiceApplication.Run({0}", args.ToString());
+                _logger.Debug("ServiceApplication.Run({0})", string.Join(" ", args));
 
                 Parameters parameters;
                 // Parse failure is recorded but validation still runs, so both errors are reported

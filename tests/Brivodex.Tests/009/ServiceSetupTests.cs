@@ -1,6 +1,7 @@
 namespace Brivodex.Tests.Part009
 {
     using System;
+    using System.Collections.Generic;
     using System.Configuration.Install;
     using System.IO;
     using System.Linq;
@@ -17,9 +18,8 @@ namespace Brivodex.Tests.Part009
     using Xunit;
 
     /// <summary>
-    /// The install steps after the install context: the product's service installer and installer hooks over the
-    /// stand-in control manager. The context is given as .NET's InstallContext makes it from the "/key=value"
-    /// arguments (Mono's keeps the '/' in the keys, so under Mono the command line reaches no service name).
+    /// Service setup from the command line through the product's service installer and installer hooks over the
+    /// stand-in control manager; the hooks' parameter rules with the context given directly.
     /// </summary>
     public class ServiceSetupTests
     {
@@ -48,32 +48,33 @@ namespace Brivodex.Tests.Part009
             return installer;
         }
 
-        private static TransactedInstaller Install()
+        private int Run(string commandLine)
         {
-            return Setup("name=BrivodexHost", "description=Brivodex host", "port=8080", "account=NetworkService", "user=", "password=");
+            var serviceTypes = new Dictionary<Type, Type> { [typeof(HostService)] = typeof(HostServiceInstaller) };
+            var processor = new ServiceCommandProcessor(serviceTypes.Values, null, _serviceInstaller, _controlManager);
+            return new ServiceApplication(serviceTypes, processor: processor).Run(commandLine.Split(' '));
         }
 
         [Fact]
         public void InstallsConfiguresAndStartsTheService()
         {
-            var installer = Install();
+            Assert.Equal(0, Run("--install --name=BrivodexHost --description=Host --port=8080 --start-service=true"));
 
-            Assert.Equal(ErrorLevel.Success, _serviceInstaller.InstallService(installer));
-            Assert.Equal(ErrorLevel.Success, _serviceInstaller.SetRecoveryOptions(installer));
-            Assert.Equal(ErrorLevel.Success, _serviceInstaller.StartService(installer));
-
+            // Mono's InstallContext lower-cases the arguments.
             Assert.Equal(
-                new[] { "BrivodexHost", "Running", "Automatic", "NetworkService", "Brivodex host", "cmd.exe /c sc failure \"BrivodexHost\" reset= 86400 actions= restart/120000/restart/120000//" },
+                new[] { "brivodexhost", "Running", "Automatic", "LocalService", "host", "cmd.exe /c sc failure \"brivodexhost\" reset= 86400 actions= restart/120000/restart/120000//" },
                 _controlManager.Services.Single());
             Assert.Equal("8080", Registry.LocalMachine.OpenSubKey(ServerKey).GetValue("BrivodexHostPort"));
+            Assert.Equal(0, Run("--install --name=BrivodexHost --description=Host --port=8080"));
+            Assert.Single(_controlManager.Services);
         }
 
         [Fact]
         public void UninstallsTheServiceAndItsPortValue()
         {
-            _serviceInstaller.InstallService(Install());
+            Run("--install --name=BrivodexHost --description=Host --port=8080");
 
-            Assert.Equal(ErrorLevel.Success, _serviceInstaller.UninstallService(Setup("name=BrivodexHost", "port=", "account=LocalSystem", "user=", "password=")));
+            Assert.Equal(0, Run("--uninstall --name=BrivodexHost"));
 
             Assert.Empty(_controlManager.Services);
             Assert.Null(Registry.LocalMachine.OpenSubKey(ServerKey).GetValue("BrivodexHostPort"));
