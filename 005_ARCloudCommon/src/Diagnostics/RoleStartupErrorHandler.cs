@@ -85,10 +85,10 @@ namespace AR.Cloud.Common.Diagnostics
             ErrorText = errorText;
         }
 
-        public string DeploymentId { get; private set; }
+        public string DeploymentId { get; set; }
 
-        public string RoleInstanceId { get; private set; }
+        public string RoleInstanceId { get; set; }
 
-        public string ErrorText { get; private set; }
+        public string ErrorText { get; set; }
     }
 }

@@ -14,7 +14,7 @@ namespace AR.Cloud.Common.Utility
         /// <param name="startTime"></param>
         /// <param name="endTime"></param>
         /// <returns></returns>
-        public static TimeSpan GetRandomTimeSpan(TimeSpan startTime, TimeSpan endTime)
+        public static TimeSpan GetRandomTimeSpan(this TimeSpan startTime, TimeSpan endTime)
         {
             // Equal times are rejected rather than taken as a full 24-hour window.
             if (startTime == endTime)

@@ -111,7 +111,7 @@ namespace AR.Cloud.Common.Contracts.Ledger
         /// </summary>
         public override bool IsRecordFinished()
         {
-            return Status == (int)CompanyFileCreationStatus.Complete || Status == (int)CompanyFileCreationStatus.Failed;
+            return Status == (int)CompanyFileCreationStatus.Completed || Status == (int)CompanyFileCreationStatus.Failed;
         }
 
         public override string ToString()

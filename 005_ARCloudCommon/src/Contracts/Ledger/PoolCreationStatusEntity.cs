@@ -51,9 +51,11 @@ namespace AR.Cloud.Common.Contracts.Ledger
         /// </summary>
         public long ElasticPoolId { get; set; }
 
-        /// <summary>
-        /// This entity does not override IsRecordFinished, so it uses the base behaviour.
-        /// </summary>
+        public override bool IsRecordFinished()
+        {
+            return State == PoolCreationState.TaskComplete.ToString();
+        }
+
         public override string ToString()
         {
             StringBuilder str = new StringBuilder();

@@ -1,0 +1,39 @@
+namespace VALNEVIK.Brivodex.VersionIndependent.Utilities.SQL
+{
+    using System;
+    using System.Data.Common;
+    using System.Threading;
+
+    /// <summary>
+    /// Runs a database action up to the retry count of attempts, waiting the retry interval (milliseconds) between
+    /// them, while it fails with an exception that the given test calls transient (without a test: any database
+    /// error). The last failure is thrown.
+    /// </summary>
+    public class RetryDbAction
+    {
+        private readonly int _retryCount;
+        private readonly int _retryIntervalMilliseconds;
+
+        public RetryDbAction(int retryCount, int retryIntervalMilliseconds)
+        {
+            _retryCount = retryCount;
+            _retryIntervalMilliseconds = retryIntervalMilliseconds;
+        }
+
+        public void Execute(Action action, Func<Exception, bool> isTransient)
+        {
+            for (var attempt = 1; ; attempt++)
+            {
+                try
+                {
+                    action();
+                    return;
+                }
+                catch (Exception ex) when (attempt < _retryCount && (isTransient == null ? ex is DbException : isTransient(ex)))
+                {
+                    Thread.Sleep(_retryIntervalMilliseconds);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,46 @@
+// Stand-in for Microsoft.Web.Administration.ConfigurationElement: one element of IIS configuration, its attributes
+// read and written by name.
+namespace Microsoft.Web.Administration
+{
+    using System;
+    using System.Globalization;
+    using System.Xml.Linq;
+
+    public class ConfigurationElement
+    {
+        internal ConfigurationElement(XElement element)
+        {
+            Element = element;
+        }
+
+        internal XElement Element { get; }
+
+        public object this[string attributeName]
+        {
+            get { return GetAttributeValue(attributeName); }
+            set { Element.SetAttributeValue(attributeName, value is bool ? value.ToString().ToLowerInvariant() : Convert.ToString(value, CultureInfo.InvariantCulture)); }
+        }
+
+        public object GetAttributeValue(string attributeName)
+        {
+            return (string)Element.Attribute(attributeName);
+        }
+
+        internal XElement Child(string name)
+        {
+            var child = Element.Element(name);
+            if (child == null)
+            {
+                Element.Add(child = new XElement(name));
+            }
+
+            return child;
+        }
+
+        internal TimeSpan GetTimeSpan(string attributeName, TimeSpan defaultValue)
+        {
+            var value = (string)GetAttributeValue(attributeName);
+            return value == null ? defaultValue : TimeSpan.Parse(value, CultureInfo.InvariantCulture);
+        }
+    }
+}
