@@ -16,6 +16,9 @@ namespace Brivodex.Examples
                 // part 002 / 004
 
                 // part 005
+                { "azure-queue", Part005.AzureStorageExamples.Queue },
+                { "azure-blob", Part005.AzureStorageExamples.Blob },
+                { "azure-audit", Part005.AzureStorageExamples.Audit },
 
                 // part 006
 
