@@ -12,12 +12,12 @@ namespace Microsoft.Web.Administration
 
         public string ApplicationPoolName
         {
-            get { return (string)this["applicationPool"]; }
+            get { return (string)GetAttributeValue("applicationPool"); }
         }
 
         public string Path
         {
-            get { return (string)this["path"]; }
+            get { return (string)GetAttributeValue("path"); }
         }
     }
 }

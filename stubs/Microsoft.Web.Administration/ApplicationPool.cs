@@ -13,7 +13,7 @@ namespace Microsoft.Web.Administration
 
         public string Name
         {
-            get { return (string)this["name"]; }
+            get { return (string)GetAttributeValue("name"); }
         }
 
         public ApplicationPoolProcessModel ProcessModel
@@ -36,13 +36,11 @@ namespace Microsoft.Web.Administration
 
         public TimeSpan IdleTimeout
         {
-            get { return GetTimeSpan("idleTimeout", TimeSpan.FromMinutes(20)); }
             set { this["idleTimeout"] = value; }
         }
 
         public TimeSpan ShutdownTimeLimit
         {
-            get { return GetTimeSpan("shutdownTimeLimit", TimeSpan.FromSeconds(90)); }
             set { this["shutdownTimeLimit"] = value; }
         }
     }
@@ -56,7 +54,6 @@ namespace Microsoft.Web.Administration
 
         public RecyclingLogEventOnRecycle LogEventOnRecycle
         {
-            get { return (RecyclingLogEventOnRecycle)Enum.Parse(typeof(RecyclingLogEventOnRecycle), (string)this["logEventOnRecycle"] ?? "Time"); }
             set { this["logEventOnRecycle"] = value; }
         }
 

@@ -17,7 +17,6 @@ namespace Microsoft.Web.Administration
 
         public object this[string attributeName]
         {
-            get { return GetAttributeValue(attributeName); }
             set { Element.SetAttributeValue(attributeName, value is bool ? value.ToString().ToLowerInvariant() : Convert.ToString(value, CultureInfo.InvariantCulture)); }
         }
 
@@ -35,12 +34,6 @@ namespace Microsoft.Web.Administration
             }
 
             return child;
-        }
-
-        internal TimeSpan GetTimeSpan(string attributeName, TimeSpan defaultValue)
-        {
-            var value = (string)GetAttributeValue(attributeName);
-            return value == null ? defaultValue : TimeSpan.Parse(value, CultureInfo.InvariantCulture);
         }
     }
 }

@@ -14,7 +14,7 @@ namespace Microsoft.Web.Administration
 
         public string Name
         {
-            get { return (string)this["name"]; }
+            get { return (string)GetAttributeValue("name"); }
         }
 
         public IEnumerable<Application> Applications
