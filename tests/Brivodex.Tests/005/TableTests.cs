@@ -5,7 +5,6 @@ namespace Brivodex.Tests.Part005
     using System.IdentityModel.Tokens;
     using System.Linq;
     using System.Net;
-    using System.Security.Cryptography.X509Certificates;
     using System.Threading;
 
     using AR.Cloud.Common.Audit;
