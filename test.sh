@@ -20,8 +20,8 @@ fi
 
 # Azurite (Azure Storage emulator) for part 005, in memory on ports of its own, stopped on exit.
 [ -x tools/azurite/node_modules/.bin/azurite ] || npm ci --prefix tools/azurite --no-audit --no-fund --silent
-tools/azurite/node_modules/.bin/azurite --inMemoryPersistence --silent --blobHost 127.0.0.1 --blobPort 10100 \
-    --queueHost 127.0.0.1 --queuePort 10101 --tableHost 127.0.0.1 --tablePort 10102 &
+tools/azurite/node_modules/.bin/azurite --inMemoryPersistence --silent --disableTelemetry \
+    --blobHost 127.0.0.1 --blobPort 10100 --queueHost 127.0.0.1 --queuePort 10101 --tableHost 127.0.0.1 --tablePort 10102 &
 azurite=$!
 trap 'kill $azurite' EXIT
 export AZURE_STORAGE_CONNECTION_STRING="DefaultEndpointsProtocol=http;AccountName=devstoreaccount1;AccountKey=Eby8vdM02xNOcqFlqUwJPLlmEtlCDXJ1OUzFT50uSRZ6IFsuFq2UVErCz4I6tq/K1SZFPTOtr/KBHBeksoGMGw==;BlobEndpoint=http://127.0.0.1:10100/devstoreaccount1;QueueEndpoint=http://127.0.0.1:10101/devstoreaccount1;TableEndpoint=http://127.0.0.1:10102/devstoreaccount1;"

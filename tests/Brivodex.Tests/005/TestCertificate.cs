@@ -9,8 +9,7 @@ namespace Brivodex.Tests.Part005
 
     /// <summary>
     /// A self-signed certificate made with openssl: the certificate alone (DER) and with its key (PKCS#12, in a form
-    /// Mono reads). Mono's machine store (LocalMachine\My) has a fixed place, so the certificate is added there with
-    /// Mono's certmgr and removed again with its key.
+    /// Mono reads).
     /// </summary>
     internal sealed class TestCertificate
     {
@@ -23,6 +22,7 @@ namespace Brivodex.Tests.Part005
 
         public TestCertificate(string folder)
         {
+            Directory.CreateDirectory(folder);
             _cerPath = Path.Combine(folder, "test.cer");
             _pfxPath = Path.Combine(folder, "test.pfx");
             var key = Path.Combine(folder, "key.pem");
@@ -35,11 +35,31 @@ namespace Brivodex.Tests.Part005
 
         public X509Certificate2 Certificate { get; }
 
-        public void AddToMachineStore()
+        /// <summary>
+        /// A new certificate with its key in Mono's machine store (LocalMachine\My has a fixed place there), added
+        /// with Mono's certmgr. certmgr stores some keys (one whose numbers start with a zero byte) in a form that
+        /// Mono cannot read back; for such a key a new certificate is made.
+        /// </summary>
+        public static TestCertificate AddToMachineStore(string folder)
         {
-            _keyPairsBefore = Directory.Exists(KeyPairs) ? Directory.GetFiles(KeyPairs) : new string[0];
-            Run("certmgr", $"-add -c -m My \"{_cerPath}\"");
-            Run("certmgr", $"-importKey -c -m -p {Password} My \"{_pfxPath}\"");
+            for (var attempt = 1; ; attempt++)
+            {
+                var certificate = new TestCertificate(Path.Combine(folder, attempt.ToString()));
+                certificate._keyPairsBefore = Directory.Exists(KeyPairs) ? Directory.GetFiles(KeyPairs) : new string[0];
+                Run("certmgr", $"-importKey -c -m -p {Password} My \"{certificate._pfxPath}\"");
+                Run("certmgr", $"-add -c -m My \"{certificate._cerPath}\"");
+                var store = new X509Store(StoreName.My, StoreLocation.LocalMachine);
+                store.Open(OpenFlags.ReadOnly);
+                var withKey = store.Certificates.Find(X509FindType.FindByThumbprint, certificate.Certificate.Thumbprint, false)
+                    .Cast<X509Certificate2>().Any(c => c.HasPrivateKey);
+                store.Close();
+                if (withKey || attempt == 10)
+                {
+                    return certificate;
+                }
+
+                certificate.RemoveFromMachineStore();
+            }
         }
 
         public void RemoveFromMachineStore()

@@ -20,8 +20,7 @@ namespace Brivodex.Tests.Part005
         [Fact]
         public void MachineCertificateEncryptsAndDecrypts()
         {
-            var certificate = new TestCertificate(Azurite.NewFolder());
-            certificate.AddToMachineStore();
+            var certificate = TestCertificate.AddToMachineStore(Azurite.NewFolder());
             try
             {
                 var crypto = new CryptoHelper(certificate.Certificate.Thumbprint);
