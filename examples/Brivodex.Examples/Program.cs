@@ -27,6 +27,9 @@ namespace Brivodex.Examples
                 { "wcf-headers", Part002.CommonExamples.WcfHeaders },
 
                 // part 005
+                { "azure-queue", Part005.AzureStorageExamples.Queue },
+                { "azure-blob", Part005.AzureStorageExamples.Blob },
+                { "azure-audit", Part005.AzureStorageExamples.Audit },
 
                 // part 006
                 { "ensure-host", Part006.EnsureHostExample.Run },
