@@ -4,5 +4,6 @@ namespace VALNEVIK.Brivodex.API.Entities.PayrollAU
 {
     public interface IPayrollCategoryBase : IAggregateRoot
     {
+        string Name { get; set; }
     }
 }
