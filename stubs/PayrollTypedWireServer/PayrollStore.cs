@@ -81,9 +81,10 @@ namespace PayrollTypedWireServer
         }
 
         /// <summary>
-        /// The employees linked to an item (a payroll category), changed in place.
+        /// Links and unlinks employees to an item (a payroll category) and gives the employees
+        /// linked to it then.
         /// </summary>
-        public ISet<int> LinkedEmployees<T>(int id) where T : class
+        public int[] LinkEmployees<T>(int id, IEnumerable<int> add, IEnumerable<int> remove) where T : class
         {
             lock (_items)
             {
@@ -94,7 +95,9 @@ namespace PayrollTypedWireServer
                     _linkedEmployees.Add(Tuple.Create(typeof(T), id), employees);
                 }
 
-                return employees;
+                employees.UnionWith(add ?? Enumerable.Empty<int>());
+                employees.ExceptWith(remove ?? Enumerable.Empty<int>());
+                return employees.ToArray();
             }
         }
 

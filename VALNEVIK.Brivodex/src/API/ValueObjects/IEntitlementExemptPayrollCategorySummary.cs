@@ -2,5 +2,7 @@ namespace VALNEVIK.Brivodex.API.ValueObjects
 {
     public interface IEntitlementExemptPayrollCategorySummary
     {
+        int PayrollCategoryId { get; }
+        string Name { get; }
     }
 }

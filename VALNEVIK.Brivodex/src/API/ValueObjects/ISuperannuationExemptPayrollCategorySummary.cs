@@ -2,5 +2,7 @@ namespace VALNEVIK.Brivodex.API.ValueObjects
 {
     public interface ISuperannuationExemptPayrollCategorySummary
     {
+        int PayrollCategoryId { get; }
+        string Name { get; }
     }
 }

@@ -4,5 +4,6 @@ namespace VALNEVIK.Brivodex.API.Entities.PayrollAU
 {
     public interface IEmploymentClassification : IAggregateRoot
     {
+        string Description { get; set; }
     }
 }

@@ -4,5 +4,6 @@ namespace VALNEVIK.Brivodex.API.Entities.PayrollAU
 {
     public interface ISuperannuationFund : IAggregateRoot
     {
+        string Name { get; set; }
     }
 }

@@ -4,5 +4,6 @@ namespace VALNEVIK.Brivodex.API.Entities.PayrollAU
 {
     public interface ISuperannuationProduct : IBusinessObject
     {
+        int SuperannuationFundId { get; set; }
     }
 }

@@ -2,5 +2,7 @@ namespace VALNEVIK.Brivodex.Presentation.API.PresentationEntities
 {
     public interface ISuperannuationFundSummary
     {
+        int Id { get; }
+        string Name { get; }
     }
 }
