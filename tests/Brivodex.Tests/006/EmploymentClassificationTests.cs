@@ -1,0 +1,78 @@
+namespace Brivodex.Tests.Part006
+{
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.ServiceModel;
+    using PayrollTypedWireServer;
+    using VALNEVIK.Brivodex.API.Core;
+    using VALNEVIK.Brivodex.API.Core.Validation;
+    using VALNEVIK.Brivodex.API.Entities.PayrollAU;
+    using VALNEVIK.Brivodex.BusinessLayer.Framework.Core;
+    using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.EmploymentClassification;
+    using Xunit;
+
+    /// <summary>
+    /// Job 6: employment classifications, their quick add and their list through their facades and
+    /// the payroll stand-in.
+    /// </summary>
+    public class EmploymentClassificationTests
+    {
+        private readonly PayrollServer _server = new PayrollServer();
+        private readonly ICompanyFile _companyFile = new CompanyFile(new Application(), null);
+        private readonly EmploymentClassificationTypedWireServiceFacade _facade;
+
+        public EmploymentClassificationTests()
+        {
+            _facade = new EmploymentClassificationTypedWireServiceFacade(_companyFile, new EmploymentClassificationClient(_server.CreateChannelFactory()));
+        }
+
+        [Fact]
+        public void ClassificationsAreAddedChangedListedAndDeleted()
+        {
+            var easyAdd = new EasyAddEmploymentClassificationTypedWireServiceFacade(_companyFile, new EasyAddEmploymentClassificationClient(_server.CreateChannelFactory()));
+            var lists = new EmploymentClassificationListContainerTypedWireServiceFacade(_companyFile, new EmploymentClassificationListContainerClient(_server.CreateChannelFactory()));
+            IEmploymentClassification casual = easyAdd.Insert(easyAdd.GetNewItem("Casual"));
+            IEmploymentClassification fullTime = _facade.GetNewItem();
+            fullTime.Description = "Full Time";
+            IEnumerable<IValidationResult> results;
+            fullTime = _facade.InsertItem(fullTime, out results);
+
+            fullTime.Description = "Full Time Permanent";
+            _facade.UpdateItem(fullTime, out results);
+            _facade.DeleteItem(casual.Id);
+
+            Assert.Equal(new[] { "Full Time Permanent" }, _facade.GetAllItems().Select(c => c.Description));
+            Assert.Equal(new[] { fullTime.Id }, lists.GetCompositeObject().ObjectContainer.EmploymentClassifications.Select(s => s.Id));
+            Assert.Equal("Full Time Permanent", lists.GetCompositeObject(null).ObjectContainer.EmploymentClassifications.Single().Description);
+        }
+
+        [Fact]
+        public void SavesStoppedByTheRulesReturnNothing()
+        {
+            IEmploymentClassification casual = _facade.GetNewItem();
+            casual.Description = "Casual";
+            _facade.InsertItem(casual);
+            IEmploymentClassification other = _facade.GetNewItem();
+            other.Description = "casual";
+
+            IEnumerable<IValidationResult> results;
+            Assert.Null(_facade.InsertItem(other, out results));
+            Assert.Equal("Duplicate", Assert.Single(results).Code);
+            other.Description = "Part Time";
+            Assert.Null(_facade.UpdateItem(other, out results));
+            Assert.Equal("NotFound", Assert.Single(results).Code);
+            Assert.Throws<FaultException>(() => new EasyAddEmploymentClassificationClient(_server.CreateChannelFactory()).Insert(_facade.GetNewItem()));
+        }
+
+        [Fact]
+        public void DeletingAMissingClassificationReportsIt()
+        {
+            IEnumerable<IValidationResult> results;
+
+            Assert.False(_facade.DeleteItem(42, out results));
+            IValidationResult result = Assert.Single(results);
+            Assert.Equal("NotFound", result.Code);
+            Assert.Null(result.BusinessObject);
+        }
+    }
+}
