@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 
+using AR.Common.Utility;
 using VALNEVIK.Brivodex.API;
 using VALNEVIK.Brivodex.API.AuditHistory;
 using VALNEVIK.Brivodex.API.Core;

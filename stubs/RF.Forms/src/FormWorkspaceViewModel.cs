@@ -1,7 +1,10 @@
 // Stand-in for the report and form engine's workspace view model: one record bound to a template and layout.
+using System.Windows.Documents;
 using VALNEVIK.Brivodex.RF.API.Core.ViewModels;
+using VALNEVIK.Brivodex.RF.API.Core.Views;
 using VALNEVIK.Brivodex.RF.API.FormTemplates;
 using VALNEVIK.Brivodex.RF.API.FormTemplates.WorkspaceViewModel;
+using VALNEVIK.Brivodex.RF.Core.Presentation.Documents;
 
 namespace VALNEVIK.Brivodex.RF.Forms.Forms
 {
@@ -22,6 +25,35 @@ namespace VALNEVIK.Brivodex.RF.Forms.Forms
         public object FormModel { get; }
 
         public ICustomForm CustomForm { get; }
+
+        public ViewMode ViewMode { get; private set; }
+
+        public void SetViewMode(ViewMode viewMode)
+        {
+            ViewMode = viewMode;
+        }
+
+        /// <summary>
+        /// One page per copy, each a print page naming the template and the record; null unless the view is in
+        /// print page mode.
+        /// </summary>
+        public FixedDocument GetPrintViewDocument(int copies)
+        {
+            if (ViewMode != ViewMode.PrintPage)
+            {
+                return null;
+            }
+            var document = new FixedDocument();
+            for (int copy = 0; copy < copies; copy++)
+            {
+                var page = new FixedPage();
+                page.Children.Add(new RFPrintPage(FormDefinition.FormTemplateName + " - record " + FormParams.RecordId));
+                var content = new PageContent();
+                ((System.Windows.Markup.IAddChild)content).AddChild(page);
+                document.Pages.Add(content);
+            }
+            return document;
+        }
 
         public void Dispose()
         {

@@ -1,3 +1,5 @@
+using System.Collections.Specialized;
+
 namespace VALNEVIK.Brivodex.API.Core
 {
     /// <summary>
@@ -6,5 +8,10 @@ namespace VALNEVIK.Brivodex.API.Core
     public interface IApplication
     {
         T CreateService<T>(ICompanyFile companyFile) where T : class, IServiceBase;
+
+        /// <summary>
+        /// The application's settings; null where the application runs without a configuration.
+        /// </summary>
+        NameValueCollection ConfigurationSettings { get; }
     }
 }

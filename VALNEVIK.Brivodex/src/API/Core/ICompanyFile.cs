@@ -7,5 +7,10 @@ namespace VALNEVIK.Brivodex.API.Core
         IApplication Application { get; }
 
         IProductProfile ProductProfile { get; }
+
+        /// <summary>
+        /// The culture that the company's documents are written in.
+        /// </summary>
+        ICompanyCulture Culture { get; }
     }
 }

@@ -2,5 +2,6 @@ namespace VALNEVIK.Brivodex.API.Forms
 {
     public interface ITemplateDetails
     {
+        string Name { get; }
     }
 }

@@ -4,5 +4,6 @@ namespace VALNEVIK.Brivodex.BusinessLayer.Entities
 {
     public class CompanySettings : IIntCompanySettings
     {
+        public bool ExcludeARLForms { get; set; }
     }
 }

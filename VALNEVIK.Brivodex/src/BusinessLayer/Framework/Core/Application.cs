@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Specialized;
+using System.Configuration;
 using System.Linq;
 using System.Reflection;
 using VALNEVIK.Brivodex.API.Configuration;
@@ -18,6 +20,11 @@ namespace VALNEVIK.Brivodex.BusinessLayer.Framework.Core
         {
             _assemblies = assemblies;
         }
+
+        /// <summary>
+        /// The appSettings of the program's configuration file.
+        /// </summary>
+        public NameValueCollection ConfigurationSettings => ConfigurationManager.AppSettings;
 
         /// <summary>
         /// A registration for the company file's product and region comes first, then one for its product in

@@ -3,7 +3,10 @@ namespace VALNEVIK.Brivodex.RF.API.FormTemplates
     public enum FormSubCategories
     {
         Invoice,
+        Quote,
         PurchaseOrder,
-        CustomerStatement
+        CustomerStatement,
+        TimeSheets,
+        Job
     }
 }

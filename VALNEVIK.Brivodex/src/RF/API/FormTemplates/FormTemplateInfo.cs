@@ -20,5 +20,10 @@ namespace VALNEVIK.Brivodex.RF.API.FormTemplates
         public string FormCategoryDirectoryName { get; }
 
         public string FormSubCategoryDirectoryName { get; }
+
+        /// <summary>
+        /// None of the templates in the table is an MPS form.
+        /// </summary>
+        public bool IsMPSForm { get; }
     }
 }

@@ -9,5 +9,7 @@ namespace VALNEVIK.Brivodex.RF.API.Core.ViewModels
             : base(recordId)
         {
         }
+
+        public int NoOfCopies { get; set; }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using VALNEVIK.Brivodex.RF.API.Core.Views;
 
 namespace VALNEVIK.Brivodex.RF.API.FormTemplates.WorkspaceViewModel
 {
@@ -7,5 +8,6 @@ namespace VALNEVIK.Brivodex.RF.API.FormTemplates.WorkspaceViewModel
     /// </summary>
     public interface IFormWorkspaceViewModel : IDisposable
     {
+        void SetViewMode(ViewMode viewMode);
     }
 }

@@ -1,0 +1,8 @@
+namespace VALNEVIK.Brivodex.API.AuditHistory
+{
+    public enum AuditHistoryOperationType
+    {
+        Create,
+        Update
+    }
+}

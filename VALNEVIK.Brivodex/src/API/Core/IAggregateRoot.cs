@@ -1,0 +1,6 @@
+namespace VALNEVIK.Brivodex.API.Core
+{
+    public interface IAggregateRoot : IBusinessObject
+    {
+    }
+}

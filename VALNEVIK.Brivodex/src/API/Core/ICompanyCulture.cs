@@ -1,0 +1,9 @@
+using System.Globalization;
+
+namespace VALNEVIK.Brivodex.API.Core
+{
+    public interface ICompanyCulture
+    {
+        CultureInfo CultureInfo { get; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace VALNEVIK.Brivodex.API.Core.Validation
+{
+    public enum Severity
+    {
+        Warning,
+        Error,
+        Critical
+    }
+}

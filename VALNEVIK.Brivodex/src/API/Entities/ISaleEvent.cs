@@ -1,0 +1,7 @@
+namespace VALNEVIK.Brivodex.API.Entities
+{
+    public interface ISaleEvent
+    {
+        OnlinePaymentMethods? OnlinePaymentMethod { get; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace VALNEVIK.Brivodex.API.Entities
+{
+    public enum OnlinePaymentMethods
+    {
+        CardPaymentMethod,
+        DepositAccountPaymentMethod
+    }
+}

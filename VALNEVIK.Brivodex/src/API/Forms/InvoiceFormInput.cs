@@ -1,0 +1,6 @@
+namespace VALNEVIK.Brivodex.API.Forms
+{
+    public class InvoiceFormInput : FormInput, IInvoiceFormInput
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace VALNEVIK.Brivodex.API.Forms
+{
+    public class Theme
+    {
+        public string Name { get; set; }
+    }
+}

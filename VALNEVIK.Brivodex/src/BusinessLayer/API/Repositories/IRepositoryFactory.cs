@@ -1,0 +1,7 @@
+namespace VALNEVIK.Brivodex.BusinessLayer.API.Repositories
+{
+    public interface IRepositoryFactory
+    {
+        IRepository<T> GetRepository<T>();
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+using VALNEVIK.Brivodex.Services.API.Events;
+
+namespace VALNEVIK.Brivodex.BusinessLayer.Entities
+{
+    public class SaleEvent : ISAPISaleEvent
+    {
+        public int Id { get; set; }
+
+        public Guid UID { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+using VALNEVIK.Brivodex.Services.API.OrderQuotes;
+
+namespace VALNEVIK.Brivodex.BusinessLayer.Entities
+{
+    public class SaleQuote : ISAPISaleQuote
+    {
+        public int Id { get; set; }
+
+        public Guid UID { get; set; }
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Linq;
+using System.Linq.Expressions;
+using VALNEVIK.Brivodex.BusinessLayer.API.Repositories;
+using VALNEVIK.Brivodex.BusinessLayer.Entities;
+using VALNEVIK.Brivodex.BusinessLayer.Framework.Core;
+using VALNEVIK.Brivodex.Services.API.Entities;
+
+namespace VALNEVIK.Brivodex.BusinessLayer.Repositories
+{
+    public class CompanyImagesRepository : Repository<ISAPICompanyImages, CompanyImages>, ICompanyImagesRepository
+    {
+        public IQueryable<ISAPICompanyImages> GetCompanyImages(IUnitOfWork unitOfWork)
+        {
+            return GetItems(unitOfWork);
+        }
+
+        public IQueryable<ISAPICompanyImages> GetCompanyImages(IUnitOfWork unitOfWork, Expression<Func<ISAPICompanyImages, bool>> predicate)
+        {
+            return GetItems(unitOfWork).Where(predicate);
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System.Linq;
+using VALNEVIK.Brivodex.BusinessLayer.API.Repositories;
+using VALNEVIK.Brivodex.BusinessLayer.Entities;
+using VALNEVIK.Brivodex.BusinessLayer.Framework.Core;
+using VALNEVIK.Brivodex.Services.API.Entities;
+
+namespace VALNEVIK.Brivodex.BusinessLayer.Repositories
+{
+    public class FormPaymentSettingsRepository : Repository<ISAPIFormPaymentSettings, FormPaymentSettings>, IFormPaymentSettingsRepository
+    {
+        public ISAPIFormPaymentSettings GetFormPaymentSettings(IUnitOfWork unitOfWork)
+        {
+            return GetItems(unitOfWork).FirstOrDefault();
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace VALNEVIK.Brivodex.Presentation.API
+{
+    public enum RegistrationStatus
+    {
+        NotRegistered,
+        Pending,
+        Registered
+    }
+}

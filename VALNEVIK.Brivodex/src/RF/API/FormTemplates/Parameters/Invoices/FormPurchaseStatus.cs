@@ -1,0 +1,8 @@
+namespace VALNEVIK.Brivodex.RF.API.FormTemplates.Parameters.Invoices
+{
+    public enum FormPurchaseStatus
+    {
+        Orders,
+        Bills
+    }
+}

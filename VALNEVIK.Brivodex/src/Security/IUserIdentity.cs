@@ -1,0 +1,10 @@
+namespace VALNEVIK.Brivodex.Security
+{
+    /// <summary>
+    /// The user a change is made by.
+    /// </summary>
+    public interface IUserIdentity
+    {
+        string Name { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace VALNEVIK.Brivodex.Services.API.Entities
+{
+    public interface ISAPICompanyImages : ICompanyImages
+    {
+        new byte[] Image { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace VALNEVIK.Brivodex.Services.API.Entities
+{
+    public interface ISAPIFormTemplateSettings : IFormTemplateSettings
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using VALNEVIK.Brivodex.API.Core;
+
+namespace VALNEVIK.Brivodex.Services.API.OrderQuotes
+{
+    public interface ISAPIPurchaseOrder : IAggregateRoot
+    {
+    }
+}

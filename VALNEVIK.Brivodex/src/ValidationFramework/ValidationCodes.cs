@@ -1,0 +1,8 @@
+namespace VALNEVIK.Brivodex.ValidationFramework
+{
+    public enum ValidationCodes
+    {
+        ItemRequired,
+        CompanyImageTooLarge
+    }
+}
