@@ -41,6 +41,15 @@ namespace Brivodex.Examples
                 { "forms-data", Part012.FormsDataExample.Run },
 
                 // parts 003 / 011
+                { "form", Part011.FormServiceExamples.Form },
+                { "merged-form", Part011.FormServiceExamples.MergedForm },
+                { "sample-form", Part011.FormServiceExamples.SampleForm },
+                { "templates", Part011.FormServiceExamples.Templates },
+                { "appendix", Part011.FormServiceExamples.Appendix },
+                { "company-images", Part011.SettingsExamples.CompanyImages },
+                { "template-settings", Part011.SettingsExamples.TemplateSettings },
+                { "payment-settings", Part011.SettingsExamples.PaymentSettings },
+                { "xaml-templates", Part003.XamlTemplatesExample.Run },
 
                 // part 009
 
