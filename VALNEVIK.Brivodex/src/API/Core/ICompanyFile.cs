@@ -12,5 +12,10 @@ namespace VALNEVIK.Brivodex.API.Core
         IServiceContext ServiceContext { get; }
 
         bool IsOnlineFile { get; }
+
+        /// <summary>
+        /// The culture that the company's documents are written in.
+        /// </summary>
+        ICompanyCulture Culture { get; }
     }
 }
