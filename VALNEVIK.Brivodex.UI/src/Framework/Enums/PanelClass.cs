@@ -1,0 +1,8 @@
+namespace VALNEVIK.Brivodex.UI.Framework.Enums
+{
+    public enum PanelClass
+    {
+        None,
+        StandardPanel
+    }
+}

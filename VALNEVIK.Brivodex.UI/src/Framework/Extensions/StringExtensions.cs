@@ -1,0 +1,15 @@
+using System.Globalization;
+
+namespace VALNEVIK.Brivodex.UI.Framework.Extensions
+{
+    public static class StringExtensions
+    {
+        /// <summary>
+        /// Upper-cases the first letter of each word and joins the words: "receive items" gives "ReceiveItems".
+        /// </summary>
+        public static string ToPascalText(this string text)
+        {
+            return text == null ? null : CultureInfo.CurrentCulture.TextInfo.ToTitleCase(text).Replace(" ", string.Empty);
+        }
+    }
+}
