@@ -9,6 +9,8 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
+using VALNEVIK.Brivodex.UI.Controls.Custom.Validation;
+using VALNEVIK.Brivodex.UI.Controls.StyleBehaviors;
 
 namespace VALNEVIK.Brivodex.UI.Framework.Skin
 {
@@ -100,7 +102,10 @@ namespace VALNEVIK.Brivodex.UI.Framework.Skin
                         control.Leave += restyle;
                         control.EnabledChanged += restyle;
                         control.TextChanged += restyle;
+                        control.VisibleChanged += restyle;
                     }
+                    if (control is IControlState stateful)
+                        stateful.CurrentStateChanged += (s, a) => Restyle(control);
                     control.ControlAdded += (s, a) => ApplySkin(a.Control);
                     if (control is PopupBaseEdit popupEdit)
                         popupEdit.Popup += (s, a) => ApplySkin(popupEdit.PopupForm);
@@ -140,6 +145,8 @@ namespace VALNEVIK.Brivodex.UI.Framework.Skin
                     return view.Columns.Select(c => c.ColumnEdit).Where(r => r != null);
                 case RepositoryItemGridLookUpEdit lookUp:
                     return new object[] { lookUp.View };
+                case CusBlinky blinky:
+                    return new object[] { blinky.TipWindow };
                 case BaseEdit edit:
                     return edit.Controls.Cast<object>().Append(edit.Properties).Append(edit.ToolTipController).Append(edit.ContextMenuStrip).Where(c => c != null);
                 case BaseControl control:

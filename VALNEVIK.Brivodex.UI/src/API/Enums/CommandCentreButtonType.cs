@@ -1,0 +1,9 @@
+namespace VALNEVIK.Brivodex.UI.API.Enums
+{
+    public enum CommandCentreButtonType
+    {
+        Tab,
+        TasksCreateProcess,
+        TasksClearError
+    }
+}

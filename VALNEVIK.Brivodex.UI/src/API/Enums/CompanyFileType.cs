@@ -1,0 +1,8 @@
+namespace VALNEVIK.Brivodex.UI.API.Enums
+{
+    public enum CompanyFileType
+    {
+        CompanyFile,
+        DemoCompanyFile
+    }
+}

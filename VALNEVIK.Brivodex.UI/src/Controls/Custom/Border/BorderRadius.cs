@@ -1,0 +1,12 @@
+namespace VALNEVIK.Brivodex.UI.Controls.Custom.Border
+{
+    public class BorderRadius
+    {
+        public BorderRadius(int value)
+        {
+            Value = value;
+        }
+
+        public int Value { get; }
+    }
+}

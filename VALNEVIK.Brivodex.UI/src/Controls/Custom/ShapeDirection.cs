@@ -1,0 +1,10 @@
+namespace VALNEVIK.Brivodex.UI.Controls.Custom
+{
+    public enum ShapeDirection
+    {
+        Left,
+        Up,
+        Right,
+        Down
+    }
+}

@@ -1,0 +1,9 @@
+namespace VALNEVIK.Brivodex.UI.Controls.Custom.Validation
+{
+    public enum SpecialColour
+    {
+        None,
+        Green,
+        Amber
+    }
+}

@@ -1,0 +1,9 @@
+namespace VALNEVIK.Brivodex.UI.Controls.External
+{
+    public enum DrillDownState
+    {
+        Disabled,
+        Enabled,
+        ExpandedRowIsFullyExpanded
+    }
+}

@@ -1,0 +1,8 @@
+namespace VALNEVIK.Brivodex.UI.Controls.External
+{
+    public enum DropDownButtonClass
+    {
+        Primary,
+        Secondary
+    }
+}

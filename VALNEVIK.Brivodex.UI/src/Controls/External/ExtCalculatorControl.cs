@@ -1,0 +1,34 @@
+using System;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Popup;
+using VALNEVIK.Brivodex.UI.Controls.StyleBehaviors;
+using VALNEVIK.Brivodex.UI.Controls.StyleBehaviors.States;
+using VALNEVIK.Brivodex.UI.Controls.Utilities;
+
+namespace VALNEVIK.Brivodex.UI.Controls.External
+{
+    /// <summary>
+    /// An amount edit whose drop-down is the calculator.
+    /// </summary>
+    public class ExtCalculatorControl : CalcEdit, IControlState, IMandatoryInput
+    {
+        private ControlState _currentState;
+
+        public ExtCalculatorControl()
+        {
+            InputControlStateHelper.TrackState(this, s => CurrentState = s);
+        }
+
+        public event EventHandler CurrentStateChanged;
+        public bool IsMandatory { get; set; }
+        public bool IsPreFilled { get; set; }
+
+        public ControlState CurrentState
+        {
+            get => _currentState;
+            set { _currentState = value; CurrentStateChanged?.Invoke(this, EventArgs.Empty); }
+        }
+
+        protected override PopupBaseForm CreatePopupForm() => new ExtCalculatorPopupForm(this);
+    }
+}

@@ -1,0 +1,31 @@
+using System;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Popup;
+using VALNEVIK.Brivodex.UI.Controls.StyleBehaviors;
+using VALNEVIK.Brivodex.UI.Controls.StyleBehaviors.States;
+using VALNEVIK.Brivodex.UI.Controls.Utilities;
+
+namespace VALNEVIK.Brivodex.UI.Controls.External
+{
+    public class ExtDateEdit : DateEdit, IControlState, IMandatoryInput
+    {
+        private ControlState _currentState;
+
+        public ExtDateEdit()
+        {
+            InputControlStateHelper.TrackState(this, s => CurrentState = s);
+        }
+
+        public event EventHandler CurrentStateChanged;
+        public bool IsMandatory { get; set; }
+        public bool IsPreFilled { get; set; }
+
+        public ControlState CurrentState
+        {
+            get => _currentState;
+            set { _currentState = value; CurrentStateChanged?.Invoke(this, EventArgs.Empty); }
+        }
+
+        protected override PopupBaseForm CreatePopupForm() => new ExtPopupDateEditForm(this);
+    }
+}

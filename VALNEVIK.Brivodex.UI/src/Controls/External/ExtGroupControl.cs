@@ -1,0 +1,8 @@
+using DevExpress.XtraEditors;
+
+namespace VALNEVIK.Brivodex.UI.Controls.External
+{
+    public class ExtGroupControl : GroupControl
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using DevExpress.XtraEditors.Repository;
+
+namespace VALNEVIK.Brivodex.UI.Controls.External
+{
+    public class ExtRepositoryItemButtonEdit : RepositoryItemButtonEdit
+    {
+    }
+}

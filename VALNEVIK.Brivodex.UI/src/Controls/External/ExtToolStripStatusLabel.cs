@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace VALNEVIK.Brivodex.UI.Controls.External
+{
+    public class ExtToolStripStatusLabel : ToolStripStatusLabel
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using DevExpress.Utils;
+
+namespace VALNEVIK.Brivodex.UI.Controls.External
+{
+    /// <summary>
+    /// A tooltip controller that shows a super tooltip.
+    /// </summary>
+    public class ExtToolTipController : ToolTipController
+    {
+        public SuperToolTip SuperToolTip { get; set; }
+    }
+}

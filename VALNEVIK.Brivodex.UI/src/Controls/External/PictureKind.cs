@@ -1,0 +1,9 @@
+namespace VALNEVIK.Brivodex.UI.Controls.External
+{
+    public enum PictureKind
+    {
+        None,
+        New,
+        Cloud
+    }
+}

@@ -1,0 +1,13 @@
+using System.Windows.Forms;
+using VALNEVIK.Brivodex.UI.Controls.Custom.Border;
+
+namespace VALNEVIK.Brivodex.UI.Controls.Standard
+{
+    public class StaToolStrip : ToolStrip
+    {
+        /// <summary>
+        /// The painter of the rounded item highlights, shared with the strip's renderer.
+        /// </summary>
+        public CachedRoundedBackgroundPainter RoundedBackgroundPainter { get; set; }
+    }
+}

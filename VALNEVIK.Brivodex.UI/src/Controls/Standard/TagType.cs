@@ -1,0 +1,8 @@
+namespace VALNEVIK.Brivodex.UI.Controls.Standard
+{
+    public enum TagType
+    {
+        None,
+        New
+    }
+}

@@ -1,0 +1,16 @@
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.ViewInfo;
+
+namespace VALNEVIK.Brivodex.UI.Controls.Utilities
+{
+    public static class ButtonViewInfoExtensions
+    {
+        /// <summary>
+        /// The paint state of the button (normal, hot, pressed, selected, disabled).
+        /// </summary>
+        public static SimpleButtonViewInfo GetButtonViewInfo(this SimpleButton button)
+        {
+            return button.ViewInfo;
+        }
+    }
+}

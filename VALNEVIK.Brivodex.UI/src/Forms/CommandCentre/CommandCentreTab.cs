@@ -1,0 +1,67 @@
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using VALNEVIK.Brivodex.UI.Controls.Custom;
+using VALNEVIK.Brivodex.UI.Controls.Custom.Border;
+using VALNEVIK.Brivodex.UI.Controls.External;
+
+namespace VALNEVIK.Brivodex.UI.Forms.CommandCentre
+{
+    /// <summary>
+    /// The page of one command-centre tab: its tasks as buttons joined by connector arrows, inside a connector box
+    /// when the connector is shown, and the cloud icon at the top right when it is shown.
+    /// </summary>
+    public class CommandCentreTab : XtraUserControl
+    {
+        private readonly FlowLayoutPanel _flow = new FlowLayoutPanel { AutoSize = true, WrapContents = false, BackColor = Color.Transparent };
+        private readonly ExtPictureIcon _cloudIcon = new ExtPictureIcon { PictureKind = PictureKind.Cloud, Visible = false, Anchor = AnchorStyles.Top | AnchorStyles.Right };
+        private bool _connectorVisible;
+
+        public CommandCentreTab(params string[] tasks)
+        {
+            Dock = DockStyle.Fill;
+            for (var i = 0; i < tasks.Length; i++)
+            {
+                if (i > 0)
+                    _flow.Controls.Add(new CusShapeControl { Direction = ShapeDirection.Right, Margin = new Padding(0, 4, 0, 0) });
+                _flow.Controls.Add(new StaCommandCentre { Text = tasks[i], Height = 32 });
+            }
+            Controls.Add(_flow);
+            Controls.Add(_cloudIcon);
+        }
+
+        public Color ConnectorBorderColor { get; set; } = SystemColors.ControlDark;
+        public Color ConnectorBackgroundColor { get; set; } = SystemColors.Control;
+        public int ConnectorBorderSize { get; set; } = 1;
+        public bool ConnectorVisible
+        {
+            get => _connectorVisible;
+            set { _connectorVisible = value; Invalidate(); }
+        }
+
+        public bool CloudIconVisible
+        {
+            get => _cloudIcon.Visible;
+            set => _cloudIcon.Visible = value;
+        }
+
+        private Rectangle ConnectorBounds => Rectangle.Inflate(_flow.Bounds, 12, 12);
+
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            base.OnLayout(e);
+            _flow.Location = new Point(System.Math.Max(16, (Width - _flow.Width) / 2), System.Math.Max(28, (Height - _flow.Height) / 2));
+            _cloudIcon.Location = new Point(Width - _cloudIcon.Width - 12, 12);
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (!ConnectorVisible)
+                return;
+            new CachedRoundedBackgroundPainter(new Border(6)).Paint(e.Graphics, ConnectorBounds, ConnectorBorderColor);
+            var inside = Rectangle.Inflate(ConnectorBounds, -ConnectorBorderSize, -ConnectorBorderSize);
+            new CachedRoundedBackgroundPainter(new Border(6)).Paint(e.Graphics, inside, ConnectorBackgroundColor);
+        }
+    }
+}
