@@ -62,7 +62,7 @@ namespace Brivodex.UI.Component.Skin.Modern.External
                 s => s.SuperToolTip?.Items?.OfType<DevExpress.Utils.ToolTipItem>().Any() == true,
                 c =>
                 {
-                    foreach (var toolTipItem in c.SuperToolTip.Items.OfType<DevExpress.Utils.ToolTipItem>())
+                    foreach (var toolTipItem in c.SuperToolTip.Items.OfType<DevExpress.Utils.ToolTipItem>().Where(i => !(i is DevExpress.Utils.ToolTipTitleItem)))
                     {
                         toolTipItem.LeftIndent = 0;
                         toolTipItem.Font = SkinFont.Paragraph;

@@ -16,8 +16,6 @@ using VALNEVIK.Brivodex.UI.Controls.Extensions;
 using VALNEVIK.Brivodex.UI.Controls.Standard;
 using DevExpress.XtraBars;
 using VALNEVIK.Brivodex.UI.Controls.Custom.Border;
-using VALNEVIK.Brivodex.UI.Forms.IndustryConnect;
-using VALNEVIK.Brivodex.UI.Controls.Custom.Picker;
 
 namespace Brivodex.UI.Component.Skin.Modern.Form
 {
