@@ -77,6 +77,8 @@ namespace DevExpress.XtraEditors
 		}
 
 		protected virtual Color PaintBackColor => StateAppearance.GetBackColor(BackColor);
+		protected virtual Color PaintForeColor => StateAppearance.GetForeColor(ForeColor);
+		protected bool IsHot => hot;
 
 		protected override void OnPaint(PaintEventArgs e)
 		{
@@ -95,7 +97,7 @@ namespace DevExpress.XtraEditors
 					bounds = new Rectangle(bounds.X + cut, bounds.Y, bounds.Width - cut, bounds.Height);
 				}
 			}
-			var color = State == ObjectState.Disabled ? AppearanceDisabled.GetForeColor(SystemColors.GrayText) : appearance.GetForeColor(ForeColor);
+			var color = State == ObjectState.Disabled ? AppearanceDisabled.GetForeColor(SystemColors.GrayText) : PaintForeColor;
 			DrawText(e.Graphics, bounds, Text, appearance.GetFont(Font), color);
 		}
 	}

@@ -98,6 +98,8 @@ namespace DevExpress.XtraEditors
 		public LabelControl()
 		{
 			BorderStyle = BorderStyles.NoBorder;
+			BackColor = Color.Transparent;
+			Appearance.Options.UseBackColor = false;
 			Appearance.TextOptions.HAlignment = HorzAlignment.Near;
 			AutoSize = true;
 		}
@@ -186,20 +188,28 @@ namespace DevExpress.XtraEditors
 	{
 		public XtraForm() { Appearance.Changed += (s, e) => Invalidate(); }
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
-		protected override void OnPaintBackground(PaintEventArgs e) => XtraUserControl.PaintAppearance(e, this, Appearance);
+		protected override void OnPaintBackground(PaintEventArgs e)
+		{
+			base.OnPaintBackground(e);
+			XtraUserControl.PaintAppearance(e, this, Appearance);
+		}
 	}
 
 	public class XtraUserControl : UserControl
 	{
 		public XtraUserControl() { Appearance.Changed += (s, e) => Invalidate(); }
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
-		protected override void OnPaintBackground(PaintEventArgs e) => PaintAppearance(e, this, Appearance);
+		protected override void OnPaintBackground(PaintEventArgs e)
+		{
+			base.OnPaintBackground(e);
+			PaintAppearance(e, this, Appearance);
+		}
 
 		internal static void PaintAppearance(PaintEventArgs e, Control control, AppearanceObject appearance)
 		{
 			var back = appearance.GetBackColor(control.BackColor);
 			var back2 = appearance.BackColor2.IsEmpty ? back : appearance.BackColor2;
-			if (control.ClientSize.Width <= 0 || control.ClientSize.Height <= 0)
+			if (control.ClientSize.Width <= 0 || control.ClientSize.Height <= 0 || back.A == 0 && back2.A == 0)
 				return;
 			using (var brush = new System.Drawing.Drawing2D.LinearGradientBrush(control.ClientRectangle, back, back2, 90f))
 				e.Graphics.FillRectangle(brush, control.ClientRectangle);

@@ -187,15 +187,26 @@ namespace DevExpress.XtraEditors.Controls
 	{
 		DateTime dateTime = System.DateTime.Today, month = new DateTime(System.DateTime.Today.Year, System.DateTime.Today.Month, 1);
 		Point mouse = new Point(-1, -1);
+		Size cellSize = new Size(26, 20);
 
 		public CalendarControlBase() { BorderStyle = BorderStyles.NoBorder; }
+
+		/// <summary>A calendar that fills its popup sizes the popup to itself.</summary>
+		void FitParent()
+		{
+			if (Dock == DockStyle.Fill && Parent != null)
+				Parent.ClientSize = GetPreferredSize(Size.Empty) + Parent.Padding.Size;
+			Invalidate();
+		}
+
+		protected override void OnPaddingChanged(EventArgs e) { base.OnPaddingChanged(e); FitParent(); }
 		public event EventHandler DateTimeCommit;
 		public bool AllowAnimatedContentChange { get; set; } = true;
 		public bool HighlightHolidays { get; set; } = true;
 		public bool ShowTodayButton { get; set; }
 		public bool ShowClearButton { get; set; }
 		public DefaultBoolean CalendarTimeEditing { get; set; } = DefaultBoolean.Default;
-		public Size CellSize { get; set; } = new Size(26, 20);
+		public Size CellSize { get => cellSize; set { cellSize = value; FitParent(); } }
 		public TextCaseMode CaseWeekDayAbbreviations { get; set; }
 		public CalendarAppearances CalendarAppearance { get; set; } = new CalendarAppearances();
 		public DateTime DateTime { get => dateTime; set { dateTime = value; month = new DateTime(value.Year, value.Month, 1); Invalidate(); } }
@@ -254,7 +265,7 @@ namespace DevExpress.XtraEditors.Controls
 		void DrawLabel(Graphics g, string text, AppearanceObject appearance, AppearanceObject fallback, Rectangle bounds, Color color)
 		{
 			using (var brush = new SolidBrush(appearance.GetForeColor(fallback.GetForeColor(color))))
-			using (var format = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
+			using (var format = new StringFormat(StringFormatFlags.NoWrap) { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
 				g.DrawString(text, appearance.GetFont(fallback.GetFont(Font)), brush, bounds, format);
 		}
 

@@ -26,7 +26,13 @@ namespace VALNEVIK.Brivodex.UI.Controls.Custom
         public ControlState CurrentState
         {
             get => _currentState;
-            set { _currentState = value; CurrentStateChanged?.Invoke(this, EventArgs.Empty); }
+            set
+            {
+                if (_currentState == value)
+                    return;
+                _currentState = value;
+                CurrentStateChanged?.Invoke(this, EventArgs.Empty);
+            }
         }
     }
 }

@@ -26,6 +26,8 @@ namespace VALNEVIK.Brivodex.UI.Controls.External
             _clearButton.Click += (s, e) => FindEdit.Text = string.Empty;
             InputControlStateHelper.TrackState(FindEdit, s =>
             {
+                if (_currentState == s)
+                    return;
                 _currentState = s;
                 CurrentStateChanged?.Invoke(this, EventArgs.Empty);
             });

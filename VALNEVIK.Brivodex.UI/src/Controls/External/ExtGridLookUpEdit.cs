@@ -22,6 +22,8 @@ namespace VALNEVIK.Brivodex.UI.Controls.External
             set { _border = value; Invalidate(); }
         }
 
+        protected override DevExpress.XtraEditors.Repository.RepositoryItem CreateRepositoryItem() => new ExtRepositoryItemGridLookUpEdit();
+
         public void SetFont(ISkinFont skinFont)
         {
             Font = skinFont.Paragraph;
@@ -32,6 +34,13 @@ namespace VALNEVIK.Brivodex.UI.Controls.External
         {
             var form = (PopupGridLookUpEditForm)base.CreatePopupForm();
             form.Padding = new Padding(0, 0, 0, 44);
+            if (Properties is ExtRepositoryItemGridLookUpEdit item && item.TurnOnNewSkin)
+            {
+                form.BackColor = item.Appearance.GetBackColor(form.BackColor);
+                form.Grid.BackColor = form.BackColor;
+                form.Grid.ForeColor = item.Appearance.GetForeColor(form.Grid.ForeColor);
+                form.Grid.Font = item.Appearance.GetFont(form.Grid.Font);
+            }
             var x = form.Width - 8;
             foreach (var (name, text) in new[] { ("btnClose", "Close"), ("btnEasyAdd", "Easy Add"), ("btnNew", "New"), ("btnUse", "Use"), ("btnRefresh", "Refresh") })
             {

@@ -1,23 +1,16 @@
-using DevExpress.XtraEditors.Repository;
-
 namespace VALNEVIK.Brivodex.UI.Controls.External
 {
     /// <summary>
-    /// The settings of a grid lookup; with the new skin on, its view is a product grid view.
+    /// The settings of a product grid lookup: its view is a product grid view; with the new skin on, the popup takes
+    /// the item's appearance.
     /// </summary>
-    public class ExtRepositoryItemGridLookUpEdit : RepositoryItemGridLookUpEdit
+    public class ExtRepositoryItemGridLookUpEdit : DevExpress.XtraEditors.Repository.RepositoryItemGridLookUpEdit
     {
-        private bool _turnOnNewSkin;
-
-        public bool TurnOnNewSkin
+        public ExtRepositoryItemGridLookUpEdit()
         {
-            get => _turnOnNewSkin;
-            set
-            {
-                _turnOnNewSkin = value;
-                if (value && !(View is ExtGridView))
-                    View = new ExtGridView();
-            }
+            View = new ExtGridView();
         }
+
+        public bool TurnOnNewSkin { get; set; }
     }
 }

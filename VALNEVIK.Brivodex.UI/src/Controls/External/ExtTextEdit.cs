@@ -22,7 +22,13 @@ namespace VALNEVIK.Brivodex.UI.Controls.External
         public ControlState CurrentState
         {
             get => _currentState;
-            set { _currentState = value; CurrentStateChanged?.Invoke(this, EventArgs.Empty); }
+            set
+            {
+                if (_currentState == value)
+                    return;
+                _currentState = value;
+                CurrentStateChanged?.Invoke(this, EventArgs.Empty);
+            }
         }
     }
 }

@@ -1,4 +1,8 @@
 using System.Drawing;
+using DevExpress.Utils;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
+using VALNEVIK.Brivodex.UI.Framework.Enums;
 using System.Windows.Forms;
 using VALNEVIK.Brivodex.UI.Controls.Custom;
 using VALNEVIK.Brivodex.UI.Controls.Custom.Validation;
@@ -20,6 +24,10 @@ namespace VALNEVIK.Brivodex.UI.Forms.Banking
         {
             Text = "Receive Money";
             var amount = new ExtCalculatorControl { Width = 120 };
+            var tip = new SuperToolTip();
+            tip.Items.Add(new ToolTipTitleItem { Text = "Amount received" });
+            tip.Items.Add(new ToolTipItem { Text = "The total of the allocation lines." });
+            amount.ToolTipController = new ExtToolTipController { SuperToolTip = tip };
             var blinky = new CusBlinky();
             _details.Controls.AddRange(new Control[]
             {
@@ -39,11 +47,54 @@ namespace VALNEVIK.Brivodex.UI.Forms.Banking
             });
             _intPanel.Controls.Add(new StaLabel { Text = "Interest", FontClass = FontClass.H4, Location = new Point(12, 8), AutoSize = true });
             _intPanel.Controls.Add(new ExtProgressBar { Location = new Point(12, 36), Width = 300, Position = 40 });
+            var tabs = new ExtXtraTabControl { Dock = DockStyle.Fill };
+            var allocation = new ExtXtraTabPage { Text = "Allocation" };
+            var find = new ExtGridFindControl { Dock = DockStyle.Top };
+            var view = new ExtGridView { OptionsView = { ShowFilterPanel = true } };
+            view.Columns.Add(new GridColumn { FieldName = "Account", Caption = "Account", Width = 160, OptionsColumn = { ReadOnly = true } });
+            view.Columns.Add(new GridColumn { FieldName = "Amount", Caption = "Amount", Width = 100 });
+            view.Columns.Add(new GridColumn { FieldName = "Memo", Caption = "Memo", Width = 240 });
+            view.Columns.Add(view.DrillDownColumn);
+            var grid = new GridControl
+            {
+                Dock = DockStyle.Fill,
+                MainView = view,
+                DataSource = new[]
+                {
+                    new Allocation { Account = "4-1100 Sales", Amount = 880.00m, Memo = "Invoice 00312" },
+                    new Allocation { Account = "2-1310 GST Collected", Amount = 88.00m, Memo = "GST" },
+                    new Allocation { Account = "4-2000 Interest Income", Amount = 12.40m, Memo = "Interest" }
+                }
+            };
+            allocation.Controls.Add(grid);
+            allocation.Controls.Add(find);
+            var notes = new ExtXtraTabPage { Text = "Notes" };
+            var group = new ExtGroupControl { Text = "Receipt notes", Dock = DockStyle.Fill };
+            var panel = new ExtPanelControl { PanelClass = PanelClass.StandardPanel, Location = new Point(12, 40), Size = new Size(360, 90) };
+            panel.Controls.Add(new ExtLabelControl { Text = "Banked with the morning deposit", FontClass = FontClass.Paragraph, Location = new Point(12, 12) });
+            panel.Controls.Add(new ExtPictureIcon { PictureKind = PictureKind.New, Location = new Point(12, 44) });
+            group.Controls.Add(panel);
+            group.Controls.Add(new ExtMarqueeProgressBar { Location = new Point(12, 150), Width = 360 });
+            notes.Controls.Add(group);
+            tabs.AddPage(allocation);
+            tabs.AddPage(notes);
+            tabs.AddPage(new ExtXtraTabPage { Text = "History", Enabled = false });
+            Controls.Add(tabs);
             Controls.Add(_intPanel);
             Controls.Add(_details);
             blinky.ShowMessage("Warning", new ControlInfo { Header = "Amount", Message = "The amount is more than the balance of the invoice." });
         }
 
         public Color ReceiveMoneyIntBackColor { get => _intPanel.BackColor; set => _intPanel.BackColor = value; }
+
+        /// <summary>
+        /// A line of the receipt's allocation.
+        /// </summary>
+        public class Allocation
+        {
+            public string Account { get; set; }
+            public decimal Amount { get; set; }
+            public string Memo { get; set; }
+        }
     }
 }

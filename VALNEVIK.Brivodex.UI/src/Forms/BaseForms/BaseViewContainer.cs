@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using VALNEVIK.Brivodex.UI.Controls.Custom.Buttons;
 
 namespace VALNEVIK.Brivodex.UI.Forms.BaseForms
 {
@@ -16,10 +17,23 @@ namespace VALNEVIK.Brivodex.UI.Forms.BaseForms
         public BaseViewContainer()
         {
             Size = new Size(900, 600);
+            var help = new IconButton { Text = "?", Dock = DockStyle.Right, Width = 40 };
+            help.Click += (s, e) => MessageBox.Show(this, "Help for " + Text, Text);
+            _header.Controls.Add(help);
             Controls.Add(_header);
         }
 
         public FormProperties FormProperties { get; } = new FormProperties();
+
+        /// <summary>
+        /// Keeps the header above everything docked at the top.
+        /// </summary>
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            if (e.Control != _header)
+                _header.SendToBack();
+        }
 
         protected override void OnTextChanged(EventArgs e)
         {

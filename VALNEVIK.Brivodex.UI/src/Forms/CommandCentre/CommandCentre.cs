@@ -7,6 +7,7 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using VALNEVIK.Brivodex.UI.API.Enums;
+using VALNEVIK.Brivodex.UI.Controls.Widgets;
 
 namespace VALNEVIK.Brivodex.UI.Forms.CommandCentre
 {
@@ -27,7 +28,8 @@ namespace VALNEVIK.Brivodex.UI.Forms.CommandCentre
         private readonly SimpleButton _helpButton = new SimpleButton { Text = "Help" };
         private readonly Panel _body = new Panel { BackColor = Color.Transparent };
         private readonly FlowLayoutPanel _groupPanel = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 88, Padding = new Padding(8) };
-        private readonly Panel _centre = new Panel { Dock = DockStyle.Top, Height = 320, BackColor = Color.Transparent };
+        private readonly Panel _centre = new Panel { Dock = DockStyle.Top, Height = 200, BackColor = Color.Transparent };
+        private readonly TilePanel _tiles = new TilePanel { Dock = DockStyle.Bottom, Height = 136 };
         private readonly FlowLayoutPanel _bottom = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 48, Padding = new Padding(8) };
         private readonly StaCommandCentre _transactionButton = new StaCommandCentre { Text = "Find Transactions", Width = 140 };
         private readonly StaCommandCentre _businessInsightButton = new StaCommandCentre { Text = "Business Insights", Width = 140 };
@@ -69,6 +71,10 @@ namespace VALNEVIK.Brivodex.UI.Forms.CommandCentre
                 _groupPanel.Controls.Add(button);
             }
             _bottom.Controls.AddRange(new Control[] { _transactionButton, _businessInsightButton, _emailButton });
+            _tiles.Controls.Add(new Tile { Text = "Bank balance", Description = "Cheque Account: $12,480.15" });
+            _tiles.Controls.Add(new Tile { Text = "Overdue sales", Description = "4 invoices, $3,210.00 overdue" });
+            _tiles.Controls.Add(new Tile { Text = "Bills due", Description = "2 bills due this week", Enabled = false });
+            _body.Controls.Add(_tiles);
             _body.Controls.Add(_centre);
             _body.Controls.Add(_groupPanel);
             _body.Controls.Add(_bottom);

@@ -7,8 +7,8 @@ using VALNEVIK.Brivodex.UI.Controls.External.Button;
 namespace VALNEVIK.Brivodex.UI.Forms.CommandCentre
 {
     /// <summary>
-    /// A command-centre button: its text takes MouseEnterForeColor while the mouse is over it and MouseLeaveForeColor
-    /// otherwise; SetUpVisualStyle, when given, styles it before it paints.
+    /// A command-centre button: its text is painted in MouseEnterForeColor while the mouse is over it and in
+    /// MouseLeaveForeColor otherwise; SetUpVisualStyle, when given, styles it as its handle is created.
     /// </summary>
     public class StaCommandCentre : SimpleButton, IButtonClass
     {
@@ -17,23 +17,12 @@ namespace VALNEVIK.Brivodex.UI.Forms.CommandCentre
         public Color MouseEnterForeColor { get; set; } = SystemColors.HotTrack;
         public Color MouseLeaveForeColor { get; set; } = SystemColors.ControlText;
 
+        protected override Color PaintForeColor => IsHot ? MouseEnterForeColor : MouseLeaveForeColor;
+
         protected override void OnCreateControl()
         {
             SetUpVisualStyle?.Invoke(this);
-            ForeColor = MouseLeaveForeColor;
             base.OnCreateControl();
-        }
-
-        protected override void OnMouseEnter(EventArgs e)
-        {
-            base.OnMouseEnter(e);
-            ForeColor = MouseEnterForeColor;
-        }
-
-        protected override void OnMouseLeave(EventArgs e)
-        {
-            base.OnMouseLeave(e);
-            ForeColor = MouseLeaveForeColor;
         }
     }
 }

@@ -40,6 +40,12 @@ namespace VALNEVIK.Brivodex.UI.Forms.Controls
         }
 
         public event EventHandler CurrentStateChanged;
+
+        /// <summary>
+        /// Raised once the list popup is shown.
+        /// </summary>
+        public event EventHandler Popup;
+        public Form PopupForm => _popup;
         public ControlState CurrentState => _currentState;
         public SimpleButton DrillDownButton { get; } = new SimpleButton { Text = ">", Width = 24 };
         public int MainPanelHeight { get => _mainPanel.Height; set { _mainPanel.Height = value; Height = value; } }
@@ -78,6 +84,7 @@ namespace VALNEVIK.Brivodex.UI.Forms.Controls
             _popup.FormClosed += (s, e) => { _popup = null; SetState(ControlState.Normal); };
             SetState(ControlState.Active);
             _popup.Show(FindForm());
+            Popup?.Invoke(this, EventArgs.Empty);
         }
     }
 }

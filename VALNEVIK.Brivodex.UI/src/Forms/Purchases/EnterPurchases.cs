@@ -45,7 +45,9 @@ namespace VALNEVIK.Brivodex.UI.Forms.Purchases
             _topPanel.Controls.Add(_typeSelector);
             Controls.Add(_topPanel);
             MainSection.Controls.Add(new ExtLabelControl { Text = "Supplier", FontClass = FontClass.Labels, Location = new Point(12, 24) });
-            MainSection.Controls.Add(new BaseEntityComboBox { Location = new Point(90, 20) });
+            var supplier = new Panel { Location = new Point(90, 16), Size = new Size(300, 28), BackColor = Color.Transparent };
+            supplier.Controls.Add(new BaseEntityComboBox { Dock = DockStyle.Fill });
+            MainSection.Controls.Add(supplier);
             MainSection.Controls.Add(new ExtLabelControl { Text = "Date", FontClass = FontClass.Labels, Location = new Point(12, 60) });
             MainSection.Controls.Add(new ExtDateEdit { Location = new Point(90, 54), Width = 140, DateTime = DateTime.Today });
             MainSection.Controls.Add(new ExtLabelControl { Text = "Supplier Inv #", FontClass = FontClass.Labels, Location = new Point(240, 60) });
@@ -53,6 +55,13 @@ namespace VALNEVIK.Brivodex.UI.Forms.Purchases
             MainSection.Controls.Add(new ExtLabelControl { Text = "Memo", FontClass = FontClass.Labels, Location = new Point(12, 100) });
             MainSection.Controls.Add(new ExtMemoEdit { Location = new Point(90, 94), Size = new Size(380, 44) });
             MainSection.Controls.Add(_payNow);
+            MainSection.Controls.Add(new ExtLabelControl { Text = "Job", FontClass = FontClass.Labels, Location = new Point(500, 60) });
+            MainSection.Controls.Add(new ExtGridLookUpEdit
+            {
+                Location = new Point(560, 54),
+                Width = 140,
+                Properties = { DataSource = new[] { new PurchaseLine { Item = "J100", Description = "Office fit-out" }, new PurchaseLine { Item = "J200", Description = "Warehouse" } } }
+            });
             var view = new ExtGridView { OptionsView = { ShowFooter = true } };
             view.Columns.Add(new GridColumn { FieldName = "Item", Caption = "Item", Width = 120 });
             view.Columns.Add(new GridColumn { FieldName = "Description", Caption = "Description", Width = 260 });

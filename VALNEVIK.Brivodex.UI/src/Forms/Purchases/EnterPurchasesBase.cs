@@ -31,6 +31,10 @@ namespace VALNEVIK.Brivodex.UI.Forms.Purchases
             Controls.Add(BottomSection);
             Controls.Add(ButtonsPanel);
             MiddleSection.BringToFront();
+            var bars = new ExtBarManager { Form = this };
+            bars.Items.Add(new ExtBarEditItem { Caption = "Search purchases", EditWidth = 200 });
+            bars.Items.Add(new DevExpress.XtraBars.BarButtonItem { Caption = "Print", BeginGroup = true });
+            bars.Items.Add(new DevExpress.XtraBars.BarButtonItem { Caption = "Email" });
         }
 
         protected Panel MainSection { get; } = new Panel { Dock = DockStyle.Top, Height = 150 };

@@ -11,6 +11,7 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using VALNEVIK.Brivodex.UI.Controls.Custom.Validation;
 using VALNEVIK.Brivodex.UI.Controls.StyleBehaviors;
+using VALNEVIK.Brivodex.UI.Forms.Controls;
 
 namespace VALNEVIK.Brivodex.UI.Framework.Skin
 {
@@ -23,6 +24,7 @@ namespace VALNEVIK.Brivodex.UI.Framework.Skin
         private readonly Dictionary<Type, IComponentSkin> _skins;
         private readonly Dictionary<Type, IComponentSkin[]> _skinsByType = new Dictionary<Type, IComponentSkin[]>();
         private readonly ConditionalWeakTable<object, object> _hooked = new ConditionalWeakTable<object, object>();
+        private readonly HashSet<object> _restyling = new HashSet<object>();
 
         public SkinManager(BrivodexSkin skin)
             : this(skin, Assembly.Load("Brivodex.UI.Component.Skin." + skin))
@@ -48,8 +50,7 @@ namespace VALNEVIK.Brivodex.UI.Framework.Skin
         {
             if (component == null)
                 return;
-            foreach (var skin in SkinsOf(component.GetType()))
-                skin.Apply(component, e);
+            Restyle(component, e);
             if (e != null)
                 return;
             Hook(component);
@@ -73,10 +74,22 @@ namespace VALNEVIK.Brivodex.UI.Framework.Skin
             return skins;
         }
 
+        /// <summary>
+        /// Styles the component again; a change made by its own rules does not start another pass.
+        /// </summary>
         private void Restyle(object component, EventArgs e = null)
         {
-            foreach (var skin in SkinsOf(component.GetType()))
-                skin.Apply(component, e);
+            if (!_restyling.Add(component))
+                return;
+            try
+            {
+                foreach (var skin in SkinsOf(component.GetType()))
+                    skin.Apply(component, e);
+            }
+            finally
+            {
+                _restyling.Remove(component);
+            }
         }
 
         /// <summary>
@@ -107,6 +120,8 @@ namespace VALNEVIK.Brivodex.UI.Framework.Skin
                     if (control is IControlState stateful)
                         stateful.CurrentStateChanged += (s, a) => Restyle(control);
                     control.ControlAdded += (s, a) => ApplySkin(a.Control);
+                    if (control is BaseEntityComboBox comboBox)
+                        comboBox.Popup += (s, a) => ApplySkin(comboBox.PopupForm);
                     if (control is PopupBaseEdit popupEdit)
                         popupEdit.Popup += (s, a) => ApplySkin(popupEdit.PopupForm);
                     break;

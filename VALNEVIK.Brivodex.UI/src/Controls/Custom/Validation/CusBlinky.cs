@@ -44,6 +44,13 @@ namespace VALNEVIK.Brivodex.UI.Controls.Custom.Validation
             Invalidate();
         }
 
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            if (Visible)
+                UpdateLookAndFeel?.Invoke(this);
+            base.OnVisibleChanged(e);
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             var icon = _severity == "Warning" ? WarningIcon : _severity == "Information" ? InformationIcon : ErrorIcon;

@@ -1,0 +1,92 @@
+using System.Drawing;
+using System.Windows.Forms;
+using VALNEVIK.Brivodex.UI.API.Enums;
+using VALNEVIK.Brivodex.UI.Controls.CSMDIParent;
+using VALNEVIK.Brivodex.UI.Controls.External;
+using VALNEVIK.Brivodex.UI.Controls.Standard;
+using VALNEVIK.Brivodex.UI.Framework.Skin;
+
+namespace Brivodex
+{
+    /// <summary>
+    /// The main window: menu strip, tool strip and status strip around the screen it shows.
+    /// </summary>
+    internal class MainWindow : Form
+    {
+        public MainWindow(Control screen)
+        {
+            Text = "Brivodex - " + screen.Text;
+            Size = new Size(1180, 820);
+            StartPosition = FormStartPosition.CenterScreen;
+            var content = new Panel { Dock = DockStyle.Fill };
+            if (screen is Form form)
+            {
+                form.TopLevel = false;
+                form.FormBorderStyle = FormBorderStyle.None;
+                form.Visible = true;
+            }
+            screen.Dock = DockStyle.Fill;
+            content.Controls.Add(screen);
+            content.ContextMenuStrip = ContextMenu();
+            Controls.Add(content);
+            Controls.Add(ToolStrip());
+            Controls.Add(MenuStrip());
+            Controls.Add(StatusStrip());
+        }
+
+        private static StaMenuStrip MenuStrip()
+        {
+            var menu = new StaMenuStrip();
+            var file = new StaToolStripItem { Text = "&File" };
+            file.DropDownItems.Add(new StaToolStripItem { Text = "&New Company File...", IconType = IconType.New, ShortcutKeys = Keys.Control | Keys.N });
+            file.DropDownItems.Add(new StaToolStripItem { Text = "&Open...", IconType = IconType.Open, ShortcutKeys = Keys.Control | Keys.O });
+            file.DropDownItems.Add(new ToolStripSeparator());
+            file.DropDownItems.Add(new StaToolStripItem { Text = "&Print", IconType = IconType.Print, ShortcutKeys = Keys.Control | Keys.P, Enabled = false });
+            file.DropDownItems.Add(new StaToolStripItem { Text = "Backup to cloud", TagType = TagType.New });
+            file.DropDownItems.Add(new StaToolStripItem { Text = "Show balances", Checked = true });
+            var lists = new StaToolStripItem { Text = "&Lists" };
+            lists.DropDownItems.Add(new StaToolStripItem { Text = "&Accounts" });
+            lists.DropDownItems.Add(new StaToolStripItem { Text = "&Cards" });
+            var help = new StaToolStripItem { Text = "&Help" };
+            help.DropDownItems.Add(new StaToolStripItem { Text = "Help Centre", IconType = IconType.Help, ShortcutKeys = Keys.F1 });
+            menu.Items.AddRange(new ToolStripItem[] { file, new StaToolStripItem { Text = "&Edit" }, lists, new StaToolStripItem { Text = "&Reports" }, help });
+            return menu;
+        }
+
+        private static StaToolStrip ToolStrip()
+        {
+            var tools = new StaToolStrip();
+            var find = new StaToolStripDropDownButton { Text = "Find Transactions", IconType = IconType.Open };
+            find.DropDownItems.Add(new StaToolStripItem { Text = "By card" });
+            find.DropDownItems.Add(new StaToolStripItem { Text = "By account" });
+            tools.Items.AddRange(new ToolStripItem[]
+            {
+                new StaToolStripButton { Text = "Command Centre", IconType = IconType.Dashboard },
+                new ToolStripSeparator(),
+                find,
+                new StaToolStripButton { Text = "Print", IconType = IconType.Print, Enabled = false },
+                new StaToolStripButton { Text = "Help" }
+            });
+            return tools;
+        }
+
+        private static CusStatusStrip StatusStrip()
+        {
+            var status = new CusStatusStrip();
+            var companyFile = new CusCompanyFileStatusStripDropDownButton { Text = "Clearwater Pty Ltd (demo)", CompanyFileType = CompanyFileType.DemoCompanyFile };
+            companyFile.DropDownItems.Add(new StaToolStripItem { Text = "Company information" });
+            status.Items.Add(companyFile);
+            status.Items.Add(new ExtToolStripStatusLabel { Text = "Ready", Spring = true });
+            return status;
+        }
+
+        private static StaContextMenuStrip ContextMenu()
+        {
+            var menu = new StaContextMenuStrip();
+            menu.Items.Add(new StaToolStripItem { Text = "Refresh", ShortcutKeys = Keys.F5 });
+            menu.Items.Add(new ToolStripSeparator());
+            menu.Items.Add(new StaToolStripItem { Text = "Properties" });
+            return menu;
+        }
+    }
+}
