@@ -21,7 +21,7 @@ namespace VALNEVIK.Brivodex.UI.Controls.External
 
         public static Image EmptyBitmap { get; } = new Bitmap(1, 1);
 
-        public GridColumn DrillDownColumn { get; } = new GridColumn { FieldName = "DrillDown", Caption = string.Empty, Width = 24, Unbound = true };
+        public GridColumn DrillDownColumn { get; } = new GridColumn { FieldName = "DrillDown", Caption = string.Empty, Width = 20, Unbound = true };
         public bool DrillDownEnabled { get; set; } = true;
         public int FilterPanelHeight { get; set; } = 24;
         public Color FilterPanelEditButtonDefaultForeColor { get; set; } = SystemColors.HotTrack;

@@ -16,6 +16,7 @@ namespace VALNEVIK.Brivodex.UI.Forms.CommandCentre
         private readonly FlowLayoutPanel _flow = new FlowLayoutPanel { AutoSize = true, WrapContents = false, BackColor = Color.Transparent };
         private readonly ExtPictureIcon _cloudIcon = new ExtPictureIcon { PictureKind = PictureKind.Cloud, Visible = false, Anchor = AnchorStyles.Top | AnchorStyles.Right };
         private bool _connectorVisible;
+        private bool _cloudIconVisible;
 
         public CommandCentreTab(params string[] tasks)
         {
@@ -41,8 +42,8 @@ namespace VALNEVIK.Brivodex.UI.Forms.CommandCentre
 
         public bool CloudIconVisible
         {
-            get => _cloudIcon.Visible;
-            set => _cloudIcon.Visible = value;
+            get => _cloudIconVisible;
+            set => _cloudIcon.Visible = _cloudIconVisible = value;
         }
 
         private Rectangle ConnectorBounds => Rectangle.Inflate(_flow.Bounds, 12, 12);

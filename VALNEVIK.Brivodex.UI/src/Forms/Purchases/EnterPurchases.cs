@@ -24,6 +24,7 @@ namespace VALNEVIK.Brivodex.UI.Forms.Purchases
         private readonly ExtDropDownButton _payNow = new ExtDropDownButton { Text = "Pay Now", ButtonClass = DropDownButtonClass.Secondary, Location = new Point(560, 20), Width = 110 };
         private readonly ExtTextEdit _supplierInvoice = new ExtTextEdit { Location = new Point(330, 54), Width = 140, IsPreFilled = true };
         private FormType? _purchasesFormType;
+        private bool _purchasesFormTypeVisible = true;
 
         public EnterPurchases()
             : this(FormType.Bill)
@@ -97,7 +98,7 @@ namespace VALNEVIK.Brivodex.UI.Forms.Purchases
         public string PurchasesTypeText { get => _purchasesType.Text; set => _purchasesType.Text = value; }
         public Font PurchasesTypeFont { get => _purchasesType.Font; set => _purchasesType.Font = value; }
         public DockStyle TopPanelDockStyle { get => _topPanel.Dock; set => _topPanel.Dock = value == DockStyle.None ? DockStyle.Top : value; }
-        public bool PurchasesFormTypeVisible { get => _typeSelector.Visible; set => _typeSelector.Visible = value; }
+        public bool PurchasesFormTypeVisible { get => _purchasesFormTypeVisible; set => _typeSelector.Visible = _purchasesFormTypeVisible = value; }
 
         public HorzAlignment PurchasesTypeHAlignment
         {
