@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Windows.Forms;
 using VALNEVIK.Brivodex.UI.Forms.CommandCentre;
 using VALNEVIK.Brivodex.UI.Framework.Skin;
@@ -14,22 +13,18 @@ namespace Brivodex
         [STAThread]
         private static int Main(string[] args)
         {
-            Application.EnableVisualStyles();
-            Control screen;
-            if (args.Length == 0)
+            var type = typeof(CommandCentre);
+            if (args.Length > 0)
             {
-                screen = new CommandCentre();
-            }
-            else
-            {
-                var type = Screens.Find(args[0]);
+                type = Screens.Find(args[0]);
                 if (type == null)
                 {
                     Console.Error.WriteLine("No screen named " + args[0] + ". Screens: " + string.Join(", ", Screens.Names()));
                     return 1;
                 }
-                screen = (Control)Activator.CreateInstance(type);
             }
+            Application.EnableVisualStyles();
+            var screen = (Control)Activator.CreateInstance(type);
             var skinManager = new SkinManager(BrivodexSkin.Modern);
             var window = new MainWindow(screen);
             skinManager.ApplySkin(window);

@@ -7,12 +7,12 @@ using VALNEVIK.Brivodex.UI.Forms.CommandCentre;
 namespace Brivodex
 {
     /// <summary>
-    /// The screens the program can open by class name: the forms and controls of the product's UI.
+    /// The screens the program can open by class name: the forms and user controls of the product's UI.
     /// </summary>
     internal static class Screens
     {
         public static IEnumerable<Type> All() => typeof(CommandCentre).Assembly.GetTypes()
-            .Where(t => t.IsPublic && !t.IsAbstract && typeof(Control).IsAssignableFrom(t) && t.GetConstructor(Type.EmptyTypes) != null)
+            .Where(t => t.IsPublic && !t.IsAbstract && typeof(ContainerControl).IsAssignableFrom(t) && t.GetConstructor(Type.EmptyTypes) != null)
             .OrderBy(t => t.Name);
 
         public static IEnumerable<string> Names() => All().Select(t => t.Name);
