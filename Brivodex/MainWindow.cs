@@ -27,7 +27,7 @@ namespace Brivodex
             }
             screen.Dock = DockStyle.Fill;
             content.Controls.Add(screen);
-            content.ContextMenuStrip = ContextMenu();
+            content.ContextMenuStrip = ShortcutMenu();
             Controls.Add(content);
             Controls.Add(ToolStrip());
             Controls.Add(MenuStrip());
@@ -80,7 +80,7 @@ namespace Brivodex
             return status;
         }
 
-        private static StaContextMenuStrip ContextMenu()
+        private static StaContextMenuStrip ShortcutMenu()
         {
             var menu = new StaContextMenuStrip();
             menu.Items.Add(new StaToolStripItem { Text = "Refresh", ShortcutKeys = Keys.F5 });

@@ -58,11 +58,9 @@ namespace Brivodex.Tests.Part001
 
             Skins.Raise(edit, "OnMouseEnter");
 
-            Assert.Equal(ControlState(edit), "Hover");
+            Assert.Equal("Hover", edit.CurrentState.ToString());
             Assert.Equal(mandatory ? before : Skins.Palette.NeutralWeaker, edit.BackColor);
         }
-
-        private static string ControlState(ExtTextEdit edit) => edit.CurrentState.ToString();
 
         [Fact]
         public void A_narrow_combo_box_becomes_a_chevron_and_disabled_inputs_hide_their_buttons()
