@@ -181,8 +181,8 @@ namespace DevExpress.XtraBars
 				}
 				else
 				{
-					if (state == BarLinkState.Highlighted)
-						using (var brush = new SolidBrush(look.GetBackColor(SystemColors.ControlLight))) g.FillRectangle(brush, info.Bounds);
+					if (state == BarLinkState.Highlighted && look.Options.UseBackColor)
+						using (var brush = new SolidBrush(look.BackColor)) g.FillRectangle(brush, info.Bounds);
 					using (var brush = new SolidBrush(fore))
 						g.DrawString(item.Caption, font, brush, info.Bounds.X + 8, info.Bounds.Y + (info.Bounds.Height - font.Height) / 2);
 				}

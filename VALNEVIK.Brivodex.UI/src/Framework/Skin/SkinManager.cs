@@ -125,10 +125,6 @@ namespace VALNEVIK.Brivodex.UI.Framework.Skin
                     if (control is PopupBaseEdit popupEdit)
                         popupEdit.Popup += (s, a) => ApplySkin(popupEdit.PopupForm);
                     break;
-                case ToolStripDropDownItem dropDownItem:
-                    dropDownItem.DropDownOpened += (s, a) => Restyle(dropDownItem);
-                    dropDownItem.DropDownClosed += (s, a) => Restyle(dropDownItem);
-                    break;
                 case BarManager barManager:
                     barManager.CustomDrawItem += (s, a) => Restyle(barManager, a);
                     break;
