@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Builds every project of Brivodex.sln and runs every test under Mono, on a clean checkout.
-# Installs what is missing first: mono-complete, xvfb, xauth, libsqlite3-0 (SQL Server Compact stand-in) and npm from
-# Debian, Azurite from npm (tools/azurite).
+# Installs what is missing first: mono-complete, xvfb, xauth, libsqlite3-0 (SQL Server Compact stand-in),
+# fonts-dejavu-core (the skin's font) and npm from Debian, Azurite from npm (tools/azurite).
 set -euo pipefail
 cd "$(dirname "$0")"
 
@@ -11,6 +11,7 @@ command -v xvfb-run >/dev/null || need+=(xvfb)
 command -v xauth >/dev/null || need+=(xauth)
 /sbin/ldconfig -p | grep -q 'libsqlite3\.so\.0' || need+=(libsqlite3-0)
 command -v npm >/dev/null || need+=(nodejs npm)
+fc-list 2>/dev/null | grep -q "DejaVu Sans" || need+=(fonts-dejavu-core)  # part 001: the skin's text and icon font
 if [ ${#need[@]} -gt 0 ]; then
     sudo=""
     [ "$(id -u)" = 0 ] || sudo=sudo
