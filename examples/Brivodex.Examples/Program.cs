@@ -27,6 +27,9 @@ namespace Brivodex.Examples
                 { "wcf-headers", Part002.CommonExamples.WcfHeaders },
 
                 // part 005
+                { "azure-queue", Part005.AzureStorageExamples.Queue },
+                { "azure-blob", Part005.AzureStorageExamples.Blob },
+                { "azure-audit", Part005.AzureStorageExamples.Audit },
 
                 // part 006
                 { "ensure-host", Part006.EnsureHostExample.Run },
@@ -45,6 +48,7 @@ namespace Brivodex.Examples
                 // parts 003 / 011
 
                 // part 009
+                { "version-detection", Part009.VersionDetectionExample.Run },
 
             };
 
