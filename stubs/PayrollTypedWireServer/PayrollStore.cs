@@ -7,7 +7,7 @@ using VALNEVIK.Brivodex.API.Core;
 
 namespace PayrollTypedWireServer
 {
-    public sealed class PayrollStore
+    public sealed partial class PayrollStore
     {
         private readonly Dictionary<Type, SortedDictionary<int, object>> _items = new Dictionary<Type, SortedDictionary<int, object>>();
         private readonly Dictionary<Type, int> _lastIds = new Dictionary<Type, int>();

@@ -2,5 +2,6 @@ namespace VALNEVIK.Brivodex.API.DTO
 {
     public interface IPayRun
     {
+        int Id { get; set; }
     }
 }

@@ -2,5 +2,6 @@ namespace VALNEVIK.Brivodex.API.DTO
 {
     public interface IPayRunStatus
     {
+        int ActivePayRunId { get; set; }
     }
 }

@@ -6,6 +6,7 @@ namespace VALNEVIK.Brivodex.API.Entities
 {
     public interface ICard : IAggregateRoot
     {
+        string Name { get; set; }
         IDictionary<int, IEmployeePaymentTemplateAllocation> PayAllocations { get; set; }
     }
 }

@@ -2,5 +2,6 @@ namespace VALNEVIK.Brivodex.API.Entities
 {
     public interface ICustomList
     {
+        string Name { get; set; }
     }
 }

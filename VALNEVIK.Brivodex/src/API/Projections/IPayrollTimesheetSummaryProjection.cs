@@ -2,6 +2,7 @@ namespace VALNEVIK.Brivodex.API.Projections
 {
     public interface IPayrollTimesheetSummaryProjection
     {
+        int EmployeeId { get; set; }
         ITimesheetEntryCalculationProjection[] Lines { get; set; }
     }
 }

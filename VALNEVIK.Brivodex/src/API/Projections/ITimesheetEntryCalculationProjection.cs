@@ -2,5 +2,6 @@ namespace VALNEVIK.Brivodex.API.Projections
 {
     public interface ITimesheetEntryCalculationProjection
     {
+        int EmployeeId { get; set; }
     }
 }

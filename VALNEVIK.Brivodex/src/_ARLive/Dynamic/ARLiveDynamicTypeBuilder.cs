@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Reflection.Emit;
 using System.Runtime.Serialization;
+using VALNEVIK.Brivodex.API.Core;
 
 namespace VALNEVIK.ARLive.Dynamic
 {
@@ -11,7 +12,8 @@ namespace VALNEVIK.ARLive.Dynamic
     /// Emits one class per interface and kind (ordered or local) and keeps it, so every instance
     /// of an interface has the same run-time type. Ordered classes carry [DataContract] with a
     /// name unique per interface and a [DataMember(Name = property, Order = n)] field per
-    /// property; list and dictionary members are created empty and kept as List and Dictionary.
+    /// property; list and dictionary members are created empty and kept as List and Dictionary,
+    /// amount members hold a new Amount or MutableAmount.
     /// </summary>
     public static class ARLiveDynamicTypeBuilder
     {
@@ -21,6 +23,11 @@ namespace VALNEVIK.ARLive.Dynamic
         private static readonly Dictionary<Type, Type> OrderedTypes = new Dictionary<Type, Type>();
         private static readonly Dictionary<Type, Type> LocalTypes = new Dictionary<Type, Type>();
         private static readonly Dictionary<Type, Type> InterfaceByType = new Dictionary<Type, Type>();
+        private static readonly Dictionary<Type, Type> ValueClasses = new Dictionary<Type, Type>
+        {
+            { typeof(IAmount), typeof(Amount) },
+            { typeof(IMutableAmount), typeof(MutableAmount) }
+        };
         private static ModuleBuilder module;
 
         public static Type GetOrderedType(Type interfaceType)
@@ -179,10 +186,11 @@ namespace VALNEVIK.ARLive.Dynamic
                     new object[] { name, order }));
             }
 
-            if (convert != null)
+            Type valueClass = null;
+            if (convert != null || ValueClasses.TryGetValue(propertyType, out valueClass))
             {
                 ctor.Emit(OpCodes.Ldarg_0);
-                ctor.Emit(OpCodes.Newobj, fieldType.GetConstructor(Type.EmptyTypes));
+                ctor.Emit(OpCodes.Newobj, (convert != null ? fieldType : valueClass).GetConstructor(Type.EmptyTypes));
                 ctor.Emit(OpCodes.Stfld, field);
             }
 

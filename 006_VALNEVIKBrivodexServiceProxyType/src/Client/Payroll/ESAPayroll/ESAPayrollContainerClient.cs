@@ -100,16 +100,16 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.ESAPayroll
             // container itself.
             var targets = outcome.ValidationResultTargets ?? new ValidationResultTargetDto[0];
             return outcome.ValidationResults
-                .Where(result => result != null)
                 .Select((result, index) =>
                 {
-                    // Targets are matched by position, but the index counts only the non-null
-                    // results, so a null entry in ValidationResults shifts every later result onto
-                    // the target one slot earlier. A missing target, or a list shorter than the
-                    // results, falls back to the whole container.
-                    result.BusinessObject = ResolveValidationBusinessObject(index < targets.Length ? targets[index] : null, container);
+                    // Targets are matched by position in ValidationResults, null entries included. A
+                    // missing target, or a list shorter than the results, falls back to the whole
+                    // container.
+                    if (result != null)
+                        result.BusinessObject = ResolveValidationBusinessObject(index < targets.Length ? targets[index] : null, container);
                     return result;
                 })
+                .Where(result => result != null)
                 .ToList();
         }
 

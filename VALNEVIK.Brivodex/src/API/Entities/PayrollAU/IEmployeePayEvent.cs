@@ -4,5 +4,6 @@ namespace VALNEVIK.Brivodex.API.Entities.PayrollAU
 {
     public interface IEmployeePayEvent : IBusinessObject
     {
+        int PayRunId { get; set; }
     }
 }

@@ -3,8 +3,9 @@ using VALNEVIK.Brivodex.API.Core;
 
 namespace VALNEVIK.Brivodex.API.Entities.PayrollAU
 {
-    public interface IEmployeePaymentTemplate : IAggregateRoot
+    public interface IEmployeePaymentTemplate : IAggregateRoot, IDomainObject
     {
+        int EmployeeId { get; set; }
         bool IsNew { get; }
         IList<IEmployeePaymentTemplateLineBase> Lines { get; }
         IDictionary<int, IEmployeePaymentTemplateAllocation> EmployeePaymentTemplateAllocations { get; }

@@ -4,6 +4,7 @@ namespace VALNEVIK.Brivodex.API.Entities.PayrollAU
 {
     public interface IPaySuperannuationEventLine : IBusinessObject
     {
+        int EmployeeId { get; set; }
         IAmount Amount { get; set; }
     }
 }

@@ -2,5 +2,6 @@ namespace VALNEVIK.Brivodex.API.Entities.PayrollAU
 {
     public interface IPayrunValidationError
     {
+        string Message { get; set; }
     }
 }

@@ -4,5 +4,6 @@ namespace VALNEVIK.Brivodex.ApplicationServices.Container.API
 {
     public interface IDeclareStpPayRunContainer : IObjectContainer
     {
+        int PayRunId { get; set; }
     }
 }

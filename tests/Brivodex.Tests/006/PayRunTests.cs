@@ -1,0 +1,303 @@
+namespace Brivodex.Tests.Part006
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.ServiceModel;
+    using PayrollTypedWireServer;
+    using VALNEVIK.ARLive.Dynamic;
+    using VALNEVIK.Brivodex.API.Core;
+    using VALNEVIK.Brivodex.API.Core.Validation;
+    using VALNEVIK.Brivodex.API.DTO;
+    using VALNEVIK.Brivodex.API.Entities.PayrollAU;
+    using VALNEVIK.Brivodex.API.Projections;
+    using VALNEVIK.Brivodex.ApplicationServices.Container.API;
+    using VALNEVIK.Brivodex.ApplicationServices.Payroll;
+    using VALNEVIK.Brivodex.BusinessLayer.Framework.Core;
+    using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.PayRun;
+    using Xunit;
+
+    /// <summary>
+    /// Jobs 1-5: a pay run through the pay run, launch, container, validation and employee payments
+    /// facades and the payroll stand-in.
+    /// </summary>
+    public class PayRunTests
+    {
+        private readonly PayrollServer _server = new PayrollServer();
+        private readonly CompanyFile _companyFile = new CompanyFile(new Application(), null);
+        private readonly PayRunContainerTypedWireServiceFacade _payRunContainer;
+        private readonly ProcessEmployeePaymentsTypedWireServiceFacade _payments;
+        private readonly int _ann;
+        private readonly int _bob;
+
+        public PayRunTests()
+        {
+            _payRunContainer = new PayRunContainerTypedWireServiceFacade(_companyFile, new PayRunContainerClient(_server.CreateChannelFactory()));
+            _payments = new ProcessEmployeePaymentsTypedWireServiceFacade(_companyFile, new ProcessEmployeePaymentsClient(_server.CreateChannelFactory()));
+            _ann = _server.Store.AddEmployee("Ann Lee", PayLines.Of<IEmployeePaymentTemplateLine>(1500), PayLines.Of<IEmployeePaymentTemplateTaxLine>(310), PayLines.Of<IEmployeePaymentTemplateDeductionLine>(50)).Id;
+            _bob = _server.Store.AddEmployee("Bob Ng", PayLines.Of<IEmployeePaymentTemplateLine>(1200), PayLines.Of<IEmployeePaymentTemplateTaxLine>(220)).Id;
+        }
+
+        [Fact]
+        public void StartedPayRunHoldsEachEmployeesPayAndReferenceData()
+        {
+            IPayRunContainer payRun = Start().ObjectContainer;
+
+            Assert.Equal(new[] { _ann, _bob }, payRun.EmployeePaymentTemplates.Select(t => t.EmployeeId));
+            Assert.Equal(new[] { 1500m, 310m, 50m }, payRun.EmployeePaymentTemplates[0].Lines.Select(PayRules.Amount));
+            Assert.IsAssignableFrom<IEmployeePaymentTemplateTaxLine>(payRun.EmployeePaymentTemplates[1].Lines[1]);
+            Assert.Equal("Bob Ng", payRun.ReferenceDataContainer.EmployeePayrollDetails[_bob].Employee.Name);
+            Assert.Equal(1200m, PayRules.Amount(payRun.ReferenceDataContainer.EmployeePayrollDetails[_bob].StandardPay[0]));
+            Assert.Equal(payRun.PayRun.Id, _payRunContainer.GetPayRunStatus().ActivePayRunId);
+            Assert.Equal(2, _payRunContainer.GetCompositeObject().ObjectContainer.EmployeePaymentTemplates.Count);
+            Assert.Throws<FaultException>(() => _payRunContainer.InitiatePayRun(new IObjectSetVersion[0], StartContainer()));
+        }
+
+        [Fact]
+        public void PayRunDocumentIsSavedLoadedAndDeleted()
+        {
+            IPayRunContainer payRun = Start().ObjectContainer;
+            payRun.PayRunUIOnlyData.CheckedEmployeeIds = new[] { _bob };
+
+            _payRunContainer.SavePayRunDocument(payRun);
+            IPayRunDocument document = _payRunContainer.LoadPayRunDocument();
+            _payRunContainer.DeletePayRunDocument();
+
+            Assert.Equal(new[] { _bob }, document.PayRunUIOnlyData.CheckedEmployeeIds);
+            Assert.Equal(payRun.PayRun.Id, document.PayRun.Id);
+            Assert.Equal(310m, PayRules.Amount(document.EmployeePaymentTemplates[0].Lines[1]));
+            Assert.Equal("Ann Lee", document.ReferenceDataContainer.EmployeePayrollDetails[_ann].Employee.Name);
+            Assert.Null(_payRunContainer.LoadPayRunDocument());
+        }
+
+        [Fact]
+        public void CategoriesAddedToStandardPayAreInTheNextPay()
+        {
+            var wages = new PayrollTypedWireServer.Services.WagesPayrollCategoryService(_server.Store);
+            int hourly = wages.GetSystemHourlyWages().Id;
+
+            _payRunContainer.AddPayrollCategories(_ann, new[] { hourly, hourly });
+
+            IEmployeePaymentTemplateLineBase added = Start().ObjectContainer.EmployeePaymentTemplates[0].Lines.Last();
+            Assert.IsAssignableFrom<IEmployeePaymentTemplateHourlyWagesLine>(added);
+            Assert.Equal(hourly, added.PayrollCategoryId);
+            Assert.Equal(4, _server.Store.EmployeePayrollDetails[_ann].StandardPay.Count);
+            Assert.Contains("Payroll category 99", Assert.Throws<FaultException>(() => _payRunContainer.AddPayrollCategories(_bob, new[] { 99 })).Message);
+        }
+
+        [Fact]
+        public void TimesheetEntriesAreSummarisedByEmployee()
+        {
+            IStartPayRunContainer start = StartContainer();
+            foreach (int employeeId in new[] { _ann, _bob, _ann })
+            {
+                ITimesheetEntryCalculationProjection entry = ARLiveDynamicType<ITimesheetEntryCalculationProjection>.NewInstance();
+                entry.EmployeeId = employeeId;
+                start.PayRunParameters.UnprocessedTimesheetSelections.Add(entry);
+            }
+
+            IList<IPayrollTimesheetSummaryProjection> summaries = _payRunContainer.LoadTimeSheets(start);
+
+            Assert.Equal(new[] { _ann, _bob }, summaries.Select(s => s.EmployeeId));
+            Assert.Equal(new[] { 2, 1 }, summaries.Select(s => s.Lines.Length));
+        }
+
+        [Fact]
+        public void ProcessedPaysAreSummarisedAndTheirPayEventsSent()
+        {
+            IPayRunContainer payRun = Start().ObjectContainer;
+            IProcessEmployeePaymentsContainer container = ARLiveDynamicType<IProcessEmployeePaymentsContainer>.NewInstance();
+            container.PayRun = payRun.PayRun;
+            container.EmployeePaymentTemplates = payRun.EmployeePaymentTemplates;
+
+            IProcessEmployeePaymentsContainerResult result = _payments.ProcessEmployeePayments(container);
+
+            Assert.Empty(result.ValidationResults);
+            Assert.Equal(new[] { "Ann Lee 1500 310 50 1140", "Bob Ng 1200 220 0 980" }, result.PayRunSummary.Select(s => $"{s.EmployeeName} {s.GrossPay:0} {s.Tax:0} {s.Deductions:0} {s.NetPay:0}"));
+            Assert.Equal(0, _payRunContainer.GetPayRunStatus().ActivePayRunId);
+            Assert.Equal(2, _payments.GetUnsentPayEvents().Count());
+            Assert.Throws<FaultException>(() => _payments.ProcessSendAllPayEvents(ARLiveDynamicType<ISendAllPayEventsContainer>.NewInstance()));
+
+            _server.Store.IsStpRegistered = true;
+            _payments.ProcessSendAllPayEvents(ARLiveDynamicType<ISendAllPayEventsContainer>.NewInstance());
+
+            Assert.Empty(_payments.GetUnsentPayEvents());
+        }
+
+        [Fact]
+        public void PaysStoppedByTheirRulesAreNotRecorded()
+        {
+            IPayRunContainer payRun = Start().ObjectContainer;
+            ((IEmployeePaymentTemplateFinancialLine)payRun.EmployeePaymentTemplates[1].Lines[0]).Amount.Value = -5;
+            IProcessEmployeePaymentsContainer container = ARLiveDynamicType<IProcessEmployeePaymentsContainer>.NewInstance();
+            container.PayRun = payRun.PayRun;
+            container.EmployeePaymentTemplates = payRun.EmployeePaymentTemplates;
+
+            IProcessEmployeePaymentsContainerResult result = _payments.ProcessEmployeePayments(container);
+
+            Assert.Equal("Amount Negative", result.ValidationResults.Select(r => r.PropertyName + " " + r.Code).Single());
+            Assert.Equal("Ann Lee", result.PayRunSummary.Single().EmployeeName);
+            Assert.Equal(payRun.PayRun.Id, _payRunContainer.GetPayRunStatus().ActivePayRunId);
+        }
+
+        [Fact]
+        public void StpDataValidationGroupsTheErrorsOfCompanyPayRunAndEmployees()
+        {
+            IProcessEmployeePaymentsContainer container = ARLiveDynamicType<IProcessEmployeePaymentsContainer>.NewInstance();
+            IEmployeePaymentTemplate stranger = ARLiveDynamicType<IEmployeePaymentTemplate>.NewInstance();
+            stranger.EmployeeId = 42;
+            container.EmployeePaymentTemplates = new List<IEmployeePaymentTemplate> { stranger };
+
+            ISingleTouchPayrollDataValidationResult result = _payments.ProcessPayRunDataValidation(container);
+
+            Assert.Contains("not registered", result.BusinessErrors.Errors.Single().Message);
+            Assert.Empty(result.PayrunErrors.Errors);
+            IPayrunValidationErrorGroup employee = result.EmployeeErrors.Single();
+            Assert.Equal(42, employee.Id);
+            Assert.Equal("Employee 42 is not on file.", employee.Errors.Single().Message);
+        }
+
+        [Fact]
+        public void StpDeclarationSendsTheEventsOfAProcessedPayRun()
+        {
+            IPayRunContainer payRun = Start().ObjectContainer;
+            IDeclareStpPayRunContainer declare = ARLiveDynamicType<IDeclareStpPayRunContainer>.NewInstance();
+            declare.PayRunId = payRun.PayRun.Id;
+
+            Assert.Equal(new[] { "IsStpRegistered NotRegistered", "PayRunId NotProcessed" }, _payRunContainer.DeclareStpPayRun(declare).Select(r => r.PropertyName + " " + r.Code));
+
+            IProcessEmployeePaymentsContainer container = ARLiveDynamicType<IProcessEmployeePaymentsContainer>.NewInstance();
+            container.PayRun = payRun.PayRun;
+            container.EmployeePaymentTemplates = payRun.EmployeePaymentTemplates;
+            _payments.ProcessEmployeePayments(container);
+            _server.Store.IsStpRegistered = true;
+
+            Assert.Empty(_payRunContainer.DeclareStpPayRun(declare));
+            Assert.Empty(_payments.GetUnsentPayEvents());
+        }
+
+        [Fact]
+        public void PayRunIsReadAndDeletedAsAnEntityOrFromTheLaunch()
+        {
+            var payRuns = new PayRunTypedWireServiceFacade(_companyFile, new PayRunClient(_server.CreateChannelFactory()));
+            var launch = new ProcessPayrollLaunchTypedWireServiceFacade(_companyFile, new ProcessPayrollLaunchClient(_server.CreateChannelFactory()));
+            int first = Start().ObjectContainer.PayRun.Id;
+
+            Assert.Equal(first, payRuns.GetItemById(first).Id);
+            launch.DeletePayRun(first);
+            Assert.Null(payRuns.GetItemById(first));
+            Assert.Equal(0, _payRunContainer.GetPayRunStatus().ActivePayRunId);
+
+            int second = Start().ObjectContainer.PayRun.Id;
+            payRuns.DeleteItem(second);
+
+            Assert.NotEqual(first, second);
+            Assert.Null(_payRunContainer.GetCompositeObject());
+            Assert.Throws<FaultException>(() => payRuns.DeleteItem(second));
+            Assert.Throws<NotSupportedException>(() => payRuns.GetNewItem());
+        }
+
+        [Theory]
+        [InlineData(false, "token", false)]
+        [InlineData(true, "", false)]
+        [InlineData(true, "token", true)]
+        public void StpPreviousBmsIdIsReadyForARegisteredCompanyAndASignedInCaller(bool registered, string authToken, bool ready)
+        {
+            var launch = new ProcessPayrollLaunchTypedWireServiceFacade(_companyFile, new ProcessPayrollLaunchClient(_server.CreateChannelFactory()));
+            _server.Store.IsStpRegistered = registered;
+
+            Assert.Equal(ready, launch.GetIsStpPreviousBmsIdReady(authToken));
+        }
+
+        [Fact]
+        public void PaysLinesAndParametersAreValidatedRemotelyAndFiltersLocally()
+        {
+            var local = new LocalPayRunValidation();
+            var validation = new PayRunValidationTypedWireServiceFacade(_companyFile, new PayRunValidationClient(_server.CreateChannelFactory()), local);
+            IEmployeePaymentTemplate template = Start().ObjectContainer.EmployeePaymentTemplates[0];
+            IEmployeePaymentTemplateFinancialLine line = (IEmployeePaymentTemplateFinancialLine)template.Lines[2];
+            line.Amount.Value = -1;
+            IPayRunParameters parameters = ARLiveDynamicType<IPayRunParameters>.NewInstance();
+            IPayRunFilter filter = ARLiveDynamicType<IPayRunFilter>.NewInstance();
+
+            IValidationResult result = Assert.Single(validation.Validate(template));
+            Assert.Equal("Negative", result.Code);
+            Assert.Same(template, result.BusinessObject);
+            Assert.Same(line, Assert.Single(validation.Validate(line, "Amount")).BusinessObject);
+            Assert.Empty(validation.Validate(line, "PayrollCategoryId"));
+            Assert.Equal("Filter", Assert.Single(validation.Validate(parameters)).PropertyName);
+            Assert.Empty(validation.Validate(filter));
+            Assert.Equal(new object[] { filter, "whole" }, local.Validated.Single());
+        }
+
+        private ICompositeObject<IPayRunContainer> Start()
+        {
+            return _payRunContainer.StartPayRun(new IObjectSetVersion[0], StartContainer());
+        }
+
+        private static IStartPayRunContainer StartContainer()
+        {
+            IStartPayRunContainer start = ARLiveDynamicType<IStartPayRunContainer>.NewInstance();
+            start.PayRunParameters = ARLiveDynamicType<IPayRunParameters>.NewInstance();
+            start.PayRunParameters.Filter = ARLiveDynamicType<IPayRunFilter>.NewInstance();
+            return start;
+        }
+
+        /// <summary>
+        /// The desktop's local pay run validation, which the host hands the facade.
+        /// </summary>
+        private sealed class LocalPayRunValidation : IPayRunValidationService
+        {
+            public List<object[]> Validated { get; } = new List<object[]>();
+
+            public IApplication Application => null;
+
+            public ICompanyFile CompanyFile => null;
+
+            public IEnumerable<IValidationResult> Validate(object entity)
+            {
+                Validated.Add(new[] { entity, "whole" });
+                return new IValidationResult[0];
+            }
+
+            public IEnumerable<IValidationResult> Validate(object entity, string propertyName)
+            {
+                throw new NotSupportedException();
+            }
+
+            public IEnumerable<IValidationResult> Validate(object entity, IEnumerable<string> propertyNames)
+            {
+                Validated.Add(new[] { entity, propertyNames });
+                return new IValidationResult[0];
+            }
+
+            public IEnumerable<IValidationResult> ValidateAggregate(object entity, IPayRunValidationReferenceData referenceData)
+            {
+                throw new NotSupportedException();
+            }
+
+            public IEnumerable<IValidationResult> Validate(object entity, IPayRunValidationReferenceData referenceData)
+            {
+                throw new NotSupportedException();
+            }
+
+            public IEnumerable<IBusinessRuleDescriptor> GetValidationRules(Type type)
+            {
+                throw new NotSupportedException();
+            }
+        }
+    }
+
+    /// <summary>
+    /// Pay lines of the stand-in company's standard pay.
+    /// </summary>
+    internal static class PayLines
+    {
+        public static T Of<T>(decimal amount) where T : class, IEmployeePaymentTemplateFinancialLine
+        {
+            T line = ARLiveDynamicType<T>.NewOrderedInstance();
+            line.Amount.Value = amount;
+            return line;
+        }
+    }
+}
