@@ -67,6 +67,7 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Contract.Payroll.PayEmployee
             yield return ARLiveDynamicType<VALNEVIK.Brivodex.API.DTO.IPayRun>.NewOrderedInstance().GetType();
             yield return ARLiveDynamicType<IPayRunTimeAllocationData>.NewOrderedInstance().GetType();
             yield return ARLiveDynamicType<IEmployeePaymentTemplateFinancialLineJobAllocation>.NewOrderedInstance().GetType();
+            yield return ARLiveDynamicType<IAmount>.NewOrderedInstance().GetType();
             // Business rule descriptors travel inside validation data carried by the template
             // container.
             yield return ARLiveDynamicType<IBusinessRuleDescriptor>.NewOrderedInstance().GetType();
