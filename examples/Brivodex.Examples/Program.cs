@@ -34,6 +34,7 @@ namespace Brivodex.Examples
                 // part 006
                 { "ensure-host", Part006.EnsureHostExample.Run },
                 { "payroll-insert", Part006.PayrollInsertExample.Run },
+                { "pay-run", Part006.PayRunExample.Run },
 
                 // parts 008 / 010 / 012
                 { "business-details", Part008.BusinessDetailsExample.Run },
