@@ -181,8 +181,11 @@ namespace Brivodex.Tests.Part006
         {
             var payRuns = new PayRunTypedWireServiceFacade(_companyFile, new PayRunClient(_server.CreateChannelFactory()));
             var launch = new ProcessPayrollLaunchTypedWireServiceFacade(_companyFile, new ProcessPayrollLaunchClient(_server.CreateChannelFactory()));
-            int first = Start().ObjectContainer.PayRun.Id;
+            IPayRunContainer initiated = _payRunContainer.InitiatePayRun(new IObjectSetVersion[0], StartContainer()).ObjectContainer;
+            int first = initiated.PayRun.Id;
 
+            Assert.Empty(initiated.EmployeePaymentTemplates);
+            Assert.Equal(new[] { _ann, _bob }, initiated.PayRunUIOnlyData.CheckedEmployeeIds);
             Assert.Equal(first, payRuns.GetItemById(first).Id);
             launch.DeletePayRun(first);
             Assert.Null(payRuns.GetItemById(first));
