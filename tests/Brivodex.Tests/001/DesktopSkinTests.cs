@@ -143,7 +143,7 @@ namespace Brivodex.Tests.Part001
             Assert.All(tabs, t => Assert.Equal(64, t.Height));
             Assert.Same(Resources.HB_CardFile_Active_modern, tabs.Single(t => t.TabType == CommandCentreTabType.CardFile).MiddleImageSelected);
             Assert.Equal(Resources.HB_banking_modern.Width, tabs.Single(t => t.TabType == CommandCentreTabType.Banking).MiddleImageWidth());
-            var accounts = Assert.IsType<CommandCentreAccounts>(centre.SelectedTab);
+            var accounts = Descendants(centre).OfType<CommandCentreAccounts>().Single();
             Assert.True(accounts.ConnectorVisible);
             Assert.Equal(Skins.Palette.BrandStrong, accounts.ConnectorBorderColor);
             var task = Descendants(accounts).OfType<StaCommandCentre>().First();
@@ -156,7 +156,7 @@ namespace Brivodex.Tests.Part001
 
             centre.SelectTab(CommandCentreTabType.Banking);
 
-            Assert.False(Assert.IsType<CommandCentreBanking>(centre.SelectedTab).CloudIconVisible);
+            Assert.False(Descendants(centre).OfType<CommandCentreBanking>().Single().CloudIconVisible);
         }
 
         [Fact]

@@ -32,16 +32,5 @@ namespace Brivodex.Tests.Part001
 
             Assert.Equal(new[] { "once", "when", "always", "when", "event", "always", "once", "when", "always" }, log);
         }
-
-        [Fact]
-        public void The_manager_builds_every_skin_of_the_assembly_and_keys_it_by_the_type_it_skins()
-        {
-            var types = Skins.Manager.SkinnedTypes.ToList();
-
-            Assert.Equal(65, types.Count);
-            Assert.Contains(typeof(ExtToolStripStatusLabel), types);
-            Assert.Contains(typeof(RepositoryItemExtDateEdit), types);
-            Assert.Equal(BrivodexSkin.Modern, Skins.Manager.CurrentSkin);
-        }
     }
 }

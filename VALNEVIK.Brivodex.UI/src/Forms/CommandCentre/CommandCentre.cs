@@ -83,8 +83,6 @@ namespace VALNEVIK.Brivodex.UI.Forms.CommandCentre
             SelectTab(CommandCentreTabType.Accounts);
         }
 
-        public CommandCentreTab SelectedTab => _centre.Controls.OfType<CommandCentreTab>().FirstOrDefault();
-
         /// <summary>
         /// Shows the page of the tab.
         /// </summary>

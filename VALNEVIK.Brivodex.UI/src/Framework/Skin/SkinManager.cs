@@ -44,7 +44,6 @@ namespace VALNEVIK.Brivodex.UI.Framework.Skin
         public ISkinPalette SkinPalette { get; } = new ModernSkinPalette();
         public ISkinFont SkinFont { get; } = new ModernSkinFont();
         public ToolLayoutIcons ToolLayoutIcons { get; } = new ToolLayoutIcons();
-        public IEnumerable<Type> SkinnedTypes => _skins.Keys;
 
         public void ApplySkin(object component, EventArgs e = null)
         {
