@@ -9,7 +9,7 @@ namespace PayrollTypedWireServer
     public static class Exemptions
     {
         /// <summary>
-        /// One summary (PayrollCategoryId, Name) per wages category.
+        /// One summary (its PayrollCategoryId) per wages category.
         /// </summary>
         public static TSummary[] FromWages<TSummary>(PayrollStore store) where TSummary : class
         {
@@ -17,7 +17,6 @@ namespace PayrollTypedWireServer
             {
                 TSummary summary = ARLiveDynamicType<TSummary>.NewOrderedInstance();
                 Wire.Set(summary, "PayrollCategoryId", wages.Id);
-                Wire.Set(summary, "Name", wages.Name);
                 return summary;
             }).ToArray();
         }

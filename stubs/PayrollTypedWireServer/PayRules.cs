@@ -1,6 +1,6 @@
-// Stand-in for the payroll service's pay calculation and its rules: a pay is its template's lines
-// (wages make the gross pay, tax and deductions come off it), a line's amount may not be negative
-// and the employee paid must be on file.
+// Stand-in for the payroll service's pay rules: a pay is its template's lines (in its journal wages
+// and expenses are debits, tax and deductions credits), a line's amount may not be negative and the
+// employee paid must be on file.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -115,17 +115,6 @@ namespace PayrollTypedWireServer
             return template.Id == 0 ? store.Insert(template) : store.Update(template);
         }
 
-        public static IPayRunSummaryProjection Summary(PayrollStore store, IEmployeePaymentTemplate template)
-        {
-            IPayRunSummaryProjection summary = ARLiveDynamicType<IPayRunSummaryProjection>.NewOrderedInstance();
-            summary.EmployeeName = store.Get<ICard>(template.EmployeeId)?.Name;
-            summary.GrossPay = Sum(template, "Wages");
-            summary.Tax = Sum(template, "Tax");
-            summary.Deductions = Sum(template, "Deduction");
-            summary.NetPay = summary.GrossPay - summary.Tax - summary.Deductions;
-            return summary;
-        }
-
         /// <summary>
         /// The journal of a pay: wages and employer expenses are debits, tax and deductions credits,
         /// and the last line (the bank and what is payable) balances them.
@@ -163,11 +152,6 @@ namespace PayrollTypedWireServer
             IJournalLine line = ARLiveDynamicType<IJournalLine>.NewOrderedInstance();
             line.Amount = amount;
             return line;
-        }
-
-        private static decimal Sum(IEmployeePaymentTemplate template, string kind)
-        {
-            return template.Lines.Where(line => Kind(line) == kind).Sum(Amount);
         }
 
         private static string Kind(IEmployeePaymentTemplateLineBase line)

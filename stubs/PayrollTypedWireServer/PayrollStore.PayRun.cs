@@ -37,11 +37,9 @@ namespace PayrollTypedWireServer
         /// <summary>
         /// Keeps a new employee card with the lines each of its pays starts from.
         /// </summary>
-        public ICard AddEmployee(string name, params IEmployeePaymentTemplateLineBase[] standardPay)
+        public ICard AddEmployee(params IEmployeePaymentTemplateLineBase[] standardPay)
         {
-            ICard card = ARLiveDynamicType<ICard>.NewOrderedInstance();
-            card.Name = name;
-            Insert(card);
+            ICard card = Insert(ARLiveDynamicType<ICard>.NewOrderedInstance());
             IEmployeePayrollDetailProjection detail = ARLiveDynamicType<IEmployeePayrollDetailProjection>.NewOrderedInstance();
             Wire.Set(detail, nameof(detail.Employee), card);
             detail.StandardPay = new List<IEmployeePaymentTemplateLineBase>(standardPay);

@@ -9,31 +9,30 @@ namespace Brivodex.Examples.Part006
     using VALNEVIK.Brivodex.API.Core.Validation;
     using VALNEVIK.Brivodex.API.DTO;
     using VALNEVIK.Brivodex.API.Entities.PayrollAU;
-    using VALNEVIK.Brivodex.API.Projections;
     using VALNEVIK.Brivodex.ApplicationServices.Container.API;
     using VALNEVIK.Brivodex.BusinessLayer.Framework.Core;
     using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.PayRun;
     using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.SingleTouchPayroll;
 
     /// <summary>
-    /// pay-run NAME WAGES TAX [NAME WAGES TAX ...]: pays the employees (their standard pay: the wages
+    /// pay-run WAGES TAX [WAGES TAX ...]: pays an employee for each pair (its standard pay: the wages
     /// and the tax withheld) in a pay run through the typed-wire facades and the payroll stand-in
-    /// (in-memory, in this process), prints its summary and declares it to the tax office.
+    /// (in-memory, in this process) and declares it to the tax office.
     /// </summary>
     public static class PayRunExample
     {
         public static int Run(string[] args)
         {
-            if (args.Length == 0 || args.Length % 3 != 0)
+            if (args.Length == 0 || args.Length % 2 != 0)
             {
-                Console.Error.WriteLine("usage: pay-run NAME WAGES TAX [NAME WAGES TAX ...]");
+                Console.Error.WriteLine("usage: pay-run WAGES TAX [WAGES TAX ...]");
                 return 2;
             }
 
             var server = new PayrollServer();
-            for (int i = 0; i < args.Length; i += 3)
+            for (int i = 0; i < args.Length; i += 2)
             {
-                server.Store.AddEmployee(args[i], Line<IEmployeePaymentTemplateLine>(args[i + 1]), Line<IEmployeePaymentTemplateTaxLine>(args[i + 2]));
+                server.Store.AddEmployee(Line<IEmployeePaymentTemplateLine>(args[i]), Line<IEmployeePaymentTemplateTaxLine>(args[i + 1]));
             }
 
             ICompanyFile companyFile = new CompanyFile(new Application(), null);
@@ -58,10 +57,7 @@ namespace Brivodex.Examples.Part006
                 Console.WriteLine("{0}: {1} {2}", problem.Severity, problem.PropertyName, problem.Code);
             }
 
-            foreach (IPayRunSummaryProjection pay in result.PayRunSummary)
-            {
-                Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0,-16} gross {1,10:N2}  tax {2,9:N2}  deductions {3,8:N2}  net {4,10:N2}", pay.EmployeeName, pay.GrossPay, pay.Tax, pay.Deductions, pay.NetPay));
-            }
+            Console.WriteLine("Pays recorded: {0}", result.PayRunSummary.Count());
 
             IDeclareStpPayRunContainer declare = ARLiveDynamicType<IDeclareStpPayRunContainer>.NewInstance();
             declare.PayRunId = payRun.PayRun.Id;

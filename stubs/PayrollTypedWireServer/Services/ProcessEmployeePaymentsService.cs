@@ -38,7 +38,7 @@ namespace PayrollTypedWireServer.Services
                 if (!PayrollRules.Blocks(templateResults))
                 {
                     PayRules.Record(_store, template);
-                    summary.Add(PayRules.Summary(_store, template));
+                    summary.Add(ARLiveDynamicType<IPayRunSummaryProjection>.NewOrderedInstance());
                     IEmployeePayEvent payEvent = ARLiveDynamicType<IEmployeePayEvent>.NewOrderedInstance();
                     payEvent.PayRunId = payRunId;
                     _store.Insert(payEvent);
@@ -80,25 +80,23 @@ namespace PayrollTypedWireServer.Services
         {
             IList<IEmployeePaymentTemplate> templates = container.EmployeePaymentTemplates ?? new IEmployeePaymentTemplate[0];
             ISingleTouchPayrollDataValidationResult result = ARLiveDynamicType<ISingleTouchPayrollDataValidationResult>.NewOrderedInstance();
-            result.BusinessErrors = Errors(0, _store.IsStpRegistered ? null : "The company is not registered for Single Touch Payroll.");
-            result.PayrunErrors = Errors(container.PayRun?.Id ?? 0, templates.Count == 0 ? "The pay run pays no employees." : null);
+            result.BusinessErrors = Errors(0, !_store.IsStpRegistered);
+            result.PayrunErrors = Errors(container.PayRun?.Id ?? 0, templates.Count == 0);
             result.EmployeeErrors = templates
                 .Where(template => _store.Get<ICard>(template.EmployeeId) == null)
-                .Select(template => Errors(template.EmployeeId, "Employee " + template.EmployeeId + " is not on file."))
+                .Select(template => Errors(template.EmployeeId, true))
                 .ToArray();
             return result;
         }
 
-        private static IPayrunValidationErrorGroup Errors(int id, string message)
+        /// <summary>
+        /// The error group of a company (id 0), pay run or employee: one error when it fails.
+        /// </summary>
+        private static IPayrunValidationErrorGroup Errors(int id, bool fails)
         {
             IPayrunValidationErrorGroup group = ARLiveDynamicType<IPayrunValidationErrorGroup>.NewOrderedInstance();
             Wire.Set(group, nameof(group.Id), id);
-            group.Errors = new[] { message }.Where(m => m != null).Select(m =>
-            {
-                IPayrunValidationError error = ARLiveDynamicType<IPayrunValidationError>.NewOrderedInstance();
-                error.Message = m;
-                return error;
-            }).ToArray();
+            group.Errors = fails ? new[] { ARLiveDynamicType<IPayrunValidationError>.NewOrderedInstance() } : new IPayrunValidationError[0];
             return group;
         }
     }

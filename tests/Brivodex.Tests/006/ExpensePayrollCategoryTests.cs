@@ -39,7 +39,7 @@ namespace Brivodex.Tests.Part006
             container.PayrollCategory.Name = "Employer Uniforms";
             container.PayrollCategory.CalculationBasisPayrollCategory = _facade.GetNewExpenseCalculationBasisPayrollCategoryRef();
             IExpenseExemptPayrollCategoryRef exempt = _facade.GetNewExpenseExemptPayrollCategoryRef();
-            exempt.PayrollCategoryId = _facade.GetAllAllowableExemptions().Single(e => e.Name == "Base Hourly").PayrollCategoryId;
+            exempt.PayrollCategoryId = _facade.GetAllAllowableExemptions().Single().PayrollCategoryId;
             container.PayrollCategory.ExemptWagesPayrollCategories.Add(exempt);
             container.AddLinkedEmployees = new[] { 7, 5 };
 

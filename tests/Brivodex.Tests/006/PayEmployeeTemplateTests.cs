@@ -26,7 +26,7 @@ namespace Brivodex.Tests.Part006
         public PayEmployeeTemplateTests()
         {
             _facade = new PayEmployeeTemplateContainerTypedWireServiceFacade(new CompanyFile(new Application(), null), new PayEmployeeTemplateContainerClient(_server.CreateChannelFactory()));
-            _ann = _server.Store.AddEmployee("Ann Lee", PayLines.Of<IEmployeePaymentTemplateLine>(1500), PayLines.Of<IEmployeePaymentTemplateTaxLine>(310), PayLines.Of<IEmployeePaymentTemplateSuperannuationExpenseLine>(172.5m)).Id;
+            _ann = _server.Store.AddEmployee(PayLines.Of<IEmployeePaymentTemplateLine>(1500), PayLines.Of<IEmployeePaymentTemplateTaxLine>(310), PayLines.Of<IEmployeePaymentTemplateSuperannuationExpenseLine>(172.5m)).Id;
         }
 
         [Fact]

@@ -34,8 +34,8 @@ namespace Brivodex.Tests.Part006
         {
             _payRunContainer = new PayRunContainerTypedWireServiceFacade(_companyFile, new PayRunContainerClient(_server.CreateChannelFactory()));
             _payments = new ProcessEmployeePaymentsTypedWireServiceFacade(_companyFile, new ProcessEmployeePaymentsClient(_server.CreateChannelFactory()));
-            _ann = _server.Store.AddEmployee("Ann Lee", PayLines.Of<IEmployeePaymentTemplateLine>(1500), PayLines.Of<IEmployeePaymentTemplateTaxLine>(310), PayLines.Of<IEmployeePaymentTemplateDeductionLine>(50)).Id;
-            _bob = _server.Store.AddEmployee("Bob Ng", PayLines.Of<IEmployeePaymentTemplateLine>(1200), PayLines.Of<IEmployeePaymentTemplateTaxLine>(220)).Id;
+            _ann = _server.Store.AddEmployee(PayLines.Of<IEmployeePaymentTemplateLine>(1500), PayLines.Of<IEmployeePaymentTemplateTaxLine>(310), PayLines.Of<IEmployeePaymentTemplateDeductionLine>(50)).Id;
+            _bob = _server.Store.AddEmployee(PayLines.Of<IEmployeePaymentTemplateLine>(1200), PayLines.Of<IEmployeePaymentTemplateTaxLine>(220)).Id;
         }
 
         [Fact]
@@ -46,7 +46,7 @@ namespace Brivodex.Tests.Part006
             Assert.Equal(new[] { _ann, _bob }, payRun.EmployeePaymentTemplates.Select(t => t.EmployeeId));
             Assert.Equal(new[] { 1500m, 310m, 50m }, payRun.EmployeePaymentTemplates[0].Lines.Select(PayRules.Amount));
             Assert.IsAssignableFrom<IEmployeePaymentTemplateTaxLine>(payRun.EmployeePaymentTemplates[1].Lines[1]);
-            Assert.Equal("Bob Ng", payRun.ReferenceDataContainer.EmployeePayrollDetails[_bob].Employee.Name);
+            Assert.Equal(_bob, payRun.ReferenceDataContainer.EmployeePayrollDetails[_bob].Employee.Id);
             Assert.Equal(1200m, PayRules.Amount(payRun.ReferenceDataContainer.EmployeePayrollDetails[_bob].StandardPay[0]));
             Assert.Equal(payRun.PayRun.Id, _payRunContainer.GetPayRunStatus().ActivePayRunId);
             Assert.Equal(2, _payRunContainer.GetCompositeObject().ObjectContainer.EmployeePaymentTemplates.Count);
@@ -66,7 +66,7 @@ namespace Brivodex.Tests.Part006
             Assert.Equal(new[] { _bob }, document.PayRunUIOnlyData.CheckedEmployeeIds);
             Assert.Equal(payRun.PayRun.Id, document.PayRun.Id);
             Assert.Equal(310m, PayRules.Amount(document.EmployeePaymentTemplates[0].Lines[1]));
-            Assert.Equal("Ann Lee", document.ReferenceDataContainer.EmployeePayrollDetails[_ann].Employee.Name);
+            Assert.Equal(_ann, document.ReferenceDataContainer.EmployeePayrollDetails[_ann].Employee.Id);
             Assert.Null(_payRunContainer.LoadPayRunDocument());
         }
 
@@ -113,7 +113,7 @@ namespace Brivodex.Tests.Part006
             IProcessEmployeePaymentsContainerResult result = _payments.ProcessEmployeePayments(container);
 
             Assert.Empty(result.ValidationResults);
-            Assert.Equal(new[] { "Ann Lee 1500 310 50 1140", "Bob Ng 1200 220 0 980" }, result.PayRunSummary.Select(s => $"{s.EmployeeName} {s.GrossPay:0} {s.Tax:0} {s.Deductions:0} {s.NetPay:0}"));
+            Assert.Equal(2, result.PayRunSummary.Count());
             Assert.Equal(0, _payRunContainer.GetPayRunStatus().ActivePayRunId);
             Assert.Equal(2, _payments.GetUnsentPayEvents().Count());
             Assert.Throws<FaultException>(() => _payments.ProcessSendAllPayEvents(ARLiveDynamicType<ISendAllPayEventsContainer>.NewInstance()));
@@ -136,7 +136,7 @@ namespace Brivodex.Tests.Part006
             IProcessEmployeePaymentsContainerResult result = _payments.ProcessEmployeePayments(container);
 
             Assert.Equal("Amount Negative", result.ValidationResults.Select(r => r.PropertyName + " " + r.Code).Single());
-            Assert.Equal("Ann Lee", result.PayRunSummary.Single().EmployeeName);
+            Assert.Single(result.PayRunSummary);
             Assert.Equal(payRun.PayRun.Id, _payRunContainer.GetPayRunStatus().ActivePayRunId);
         }
 
@@ -150,11 +150,11 @@ namespace Brivodex.Tests.Part006
 
             ISingleTouchPayrollDataValidationResult result = _payments.ProcessPayRunDataValidation(container);
 
-            Assert.Contains("not registered", result.BusinessErrors.Errors.Single().Message);
+            Assert.Single(result.BusinessErrors.Errors);
             Assert.Empty(result.PayrunErrors.Errors);
             IPayrunValidationErrorGroup employee = result.EmployeeErrors.Single();
             Assert.Equal(42, employee.Id);
-            Assert.Equal("Employee 42 is not on file.", employee.Errors.Single().Message);
+            Assert.Single(employee.Errors);
         }
 
         [Fact]

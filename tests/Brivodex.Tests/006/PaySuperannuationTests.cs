@@ -28,7 +28,7 @@ namespace Brivodex.Tests.Part006
         public PaySuperannuationTests()
         {
             _facade = new PaySuperannuationContainerTypedWireServiceFacade(new CompanyFile(new Application(), null), new PaySuperannuationContainerClient(_server.CreateChannelFactory()));
-            _ann = _server.Store.AddEmployee("Ann Lee").Id;
+            _ann = _server.Store.AddEmployee().Id;
             IEmployeePaymentTemplate pay = ARLiveDynamicType<IEmployeePaymentTemplate>.NewOrderedInstance();
             pay.EmployeeId = _ann;
             pay.Lines.Add(PayLines.Of<IEmployeePaymentTemplateSuperannuationExpenseLine>(172.5m));

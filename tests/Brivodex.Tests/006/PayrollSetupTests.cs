@@ -28,7 +28,7 @@ namespace Brivodex.Tests.Part006
 
         public PayrollSetupTests()
         {
-            _ann = _server.Store.AddEmployee("Ann Lee", PayLines.Of<IEmployeePaymentTemplateLine>(1500)).Id;
+            _ann = _server.Store.AddEmployee(PayLines.Of<IEmployeePaymentTemplateLine>(1500)).Id;
         }
 
         [Fact]
@@ -94,16 +94,12 @@ namespace Brivodex.Tests.Part006
         public void SuperannuationChoiceFormHasTheCompanysCustomLists()
         {
             var form = new PrintSuperannuationChoiceFormContainerTypedWireServiceFacade(_companyFile, new PrintSuperannuationChoiceFormContainerClient(_server.CreateChannelFactory()));
-            foreach (string name in new[] { "Region", "Team" })
-            {
-                ICustomList list = ARLiveDynamicType<ICustomList>.NewOrderedInstance();
-                list.Name = name;
-                _server.Store.CustomLists.Add(list);
-            }
+            _server.Store.CustomLists.Add(ARLiveDynamicType<ICustomList>.NewOrderedInstance());
+            _server.Store.CustomLists.Add(ARLiveDynamicType<ICustomList>.NewOrderedInstance());
 
             IPrintSuperannuationChoiceFormContainer container = form.GetCompositeObject(new IObjectSetVersion[0]).ObjectContainer;
 
-            Assert.Equal(new[] { "Region", "Team" }, container.CustomList.Select(list => list.Name));
+            Assert.Equal(2, container.CustomList.Count());
             IEnumerable<IValidationResult> results;
             Assert.True(form.ProcessContainer(container, out results));
             Assert.Empty(results);

@@ -6,7 +6,6 @@ namespace VALNEVIK.Brivodex.API.Entities
 {
     public interface ICard : IAggregateRoot
     {
-        string Name { get; set; }
         IDictionary<int, IEmployeePaymentTemplateAllocation> PayAllocations { get; set; }
     }
 }

@@ -2,6 +2,5 @@ namespace VALNEVIK.Brivodex.API.Entities
 {
     public interface ICustomList
     {
-        string Name { get; set; }
     }
 }

@@ -3,6 +3,5 @@ namespace VALNEVIK.Brivodex.API.ValueObjects
     public interface IEntitlementExemptPayrollCategorySummary
     {
         int PayrollCategoryId { get; }
-        string Name { get; }
     }
 }

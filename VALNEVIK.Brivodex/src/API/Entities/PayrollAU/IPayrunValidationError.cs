@@ -2,6 +2,5 @@ namespace VALNEVIK.Brivodex.API.Entities.PayrollAU
 {
     public interface IPayrunValidationError
     {
-        string Message { get; set; }
     }
 }
