@@ -10,13 +10,12 @@ namespace Brivodex.Examples.Part006
     using VALNEVIK.Brivodex.API.DTO;
     using VALNEVIK.Brivodex.API.Entities.PayrollAU;
     using VALNEVIK.Brivodex.ApplicationServices.Container.API;
-    using VALNEVIK.Brivodex.BusinessLayer.Framework.Core;
     using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.PayRun;
     using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.SingleTouchPayroll;
 
     /// <summary>
     /// pay-run WAGES TAX [WAGES TAX ...]: pays an employee for each pair (its standard pay: the wages
-    /// and the tax withheld) in a pay run through the typed-wire facades and the payroll stand-in
+    /// and the tax withheld) in a pay run through the typed-wire clients and the payroll stand-in
     /// (in-memory, in this process) and declares it to the tax office.
     /// </summary>
     public static class PayRunExample
@@ -35,11 +34,10 @@ namespace Brivodex.Examples.Part006
                 server.Store.AddEmployee(Line<IEmployeePaymentTemplateLine>(args[i]), Line<IEmployeePaymentTemplateTaxLine>(args[i + 1]));
             }
 
-            ICompanyFile companyFile = new CompanyFile(new Application(), null);
-            var launch = new ProcessPayrollLaunchTypedWireServiceFacade(companyFile, new ProcessPayrollLaunchClient(server.CreateChannelFactory()));
-            var payRuns = new PayRunContainerTypedWireServiceFacade(companyFile, new PayRunContainerClient(server.CreateChannelFactory()));
-            var payments = new ProcessEmployeePaymentsTypedWireServiceFacade(companyFile, new ProcessEmployeePaymentsClient(server.CreateChannelFactory()));
-            new SingleTouchPayrollContainerTypedWireServiceFacade(companyFile, new SingleTouchPayrollContainerClient(server.CreateChannelFactory())).UpdateIsStpRegisteredCompanyPropertyService(true);
+            var launch = new ProcessPayrollLaunchClient(server.CreateChannelFactory());
+            var payRuns = new PayRunContainerClient(server.CreateChannelFactory());
+            var payments = new ProcessEmployeePaymentsClient(server.CreateChannelFactory());
+            new SingleTouchPayrollContainerClient(server.CreateChannelFactory()).UpdateIsStpRegisteredCompanyPropertyService(true);
             Console.WriteLine("Ready for Single Touch Payroll: {0}", launch.GetIsStpPreviousBmsIdReady(Environment.UserName));
 
             IStartPayRunContainer start = ARLiveDynamicType<IStartPayRunContainer>.NewInstance();
@@ -67,8 +65,8 @@ namespace Brivodex.Examples.Part006
                 Console.WriteLine("{0}: {1} {2}", problem.Severity, problem.PropertyName, problem.Code);
             }
 
-            var recorded = new PayRunTypedWireServiceFacade(companyFile, new PayRunClient(server.CreateChannelFactory())).GetItemById(payRun.PayRun.Id);
-            Console.WriteLine("Pay run {0} {1}, {2}; unsent pay events: {3}", recorded.Id, payRuns.GetPayRunStatus().ActivePayRunId == 0 ? "processed" : "in progress", declared.Length == 0 ? "declared to the tax office" : "not declared", payments.GetUnsentPayEvents().Count());
+            var recorded = new PayRunClient(server.CreateChannelFactory()).GetItemById(payRun.PayRun.Id);
+            Console.WriteLine("Pay run {0} {1}, {2}; unsent pay events: {3}", recorded.Id, payRuns.GetPayRunStatus().ActivePayRunId == 0 ? "processed" : "in progress", declared.Length == 0 ? "declared to the tax office" : "not declared", payments.GetUnsentPayEvents().Length);
             return result.ValidationResults.Any() || declared.Length > 0 ? 1 : 0;
         }
 

@@ -9,11 +9,12 @@ namespace Brivodex.Examples.Part006
     using VALNEVIK.Brivodex.BusinessLayer.Framework.Core;
     using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.EmploymentClassification;
     using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.WagesPayrollCategory;
+    using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Contract.Payroll.EmploymentClassification;
 
     /// <summary>
     /// payroll-insert WAGES CLASSIFICATION: inserts a wages category and an employment
-    /// classification of those names through their typed-wire facades into the payroll stand-in
-    /// (in-memory, in this process) and reads them back.
+    /// classification of those names through the wages facade and the classification client into
+    /// the payroll stand-in (in-memory, in this process) and reads them back.
     /// </summary>
     public static class PayrollInsertExample
     {
@@ -28,7 +29,7 @@ namespace Brivodex.Examples.Part006
             var server = new PayrollServer();
             ICompanyFile companyFile = new CompanyFile(new Application(), null);
             var wagesCategories = new WagesPayrollCategoryTypedWireServiceFacade(companyFile, new WagesPayrollCategoryClient(server.CreateChannelFactory()));
-            var classifications = new EmploymentClassificationTypedWireServiceFacade(companyFile, new EmploymentClassificationClient(server.CreateChannelFactory()));
+            var classifications = new EmploymentClassificationClient(server.CreateChannelFactory());
 
             foreach (IWagesPayrollCategory system in new[] { wagesCategories.GetSystemHourlyWages(), wagesCategories.GetSystemSalaryWages() })
             {
@@ -40,7 +41,7 @@ namespace Brivodex.Examples.Part006
             wages.WageType = "Hourly";
             IEnumerable<IValidationResult> results;
             IWagesPayrollCategory savedWages = wagesCategories.InsertItem(wages, out results);
-            Print(results);
+            Print(results, "wages category");
             if (savedWages != null)
             {
                 IWagesPayrollCategory read = wagesCategories.GetItemById(savedWages.Id);
@@ -49,22 +50,22 @@ namespace Brivodex.Examples.Part006
 
             IEmploymentClassification classification = classifications.GetNewItem();
             classification.Description = args[1];
-            IEmploymentClassification savedClassification = classifications.InsertItem(classification, out results);
-            Print(results);
-            if (savedClassification != null)
+            ValidationOutcomeDto outcome = classifications.InsertItemWithValidation(classification);
+            Print(outcome.ValidationResults, "employment classification");
+            if (outcome.Success)
             {
-                IEmploymentClassification read = classifications.GetItemById(savedClassification.Id);
+                IEmploymentClassification read = classifications.GetItemById(outcome.SavedItem.Id);
                 Console.WriteLine("Employment classification {0}: {1}", read.Id, read.Description);
             }
 
-            return savedWages != null && savedClassification != null ? 0 : 1;
+            return savedWages != null && outcome.Success ? 0 : 1;
         }
 
-        private static void Print(IEnumerable<IValidationResult> results)
+        private static void Print(IEnumerable<IValidationResult> results, string kind)
         {
             foreach (IValidationResult result in results)
             {
-                Console.WriteLine("{0}: {1} {2} ({3})", result.Severity, result.PropertyName, result.Code, result.BusinessObject is IWagesPayrollCategory ? "wages category" : "employment classification");
+                Console.WriteLine("{0}: {1} {2} ({3})", result.Severity, result.PropertyName, result.Code, kind);
             }
         }
     }
