@@ -1,5 +1,5 @@
-// Stand-in for the payroll service's entity operations: get, new, insert, update, delete and
-// validation of one kind of entity over the in-memory store, shared by the contract classes.
+// Stand-in for the payroll service's entity operations: get, new, insert, update, delete, quick add
+// and validation of one kind of entity over the in-memory store, shared by the contract classes.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -26,6 +26,16 @@ namespace PayrollTypedWireServer
             return ARLiveDynamicType<T>.NewOrderedInstance();
         }
 
+        /// <summary>
+        /// Quick add: a new item of that name.
+        /// </summary>
+        public T GetNewItem(string name)
+        {
+            T item = GetNewItem();
+            Wire.Set(item, _nameProperty, name);
+            return item;
+        }
+
         public T GetItemById(int id)
         {
             return Store.Get<T>(id);
@@ -40,6 +50,15 @@ namespace PayrollTypedWireServer
         {
             PayrollRules.Check(Rules(item));
             return Store.Insert(item);
+        }
+
+        /// <summary>
+        /// Quick add: inserts as a new item; the rules' fault when they stop it.
+        /// </summary>
+        public T Insert(T entity)
+        {
+            Wire.Set(entity, nameof(IBusinessObject.Id), 0);
+            return InsertItem(entity);
         }
 
         public T UpdateItem(T item)

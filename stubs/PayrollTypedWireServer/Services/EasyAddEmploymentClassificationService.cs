@@ -4,29 +4,11 @@ using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Contract.Payroll.EmploymentClass
 
 namespace PayrollTypedWireServer.Services
 {
-    public sealed class EasyAddEmploymentClassificationService : IEasyAddEmploymentClassificationTypedWireService
+    public sealed class EasyAddEmploymentClassificationService : EntityService<IEmploymentClassification>, IEasyAddEmploymentClassificationTypedWireService
     {
-        private readonly EmploymentClassificationService _classifications;
-
         public EasyAddEmploymentClassificationService(PayrollStore store)
+            : base(store, nameof(IEmploymentClassification.Description))
         {
-            _classifications = new EmploymentClassificationService(store);
-        }
-
-        public IEmploymentClassification GetNewItem(string name)
-        {
-            IEmploymentClassification item = _classifications.GetNewItem();
-            item.Description = name;
-            return item;
-        }
-
-        /// <summary>
-        /// Inserts as a new classification; the rules' fault when they stop it.
-        /// </summary>
-        public IEmploymentClassification Insert(IEmploymentClassification entity)
-        {
-            Wire.Set(entity, nameof(entity.Id), 0);
-            return _classifications.InsertItem(entity);
         }
     }
 }

@@ -4,29 +4,11 @@ using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Contract.Payroll.SuperannuationF
 
 namespace PayrollTypedWireServer.Services
 {
-    public sealed class EasyAddSuperannuationFundService : IEasyAddSuperannuationFundTypedWireService
+    public sealed class EasyAddSuperannuationFundService : EntityService<ISuperannuationFund>, IEasyAddSuperannuationFundTypedWireService
     {
-        private readonly SuperannuationFundService _funds;
-
         public EasyAddSuperannuationFundService(PayrollStore store)
+            : base(store)
         {
-            _funds = new SuperannuationFundService(store);
-        }
-
-        public ISuperannuationFund GetNewItem(string name)
-        {
-            ISuperannuationFund fund = _funds.GetNewItem();
-            fund.Name = name;
-            return fund;
-        }
-
-        /// <summary>
-        /// Inserts as a new fund; the rules' fault when they stop it.
-        /// </summary>
-        public ISuperannuationFund Insert(ISuperannuationFund entity)
-        {
-            Wire.Set(entity, nameof(entity.Id), 0);
-            return _funds.InsertItem(entity);
         }
     }
 }
