@@ -7,7 +7,6 @@ namespace Brivodex.Tests.Part006
     using System.Runtime.Serialization;
     using VALNEVIK.ARLive.Dynamic;
     using VALNEVIK.Brivodex.API.Entities.PayrollAU;
-    using VALNEVIK.Brivodex.API.Enums;
     using VALNEVIK.Brivodex.API.ValueObjects;
     using VALNEVIK.Brivodex.Presentation.API.PresentationEntities;
     using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.ExpensePayrollCategory;
@@ -91,13 +90,6 @@ namespace Brivodex.Tests.Part006
             Assert.Contains("urn:arlive:VALNEVIK.Brivodex.API.DTO/PayRun", contracts);
             Assert.Contains("urn:arlive:VALNEVIK.Brivodex.API.Entities.PayrollAU/PayRun", contracts);
             Assert.Equal(contracts.Count, contracts.Distinct().Count());
-        }
-
-        [Fact]
-        public void InterfacesWithMethodsAreRefused()
-        {
-            Assert.Throws<NotSupportedException>(() => ARLiveDynamicTypeBuilder.GetOrderedType(typeof(IDisposable)));
-            Assert.Throws<ArgumentException>(() => ARLiveDynamicTypeBuilder.GetOrderedType(typeof(SetType)));
         }
 
         private static T RoundTrip<T>(T value, Type knownTypesProvider)

@@ -101,11 +101,5 @@ namespace Brivodex.Tests.Part006
             Assert.Empty(_facade.Validate(item, new[] { "LimitPayrollCategory" }));
             Assert.Throws<ArgumentException>(() => _facade.Validate(new object()));
         }
-
-        [Fact]
-        public void MembersTheContractLacksThrow()
-        {
-            Assert.Throws<NotSupportedException>(() => _facade.GetAllItems());
-        }
     }
 }

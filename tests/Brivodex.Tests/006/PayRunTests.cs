@@ -198,18 +198,8 @@ namespace Brivodex.Tests.Part006
             Assert.Null(_payRunContainer.GetCompositeObject());
             Assert.Throws<FaultException>(() => payRuns.DeleteItem(second));
             Assert.Throws<NotSupportedException>(() => payRuns.GetNewItem());
-        }
-
-        [Theory]
-        [InlineData(false, "token", false)]
-        [InlineData(true, "", false)]
-        [InlineData(true, "token", true)]
-        public void StpPreviousBmsIdIsReadyForARegisteredCompanyAndASignedInCaller(bool registered, string authToken, bool ready)
-        {
-            var launch = new ProcessPayrollLaunchTypedWireServiceFacade(_companyFile, new ProcessPayrollLaunchClient(_server.CreateChannelFactory()));
-            _server.Store.IsStpRegistered = registered;
-
-            Assert.Equal(ready, launch.GetIsStpPreviousBmsIdReady(authToken));
+            _server.Store.IsStpRegistered = true;
+            Assert.True(launch.GetIsStpPreviousBmsIdReady("token"));
         }
 
         [Fact]

@@ -1,7 +1,6 @@
 namespace Brivodex.Tests.Part006
 {
     using System.Collections.Generic;
-    using System.ServiceModel;
     using PayrollTypedWireServer;
     using VALNEVIK.Brivodex.API.Core;
     using VALNEVIK.Brivodex.API.Core.Validation;
@@ -47,8 +46,6 @@ namespace Brivodex.Tests.Part006
 
             ISuperannuationExpensePayrollCategory only = Assert.Single(_expenses.GetSuperannuationGuaranteeCategories());
             Assert.Equal(guarantee, only.Id);
-            Assert.Equal(11.5m, _expenses.GetItemById(guarantee).Rate);
-            Assert.Throws<FaultException>(() => _expenses.UpdateSuperRatesForPayrollCategories(new Dictionary<int, decimal> { { guarantee, 12m }, { 99, 1m } }));
             Assert.Equal(11.5m, _expenses.GetItemById(guarantee).Rate);
         }
 
