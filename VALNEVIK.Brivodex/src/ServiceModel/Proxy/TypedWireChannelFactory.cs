@@ -51,7 +51,6 @@ namespace VALNEVIK.Brivodex.ServiceModel.Proxy
                 throw new ArgumentException("Service name is required.", nameof(serviceName));
             }
 
-            ServiceContext = serviceContext;
             _configurationHelper = configurationHelper ?? ConfigurationHelper.Instance;
             var contract = serviceContractType.GetCustomAttribute<ServiceContractAttribute>();
             string contractName = contract != null && !string.IsNullOrEmpty(contract.Name) ? contract.Name : serviceContractType.Name;
@@ -60,8 +59,6 @@ namespace VALNEVIK.Brivodex.ServiceModel.Proxy
         }
 
         public Uri EndpointAddress { get; }
-
-        public IServiceContext ServiceContext { get; }
 
         public TChannel CreateChannel<TChannel>()
         {
