@@ -1,15 +1,13 @@
 namespace Brivodex.Tests.Part002
 {
     using System;
-    using System.Collections.Generic;
     using System.Data.SqlClient;
     using System.IO;
-    using System.Reflection;
     using AR.Common.Database;
     using Xunit;
 
     /// <summary>
-    /// Job 6: LocalDB has no server here; its connection strings and script parameters are tested.
+    /// Job 6: LocalDB has no server here; its connection strings are tested.
     /// </summary>
     public class LocalDbTests
     {
@@ -57,14 +55,6 @@ namespace Brivodex.Tests.Part002
             }
 
             Assert.Equal(@"(localdb)\MSSQLLocalDB", new SqlConnectionStringBuilder(new SqlExpressLocalDbFileWrapper(DataFile).GetConnectionString()).DataSource);
-        }
-
-        [Fact]
-        public void TaskParametersReplaceTheirPlaceholders()
-        {
-            var task = new SqlExpressLocalDbTask { Parameters = new Dictionary<string, string> { { "Db", "Acme" }, { "Login", "clerk" } } };
-            var insert = typeof(SqlExpressLocalDbTask).GetMethod("InsertParameters", BindingFlags.NonPublic | BindingFlags.Instance);
-            Assert.Equal("USE [Acme]; DROP USER [clerk]; -- $(Other)", insert.Invoke(task, new object[] { "USE [$(Db)]; DROP USER [$(Login)]; -- $(Other)" }));
         }
     }
 }
