@@ -1,13 +1,12 @@
 namespace VALNEVIK.Brivodex.VersionIndependent.Utilities.SQL
 {
     using System;
-    using System.Data.Common;
     using System.Threading;
 
     /// <summary>
     /// Runs a database action up to the retry count of attempts, waiting the retry interval (milliseconds) between
-    /// them, while it fails with an exception that the given test calls transient (without a test: any database
-    /// error). The last failure is thrown.
+    /// them, while it fails with an exception that the given test calls transient (without a test: any exception).
+    /// The last failure is thrown.
     /// </summary>
     public class RetryDbAction
     {
@@ -29,7 +28,7 @@ namespace VALNEVIK.Brivodex.VersionIndependent.Utilities.SQL
                     action();
                     return;
                 }
-                catch (Exception ex) when (attempt < _retryCount && (isTransient == null ? ex is DbException : isTransient(ex)))
+                catch (Exception ex) when (attempt < _retryCount && (isTransient == null || isTransient(ex)))
                 {
                     Thread.Sleep(_retryIntervalMilliseconds);
                 }
