@@ -4,7 +4,6 @@ namespace System.Data.SqlServerCe
     [Flags]
     public enum ResultSetOptions
     {
-        None = 0,
         Updatable = 1,
         Scrollable = 2
     }

@@ -41,7 +41,7 @@ namespace System.Data.SqlServerCe
         /// </summary>
         public SqlCeUpdatableRecord CreateRecord()
         {
-            return new SqlCeUpdatableRecord(_columns);
+            return new SqlCeUpdatableRecord(_columns.Length);
         }
 
         public void Insert(SqlCeUpdatableRecord record)

@@ -7,14 +7,11 @@ namespace System.Data.SqlServerCe
     /// </summary>
     public class SqlCeUpdatableRecord
     {
-        internal SqlCeUpdatableRecord(string[] columns)
+        internal SqlCeUpdatableRecord(int columnCount)
         {
-            Columns = columns;
-            Values = new object[columns.Length];
-            IsSet = new bool[columns.Length];
+            Values = new object[columnCount];
+            IsSet = new bool[columnCount];
         }
-
-        internal string[] Columns { get; }
 
         internal object[] Values { get; }
 
