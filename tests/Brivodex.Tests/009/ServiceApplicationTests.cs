@@ -4,6 +4,7 @@ namespace Brivodex.Tests.Part009
     using System.Collections.Generic;
     using System.Diagnostics;
     using System.IO;
+    using System.Linq;
     using System.Threading;
     using System.Threading.Tasks;
 
@@ -60,8 +61,9 @@ namespace Brivodex.Tests.Part009
                     var started = Task.Run(() => ReadUntil(process.StandardOutput, "started"));
                     Assert.True(started.Wait(30000), "the service did not start");
                     Assert.Contains("BrivodexHost started", started.Result);
-                    Thread.Sleep(1000); // mono-service starts listening for signals after the service has started
-                    Process.Start("kill", File.ReadAllText(lockFile).Trim()).WaitForExit();
+                    var pid = File.ReadAllText(lockFile).Trim();
+                    Assert.True(SpinWait.SpinUntil(() => CatchesSigterm(pid), 30000), "mono-service does not catch SIGTERM");
+                    Process.Start("kill", pid).WaitForExit();
                     Assert.True(process.WaitForExit(30000), "the service did not stop");
                     Assert.Contains("BrivodexHost stopped", process.StandardOutput.ReadToEnd());
                 }
@@ -73,6 +75,16 @@ namespace Brivodex.Tests.Part009
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// mono-service handles SIGTERM only from a moment after the service has started: until then the signal
+        /// would end the process without stopping the service.
+        /// </summary>
+        private static bool CatchesSigterm(string pid)
+        {
+            var caught = File.ReadAllLines("/proc/" + pid + "/status").First(l => l.StartsWith("SigCgt:")).Substring(7).Trim();
+            return (Convert.ToUInt64(caught, 16) & (1UL << 14)) != 0;
         }
 
         private static string ReadUntil(StreamReader output, string text)
