@@ -72,7 +72,7 @@ namespace VALNEVIK.Brivodex.VersionIndependent.Utilities.App.CommandLineApplicat
         /// 	<para>Created 02/05/2012 4:35 PM</para>
         /// </remarks>
         protected CommandLineApplicationAttribute CommandLineApplicationAttribute => _commandLineApplicationAttribute ?? 
-            (_commandLineApplicationAttribute = VALNEVIK.Brivodex.VersionIndependent.Utilities.CommandLineApplication.Extensions.GetCustomAttribute<CommandLineApplicationAttribute>(GetType()));
+            (_commandLineApplicationAttribute = GetType().GetFirstCustomAttribute<CommandLineApplicationAttribute>());
 
         /// <summary>
         /// </summary>
