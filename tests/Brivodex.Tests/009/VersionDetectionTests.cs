@@ -42,9 +42,14 @@ namespace Brivodex.Tests.Part009
             }
         }
 
-        private static string Executable(string folder)
+        /// <summary>
+        /// Set up before each test: Mono reads MONO_REGISTRY_PATH at the first use of the registry only.
+        /// </summary>
+        private readonly string _installs = Installs.Value;
+
+        private string Executable(string folder)
         {
-            return folder == null ? null : Path.Combine(Installs.Value, folder, "Brivodex.Application.exe");
+            return folder == null ? null : Path.Combine(_installs, folder, "Brivodex.Application.exe");
         }
 
         [Theory]
