@@ -2,6 +2,7 @@ using System;
 using System.Configuration;
 using System.Reflection;
 using VALNEVIK.Brivodex.VersionIndependent.Utilities.Context;
+using VALNEVIK.Brivodex.VersionIndependent.Utilities.FileSystem;
 using DirectoryUtils = AR.Common.FileSystem.DirectoryUtils;
 using Environment = System.Environment;
 using Path = System.IO.Path;
