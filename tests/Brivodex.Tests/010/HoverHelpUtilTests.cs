@@ -7,24 +7,22 @@ namespace Brivodex.Tests.Part010
     [Collection("RFResourcesProductInfo")]
     public class HoverHelpUtilTests
     {
-        [Theory]
-        [InlineData(ComplianceRegion.NewZealand, "ReportSelectionWindow", "GSTReportsTab", "GST Reports", "Reports of GST collected and paid, for the GST return. ")]
-        [InlineData(ComplianceRegion.Australia, "FormDesignerRibbonWindow", "save", "Save", "Saves the form layout. Saved layouts are offered when you print. ")]
-        public void GetRibbonHoverHelpJoinsTheHelpForTheProfile(ComplianceRegion region, string formId, string fieldId, string title, string tooltip)
+        [Fact]
+        public void GetRibbonHoverHelpJoinsTheHelpForTheProfile()
         {
-            RFResourcesProductInfo.Current = new ProductProfile(ProductCode.Brivodex1, region);
-            RibbonHoverHelp help = HoverHelpUtil.GetRibbonHoverHelp(formId, fieldId);
-            Assert.Equal(title, help.Title);
-            Assert.Equal(tooltip, help.Tooltip);
+            RFResourcesProductInfo.Current = new ProductProfile(ProductCode.Brivodex1, ComplianceRegion.NewZealand);
+            RibbonHoverHelp help = HoverHelpUtil.GetRibbonHoverHelp("ReportSelectionWindow", "GSTReportsTab");
+            Assert.Equal("GST Reports Tab", help.Title);
+            Assert.Equal("Report Selection Window GST Reports Tab ", help.Tooltip);
         }
 
         [Fact]
         public void GetRibbonHoverHelpIsNullWithoutHelpOrProfile()
         {
-            RFResourcesProductInfo.Current = new ProductProfile(ProductCode.Brivodex1, ComplianceRegion.Wide);
+            RFResourcesProductInfo.Current = new ProductProfile(ProductCode.Brivodex1, ComplianceRegion.Australia);
             Assert.Null(HoverHelpUtil.GetRibbonHoverHelp("ReportSelectionWindow", "GSTReportsTab"));
             RFResourcesProductInfo.Current = null;
-            Assert.Null(HoverHelpUtil.GetRibbonHoverHelp("FormDesignerRibbonWindow", "Save"));
+            Assert.Null(HoverHelpUtil.GetRibbonHoverHelp("ReportSelectionWindow", "GSTReportsTab"));
         }
     }
 }

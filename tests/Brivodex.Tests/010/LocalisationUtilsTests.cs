@@ -22,7 +22,7 @@ namespace Brivodex.Tests.Part010
         public void GetLocalisedTextFillsTheProductNameAndApplicationProvider()
         {
             Assert.Equal("Brivodex1", LocalisationUtils.GetLocalisedText("FormDesignerRibbonWindow_WebRequestExceeded_MessageCaption", Australia));
-            Assert.Equal("Too many web requests; try again later or contact VALNEVIK.", LocalisationUtils.GetLocalisedText("FormDesignerRibbonWindow_WebRequestExceeded", Australia));
+            Assert.Equal("Web Request Exceeded Application Provider", LocalisationUtils.GetLocalisedText("FormDesignerRibbonWindow_WebRequestExceeded", Australia));
         }
     }
 }

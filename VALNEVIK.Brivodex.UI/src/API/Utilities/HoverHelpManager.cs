@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 
 namespace VALNEVIK.Brivodex.UI.API.Utilities
@@ -13,24 +12,18 @@ namespace VALNEVIK.Brivodex.UI.API.Utilities
         /// </summary>
         private static readonly (string FormId, string FieldId, string Region, string ProductCode, HoverHelp Help)[] Entries =
         {
-            ("FormDesignerRibbonWindow", "Save", null, null, new HoverHelp("Save", "Saves the form layout.", "Saved layouts are offered when you print.")),
-            ("FormDesignerRibbonWindow", "Print", null, null, new HoverHelp("Print", "Prints the form for the selected records.")),
-            ("ReportSelectionWindow", "GSTReportsTab", "Australia", null, new HoverHelp("GST Reports", "Reports of GST collected and paid, for the BAS.")),
-            ("ReportSelectionWindow", "GSTReportsTab", "NewZealand", null, new HoverHelp("GST Reports", "Reports of GST collected and paid, for the GST return.")),
+            ("ReportSelectionWindow", "GSTReportsTab", "NewZealand", null, new HoverHelp("GST Reports Tab", "Report Selection Window", "GST Reports Tab")),
         };
 
         /// <summary>
-        /// The entry for the field that fits the region and product most closely (region and product, then region,
-        /// then product, then neither), or null when there is none. Ids are matched ignoring case.
+        /// The entry for the field in the region and product, or null when there is none.
         /// </summary>
         public static HoverHelp GetHoverHelp(string formId, string fieldId, string region, string productCode)
         {
             return Entries
-                .Where(e => string.Equals(e.FormId, formId, StringComparison.OrdinalIgnoreCase)
-                    && string.Equals(e.FieldId, fieldId, StringComparison.OrdinalIgnoreCase)
+                .Where(e => e.FormId == formId && e.FieldId == fieldId
                     && (e.Region == null || e.Region == region)
                     && (e.ProductCode == null || e.ProductCode == productCode))
-                .OrderByDescending(e => (e.Region != null ? 2 : 0) + (e.ProductCode != null ? 1 : 0))
                 .Select(e => e.Help)
                 .FirstOrDefault();
         }

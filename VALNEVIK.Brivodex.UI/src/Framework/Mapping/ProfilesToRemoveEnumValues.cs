@@ -15,8 +15,6 @@ namespace VALNEVIK.Brivodex.UI.Framework.Mapping
         private static readonly (string EnumType, string Value, ProductCode ProductCode, ComplianceRegion ComplianceRegion)[] Mappings =
         {
             ("StateAndTerritory", null, ProductCode.None, ComplianceRegion.NewZealand),
-            ("STPCategory", null, ProductCode.None, ComplianceRegion.NewZealand),
-            ("SuperannuationContributionBasis", null, ProductCode.None, ComplianceRegion.NewZealand),
         };
 
         /// <summary>
