@@ -5,6 +5,5 @@ namespace VALNEVIK.Brivodex.Security
     /// </summary>
     public interface IUserIdentity
     {
-        string Name { get; }
     }
 }

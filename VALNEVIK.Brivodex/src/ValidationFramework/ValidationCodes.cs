@@ -2,7 +2,6 @@ namespace VALNEVIK.Brivodex.ValidationFramework
 {
     public enum ValidationCodes
     {
-        ItemRequired,
         CompanyImageTooLarge
     }
 }

@@ -96,13 +96,16 @@ namespace Brivodex.Examples.Part011
 
             IFormPaymentSettings stored = service.GetFormPaymentSettings();
             Console.WriteLine("payment settings " + stored.Id + ": " + stored.AccountName + " " + stored.AccountNumber);
-            foreach (IAuditHistoryDetails details in companyFile.GetRecords<IAuditHistoryDetails>())
+            using (IUnitOfWork uow = companyFile.GetNewUnitOfWork(true))
             {
-                Console.WriteLine("audit: " + details.OperationType + " " + details.Metadata + " - " + string.Join("; ", details.AuditChanges.Select(c => c.PropertyName + " '" + c.OldValue + "' -> '" + c.NewValue + "'")));
-            }
-            foreach (AuditNotificationMessage message in companyFile.GetRecords<AuditNotificationMessage>())
-            {
-                Console.WriteLine("queued notification: " + message.Body);
+                foreach (IAuditHistoryDetails details in companyFile.RepositoryFactory.GetRepository<IAuditHistoryDetails>().GetItems(uow))
+                {
+                    Console.WriteLine("audit: " + details.OperationType + " " + details.Metadata + " - " + string.Join("; ", details.AuditChanges.Select(c => c.PropertyName + " '" + c.OldValue + "' -> '" + c.NewValue + "'")));
+                }
+                foreach (AuditNotificationMessage message in companyFile.RepositoryFactory.GetRepository<AuditNotificationMessage>().GetItems(uow))
+                {
+                    Console.WriteLine("queued notification: " + message.Body);
+                }
             }
             return 0;
         }

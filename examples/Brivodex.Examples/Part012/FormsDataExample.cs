@@ -10,7 +10,7 @@ namespace Brivodex.Examples.Part012
     using VALNEVIK.Brivodex.Forms.DataFactory;
     using VALNEVIK.Brivodex.RF.API.Core.ViewModels;
     using VALNEVIK.Brivodex.RF.API.FormTemplates;
-    using VALNEVIK.Brivodex.RF.Forms.Forms;
+    using VALNEVIK.Brivodex.RF.API.FormTemplates.WorkspaceViewModel;
     using VALNEVIK.Brivodex.RF.Resources.Utilities;
 
     /// <summary>
@@ -46,13 +46,11 @@ namespace Brivodex.Examples.Part012
             IEnumerable<FormPrintingParams> printingParams = args.Skip(2).Select(id => new FormPrintingParams(int.Parse(id))).ToList();
             IDictionary<FormDataParams, object> formData = helper.GetFormData(definition, printingParams);
             ICustomForm customForm = helper.GetCustomForm(definition);
-            Console.WriteLine("layout: " + ((CustomForm)customForm).FormDefinition.FormTemplateName);
             foreach (KeyValuePair<FormDataParams, object> formModel in formData)
             {
-                using (var viewModel = (FormWorkspaceViewModel)helper.GetFormWorkspaceViewModel(definition, customForm, formModel))
+                using (IFormWorkspaceViewModel viewModel = helper.GetFormWorkspaceViewModel(definition, customForm, formModel))
                 {
-                    var model = (FormDataModel)viewModel.FormModel;
-                    Console.WriteLine("record " + viewModel.FormParams.RecordId + ": " + viewModel.FormDefinition.FormTemplateName + " for " + ((Company)model.Company).Name);
+                    Console.WriteLine("record " + formModel.Key.RecordId + ": data of " + ((Company)formModel.Value).Name + ", view model " + viewModel.GetType().Name);
                 }
             }
             return 0;

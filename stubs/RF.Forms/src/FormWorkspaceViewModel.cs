@@ -1,4 +1,4 @@
-// Stand-in for the report and form engine's workspace view model: one record bound to a template and layout.
+// Stand-in for the report and form engine's workspace view model: one record bound to a template.
 using System.Windows.Documents;
 using VALNEVIK.Brivodex.RF.API.Core.ViewModels;
 using VALNEVIK.Brivodex.RF.API.Core.Views;
@@ -10,27 +10,19 @@ namespace VALNEVIK.Brivodex.RF.Forms.Forms
 {
     public class FormWorkspaceViewModel : IFormWorkspaceViewModel
     {
-        public FormWorkspaceViewModel(FormTemplateDefinition formDefinition, FormDataParams formParams, object formModel, ICustomForm customForm)
+        private readonly FormTemplateDefinition _formDefinition;
+        private readonly FormDataParams _formParams;
+        private ViewMode _viewMode;
+
+        public FormWorkspaceViewModel(FormTemplateDefinition formDefinition, FormDataParams formParams)
         {
-            FormDefinition = formDefinition;
-            FormParams = formParams;
-            FormModel = formModel;
-            CustomForm = customForm;
+            _formDefinition = formDefinition;
+            _formParams = formParams;
         }
-
-        public FormTemplateDefinition FormDefinition { get; }
-
-        public FormDataParams FormParams { get; }
-
-        public object FormModel { get; }
-
-        public ICustomForm CustomForm { get; }
-
-        public ViewMode ViewMode { get; private set; }
 
         public void SetViewMode(ViewMode viewMode)
         {
-            ViewMode = viewMode;
+            _viewMode = viewMode;
         }
 
         /// <summary>
@@ -39,7 +31,7 @@ namespace VALNEVIK.Brivodex.RF.Forms.Forms
         /// </summary>
         public FixedDocument GetPrintViewDocument(int copies)
         {
-            if (ViewMode != ViewMode.PrintPage)
+            if (_viewMode != ViewMode.PrintPage)
             {
                 return null;
             }
@@ -47,7 +39,7 @@ namespace VALNEVIK.Brivodex.RF.Forms.Forms
             for (int copy = 0; copy < copies; copy++)
             {
                 var page = new FixedPage();
-                page.Children.Add(new RFPrintPage(FormDefinition.FormTemplateName + " - record " + FormParams.RecordId));
+                page.Children.Add(new RFPrintPage(_formDefinition.FormTemplateName + " - record " + _formParams.RecordId));
                 var content = new PageContent();
                 ((System.Windows.Markup.IAddChild)content).AddChild(page);
                 document.Pages.Add(content);

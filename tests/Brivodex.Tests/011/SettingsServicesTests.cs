@@ -121,15 +121,20 @@ namespace Brivodex.Tests.Part011
             service.SaveFormPaymentSettings(service.GetFormPaymentSettings());
 
             Assert.Equal("456", service.GetFormPaymentSettings().AccountNumber);
-            List<IAuditHistoryDetails> audits = companyFile.GetRecords<IAuditHistoryDetails>().ToList();
+            List<IAuditHistoryDetails> audits;
+            AuditNotificationMessage message;
+            using (IUnitOfWork uow = companyFile.GetNewUnitOfWork(true))
+            {
+                audits = companyFile.RepositoryFactory.GetRepository<IAuditHistoryDetails>().GetItems(uow).ToList();
+                message = companyFile.RepositoryFactory.GetRepository<AuditNotificationMessage>().GetItems(uow).Single();
+            }
             Assert.Equal(new[] { AuditHistoryOperationType.Create, AuditHistoryOperationType.Update }, audits.Select(a => a.OperationType).ToArray());
             Assert.Equal(new[] { "AccountName", "AccountNumber" }, audits[0].AuditChanges.Select(c => c.PropertyName));
             AuditChange change = audits[1].AuditChanges.Single();
             Assert.Equal(("123", "456"), (change.OldValue, change.NewValue));
             Assert.All(audits, a => Assert.Equal(saved.Id, a.ResourceId));
             Assert.NotEqual(audits[0].UID, audits[1].UID);
-            Assert.Equal("Create FormPaymentSettingsId: " + saved.Id + ": AccountName '' -> 'Example Company'; AccountNumber '' -> '123'",
-                companyFile.GetRecords<AuditNotificationMessage>().Single().Body);
+            Assert.Equal("Create FormPaymentSettingsId: " + saved.Id + ": AccountName '' -> 'Example Company'; AccountNumber '' -> '123'", message.Body);
         }
     }
 }

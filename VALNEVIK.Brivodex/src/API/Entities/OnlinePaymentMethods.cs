@@ -2,7 +2,6 @@ namespace VALNEVIK.Brivodex.API.Entities
 {
     public enum OnlinePaymentMethods
     {
-        CardPaymentMethod,
         DepositAccountPaymentMethod
     }
 }

@@ -2,8 +2,6 @@ namespace VALNEVIK.Brivodex.Presentation.API
 {
     public enum RegistrationStatus
     {
-        NotRegistered,
-        Pending,
-        Registered
+        NotRegistered
     }
 }

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using VALNEVIK.Brivodex.API;
 using VALNEVIK.Brivodex.API.Core;
-using VALNEVIK.Brivodex.API.Core.Validation;
 using VALNEVIK.Brivodex.BusinessLayer;
 using VALNEVIK.Brivodex.BusinessLayer.API.Repositories;
 using VALNEVIK.Brivodex.BusinessLayer.Framework.Core;
@@ -12,7 +10,7 @@ namespace VALNEVIK.Brivodex.Services.Core
 {
     /// <summary>
     /// A service over the records of one type: callers see TItem, the repository keeps TSapi. Inserts and updates
-    /// are validated, then run OnInsertItem / OnUpdateItem in one unit of work, which is submitted after them.
+    /// run OnInsertItem / OnUpdateItem in one unit of work, which is submitted after them.
     /// </summary>
     public abstract class BusinessObjectService<TItem, TSapi> : Service where TItem : class where TSapi : class, TItem
     {
@@ -42,16 +40,11 @@ namespace VALNEVIK.Brivodex.Services.Core
         }
 
         /// <summary>
-        /// No business rules are registered for these items beyond being given one.
+        /// No business rules are registered for these items.
         /// </summary>
         public IEnumerable<ValidationResult> Validate(TItem item)
         {
-            var results = new List<ValidationResult>();
-            if (item == null)
-            {
-                results.Add(new ValidationResult { Code = ValidationCodes.ItemRequired, Severity = Severity.Error });
-            }
-            return results;
+            return Enumerable.Empty<ValidationResult>();
         }
 
         /// <summary>
@@ -59,7 +52,6 @@ namespace VALNEVIK.Brivodex.Services.Core
         /// </summary>
         public TItem InsertItem(TItem item)
         {
-            ThrowOnErrors(item);
             using (IUnitOfWork uow = CompanyFile.GetNewUnitOfWork(false))
             {
                 OnInsertItem(uow, item);
@@ -70,7 +62,6 @@ namespace VALNEVIK.Brivodex.Services.Core
 
         public TItem UpdateItem(TItem item)
         {
-            ThrowOnErrors(item);
             using (IUnitOfWork uow = CompanyFile.GetNewUnitOfWork(false))
             {
                 OnUpdateItem(uow, item);
@@ -92,15 +83,6 @@ namespace VALNEVIK.Brivodex.Services.Core
         protected void UpdateItemToRepository(IUnitOfWork unitOfWork, TSapi item)
         {
             Repository.Update(unitOfWork, item);
-        }
-
-        private void ThrowOnErrors(TItem item)
-        {
-            List<ValidationResult> errors = Validate(item).Where(r => r.Severity == Severity.Error).ToList();
-            if (errors.Any())
-            {
-                throw new BrivodexValidationException(errors);
-            }
         }
     }
 }

@@ -27,19 +27,14 @@ namespace VALNEVIK.Brivodex.BusinessLayer.Framework.Core
         public NameValueCollection ConfigurationSettings => ConfigurationManager.AppSettings;
 
         /// <summary>
-        /// A registration for the company file's product and region comes first, then one for its product in
-        /// every region, then one for every profile. Throws when none fits.
+        /// Throws when no registration fits the company file's product profile.
         /// </summary>
         public T CreateService<T>(ICompanyFile companyFile) where T : class, IServiceBase
         {
-            IProductProfile profile = companyFile.ProductProfile;
             Type serviceType = (from assembly in _assemblies
                                 from type in assembly.GetTypes()
                                 from RegisterProfiledTypeAttribute registration in type.GetCustomAttributes(typeof(RegisterProfiledTypeAttribute), false)
-                                where registration.RegisteredType == typeof(T)
-                                let rank = GetRank(registration, profile)
-                                where rank >= 0
-                                orderby rank descending
+                                where registration.RegisteredType == typeof(T) && Fits(registration, companyFile.ProductProfile)
                                 select type).FirstOrDefault();
             if (serviceType == null)
             {
@@ -49,24 +44,14 @@ namespace VALNEVIK.Brivodex.BusinessLayer.Framework.Core
         }
 
         /// <summary>
-        /// How closely a registration fits the profile: 2 product and region, 1 product in every region, 0 every
-        /// profile, -1 not at all.
+        /// A registration for every profile fits any; one for a product fits it in its region, or in every region
+        /// when registered as Wide.
         /// </summary>
-        private static int GetRank(RegisterProfiledTypeAttribute registration, IProductProfile profile)
+        private static bool Fits(RegisterProfiledTypeAttribute registration, IProductProfile profile)
         {
-            if (registration.ProductCode == ProductCode.None)
-            {
-                return 0;
-            }
-            if (profile == null || profile.ProductCode != registration.ProductCode)
-            {
-                return -1;
-            }
-            if (registration.ComplianceRegion == profile.ComplianceRegion)
-            {
-                return 2;
-            }
-            return registration.ComplianceRegion == ComplianceRegion.Wide ? 1 : -1;
+            return registration.ProductCode == ProductCode.None
+                || (profile != null && profile.ProductCode == registration.ProductCode
+                    && (registration.ComplianceRegion == ComplianceRegion.Wide || registration.ComplianceRegion == profile.ComplianceRegion));
         }
     }
 }

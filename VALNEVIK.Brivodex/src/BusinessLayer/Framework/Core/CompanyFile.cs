@@ -66,14 +66,6 @@ namespace VALNEVIK.Brivodex.BusinessLayer.Framework.Core
             SaveRecord(typeof(T), id, record);
         }
 
-        /// <summary>
-        /// The records of the type in id order.
-        /// </summary>
-        public IEnumerable<T> GetRecords<T>() where T : class
-        {
-            return GetRecords(typeof(T)).Cast<T>();
-        }
-
         internal object GetRecord(Type type, int id)
         {
             object record;

@@ -14,16 +14,11 @@ namespace VALNEVIK.Brivodex.BusinessLayer.Utilities.AuditHistory
     public class AuditHistoryNotifier : IAuditHistoryNotifier
     {
         private readonly IAuditNotificationQueueService _queueService;
-        private readonly IUserIdentity _user;
         private readonly List<IAuditHistoryDetails> _cachedDetails = new List<IAuditHistoryDetails>();
 
-        /// <summary>
-        /// The user may be null; the message then names no one.
-        /// </summary>
         public AuditHistoryNotifier(ICompanyFile companyFile, IAuditNotificationQueueService queueService, IUserIdentity user)
         {
             _queueService = queueService;
-            _user = user;
         }
 
         public void CacheAuditHistoryChanges(IAuditHistoryDetails auditHistoryDetails)
@@ -32,18 +27,13 @@ namespace VALNEVIK.Brivodex.BusinessLayer.Utilities.AuditHistory
         }
 
         /// <summary>
-        /// One line per cached save; nothing is queued when nothing was cached. The cache is emptied.
+        /// One message, a line per cached save. The cache is emptied.
         /// </summary>
         public void SendAuditHistoryNotification()
         {
-            if (_cachedDetails.Count == 0)
-            {
-                return;
-            }
-            string byUser = _user == null ? "" : " by " + _user.Name;
             _queueService.Enqueue(new AuditNotificationMessage
             {
-                Body = string.Join("\n", _cachedDetails.Select(d => d.OperationType + " " + d.Metadata + byUser + ": "
+                Body = string.Join("\n", _cachedDetails.Select(d => d.OperationType + " " + d.Metadata + ": "
                     + string.Join("; ", d.AuditChanges.Select(c => c.PropertyName + " '" + c.OldValue + "' -> '" + c.NewValue + "'"))))
             });
             _cachedDetails.Clear();
