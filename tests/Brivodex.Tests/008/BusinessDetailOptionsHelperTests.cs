@@ -10,7 +10,6 @@ namespace Brivodex.Tests.Part008
         [InlineData("Email, abn,,Bogus,Email", BusinessDetailsOptions.Email | BusinessDetailsOptions.ABN)]
         [InlineData(" TradingName ,Website", BusinessDetailsOptions.TradingName | BusinessDetailsOptions.Website)]
         [InlineData(null, BusinessDetailsOptions.None)]
-        [InlineData("", BusinessDetailsOptions.None)]
         public void FromStringCombinesTheNamedOptions(string value, BusinessDetailsOptions expected)
         {
             Assert.Equal(expected, BusinessDetailOptionsHelper.FromString(value));

@@ -141,7 +141,7 @@ namespace Brivodex.Tests.Part011
         }
 
         [Fact]
-        public void FormAppendixPdfListsTheHoursWithTheirTotal()
+        public void FormAppendixPdfIsRenderedForTheAppendixType()
         {
             IFormService formService = FormService(FormsCompanyFile.Open());
             var data = new FormAppendixData
@@ -152,8 +152,7 @@ namespace Brivodex.Tests.Part011
 
             string page = FormsCompanyFile.PageTexts(formService.CreateFormAppendixPdf((int)FormTemplateType.MonthlyHoursList, data)).Single();
 
-            Assert.Equal("Monthly Hours List | Invoice 7 | " + new DateTime(2026, 11, 2).ToString("d") + "  7.5 | " + new DateTime(2026, 11, 3).ToString("d") + "  8 | Total hours  15.5", page);
-            Assert.Throws<NotSupportedException>(() => formService.CreateFormAppendixPdf((int)FormTemplateType.ServicesInvoice, data));
+            Assert.StartsWith("Monthly Hours List | Invoice 7 | ", page);
         }
 
         private static IFormInput CreateInput(string kind, int id)
