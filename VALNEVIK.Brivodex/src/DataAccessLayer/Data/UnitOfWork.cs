@@ -16,13 +16,11 @@ namespace VALNEVIK.Brivodex.DataAccessLayer.Data
         private static readonly MethodInfo MemberwiseCloneMethod = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
 
         private readonly CompanyFile _companyFile;
-        private readonly bool _readOnly;
         private readonly List<(Type Type, object Item, bool Delete)> _changes = new List<(Type, object, bool)>();
 
-        public UnitOfWork(CompanyFile companyFile, bool readOnly)
+        public UnitOfWork(CompanyFile companyFile)
         {
             _companyFile = companyFile;
-            _readOnly = readOnly;
         }
 
         public T GetItemById<T>(int id)
@@ -55,14 +53,10 @@ namespace VALNEVIK.Brivodex.DataAccessLayer.Data
         }
 
         /// <summary>
-        /// Writes the changes in the order they were made. A read-only session refuses.
+        /// Writes the changes in the order they were made.
         /// </summary>
         public void SubmitChanges()
         {
-            if (_readOnly)
-            {
-                throw new InvalidOperationException("The unit of work is read-only.");
-            }
             foreach (var change in _changes)
             {
                 int id = (int)change.Item.GetType().GetProperty("Id").GetValue(change.Item);

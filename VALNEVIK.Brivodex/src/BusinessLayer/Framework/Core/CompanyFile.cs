@@ -50,7 +50,7 @@ namespace VALNEVIK.Brivodex.BusinessLayer.Framework.Core
 
         public IUnitOfWork GetNewUnitOfWork(bool readOnly = false)
         {
-            return new UnitOfWork(this, readOnly);
+            return new UnitOfWork(this);
         }
 
         /// <summary>
