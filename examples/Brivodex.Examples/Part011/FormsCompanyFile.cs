@@ -39,7 +39,7 @@ namespace Brivodex.Examples.Part011
 
             var application = new Application(typeof(FormService).Assembly, typeof(CompanyFile).Assembly);
             var companyFile = new CompanyFile(application, new ProductProfile(ProductCode.Brivodex1, region));
-            companyFile.SaveRecord<ICompany>(1, new Company { Name = "Example Company" });
+            companyFile.SaveRecord<ICompany>(1, new Company());
             companyFile.SaveRecord<ICompanySettings>(1, new CompanySettings { ExcludeARLForms = excludeArl });
             companyFile.SaveRecord<ICompanyPreferences>(1, new CompanyPreferences());
             companyFile.SaveRecord<ISAPISaleEvent>(7, new SaleEvent { Id = 7, UID = Guid.NewGuid() });

@@ -23,7 +23,7 @@ namespace Brivodex.Examples.Part012
         {
             var application = new Application(typeof(CompanyFile).Assembly);
             var companyFile = new CompanyFile(application, new ProductProfile(ProductCode.Brivodex1, ComplianceRegion.Australia));
-            companyFile.SaveRecord<ICompany>(1, new Company { Name = "Example Company" });
+            companyFile.SaveRecord<ICompany>(1, new Company());
             companyFile.SaveRecord<ICompanySettings>(1, new CompanySettings());
             companyFile.SaveRecord<ICompanyPreferences>(1, new CompanyPreferences());
 
@@ -35,7 +35,7 @@ namespace Brivodex.Examples.Part012
             }
 
             var context = new CompanyDataContext(companyFile);
-            Console.WriteLine("company: " + ((Company)context.CompanyInfo).Name + ", settings: " + context.CompanySettings.GetType().Name + ", preferences: " + context.CompanyPreferences.GetType().Name);
+            Console.WriteLine("company: " + context.CompanyInfo.GetType().Name + ", settings: " + context.CompanySettings.GetType().Name + ", preferences: " + context.CompanyPreferences.GetType().Name);
 
             IFormDataModelFactoryHelper helper = new FormDataModelFactoryHelper(companyFile);
             Console.WriteLine("product profile: " + RFResourcesProductInfo.Current.ProductCode + " " + RFResourcesProductInfo.Current.ComplianceRegion);
@@ -50,7 +50,7 @@ namespace Brivodex.Examples.Part012
             {
                 using (IFormWorkspaceViewModel viewModel = helper.GetFormWorkspaceViewModel(definition, customForm, formModel))
                 {
-                    Console.WriteLine("record " + formModel.Key.RecordId + ": data of " + ((Company)formModel.Value).Name + ", view model " + viewModel.GetType().Name);
+                    Console.WriteLine("record " + formModel.Key.RecordId + ": data " + formModel.Value.GetType().Name + ", view model " + viewModel.GetType().Name);
                 }
             }
             return 0;

@@ -21,7 +21,7 @@ namespace Brivodex.Tests.Part011
         public static CompanyFile Open(bool excludeArlForms = false, ComplianceRegion region = ComplianceRegion.Australia, ProductCode product = ProductCode.Brivodex1)
         {
             var companyFile = new CompanyFile(new Application(typeof(FormService).Assembly, typeof(CompanyFile).Assembly), new ProductProfile(product, region));
-            companyFile.SaveRecord<ICompany>(1, new Company { Name = "Example Company" });
+            companyFile.SaveRecord<ICompany>(1, new Company());
             companyFile.SaveRecord<ICompanySettings>(1, new CompanySettings { ExcludeARLForms = excludeArlForms });
             companyFile.SaveRecord<ISAPISaleEvent>(7, new SaleEvent { Id = 7 });
             companyFile.SaveRecord<ISAPISaleQuote>(8, new SaleQuote { Id = 8 });

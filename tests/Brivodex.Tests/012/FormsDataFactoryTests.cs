@@ -20,7 +20,7 @@ namespace Brivodex.Tests.Part012
         private static CompanyFile OpenCompanyFile(ComplianceRegion region)
         {
             var companyFile = new CompanyFile(new Application(typeof(CompanyFile).Assembly), new ProductProfile(ProductCode.Brivodex1, region));
-            companyFile.SaveRecord<ICompany>(1, new Company { Name = "Example Company" });
+            companyFile.SaveRecord<ICompany>(1, new Company());
             companyFile.SaveRecord<ICompanySettings>(1, new CompanySettings());
             return companyFile;
         }
@@ -39,7 +39,7 @@ namespace Brivodex.Tests.Part012
             FormTemplateDefinition definition = definitions[0];
             IDictionary<FormDataParams, object> formData = helper.GetFormData(definition, new[] { new FormPrintingParams(7), new FormPrintingParams(12) });
             Assert.Equal(new[] { 7, 12 }, formData.Keys.Select(k => k.RecordId));
-            Assert.All(formData.Values, model => Assert.Equal("Example Company", ((Company)model).Name));
+            Assert.All(formData.Values, model => Assert.Same(companyFile.GetRecord<ICompany>(1), model));
 
             using (IFormWorkspaceViewModel viewModel = helper.GetFormWorkspaceViewModel(definition, helper.GetCustomForm(definition), formData.Last()))
             {
@@ -69,7 +69,7 @@ namespace Brivodex.Tests.Part012
             companyFile.SaveRecord<ICompanyPreferences>(1, preferences);
             Assert.Same(preferences, context.CompanyPreferences);
 
-            Assert.Equal("Example Company", ((Company)context.CompanyInfo).Name);
+            Assert.Same(companyFile.GetRecord<ICompany>(1), context.CompanyInfo);
             Assert.Same(companyFile.ProductProfile, context.ProductProfile);
         }
     }

@@ -4,6 +4,5 @@ namespace VALNEVIK.Brivodex.BusinessLayer.Entities
 {
     public class Company : ICompany
     {
-        public string Name { get; set; }
     }
 }
