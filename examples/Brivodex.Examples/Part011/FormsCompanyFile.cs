@@ -42,7 +42,7 @@ namespace Brivodex.Examples.Part011
             companyFile.SaveRecord<ICompany>(1, new Company());
             companyFile.SaveRecord<ICompanySettings>(1, new CompanySettings { ExcludeARLForms = excludeArl });
             companyFile.SaveRecord<ICompanyPreferences>(1, new CompanyPreferences());
-            companyFile.SaveRecord<ISAPISaleEvent>(7, new SaleEvent { Id = 7, UID = Guid.NewGuid() });
+            companyFile.SaveRecord<ISAPISaleEvent>(7, new SaleEvent { Id = 7 });
             companyFile.SaveRecord<ISAPISaleQuote>(8, new SaleQuote { Id = 8 });
             companyFile.SaveRecord<ISAPIPurchaseEvent>(9, new PurchaseEvent { Id = 9 });
             companyFile.SaveRecord<ISAPIPurchaseOrder>(10, new PurchaseOrder { Id = 10 });

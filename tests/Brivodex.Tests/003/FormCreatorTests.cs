@@ -22,7 +22,6 @@ namespace Brivodex.Tests.Part003
     /// constructors build the WPF XPS writer, which Mono cannot load, so the steps are called on creators made
     /// without them.
     /// </summary>
-    [Collection("RFResourcesProductInfo")]
     public class FormCreatorTests
     {
         private class TemplateChoiceCreator : FormCreator

@@ -10,7 +10,6 @@ namespace Brivodex.Tests.Part003
     using VALNEVIK.Brivodex.RF.API.FormTemplates;
     using Xunit;
 
-    [Collection("RFResourcesProductInfo")]
     public class XamlFormProviderTests
     {
         [Fact]

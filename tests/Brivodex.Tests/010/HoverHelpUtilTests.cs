@@ -4,7 +4,6 @@ namespace Brivodex.Tests.Part010
     using VALNEVIK.Brivodex.RF.Resources.Utilities;
     using Xunit;
 
-    [Collection("RFResourcesProductInfo")]
     public class HoverHelpUtilTests
     {
         [Fact]

@@ -7,7 +7,6 @@ namespace Brivodex.Tests.Part010
     using VALNEVIK.Brivodex.RF.Resources.Utilities;
     using Xunit;
 
-    [Collection("RFResourcesProductInfo")]
     public class RFLocalisationUtilTests
     {
         [Theory]

@@ -14,7 +14,6 @@ namespace Brivodex.Tests.Part011
     using VALNEVIK.Brivodex.RF.API.FormTemplates;
     using Xunit;
 
-    [Collection("RFResourcesProductInfo")]
     public class FormServiceTests
     {
         private static IFormService FormService(CompanyFile companyFile)

@@ -14,7 +14,6 @@ namespace Brivodex.Tests.Part012
     using VALNEVIK.Brivodex.RF.Resources.Utilities;
     using Xunit;
 
-    [Collection("RFResourcesProductInfo")]
     public class FormsDataFactoryTests
     {
         private static CompanyFile OpenCompanyFile(ComplianceRegion region)
