@@ -75,8 +75,6 @@ namespace VALNEVIK.Brivodex.RF.Resources.Utilities
                     {
                         if (pValue > 0 && pValue < 100)
                         {
-                            // Only the lowest scale word takes the "and": 1001005 gives "One Million One
-                            // Thousand and Five".
                             words = ord[count] + " and " + words;
                             pValue = 0;
                         }
