@@ -10,7 +10,7 @@ namespace Brivodex.Examples.Part012
     using VALNEVIK.Brivodex.Forms.DataFactory;
     using VALNEVIK.Brivodex.RF.API.Core.ViewModels;
     using VALNEVIK.Brivodex.RF.API.FormTemplates;
-    using VALNEVIK.Brivodex.RF.Forms.Forms;
+    using VALNEVIK.Brivodex.RF.API.FormTemplates.WorkspaceViewModel;
     using VALNEVIK.Brivodex.RF.Resources.Utilities;
 
     /// <summary>
@@ -23,7 +23,7 @@ namespace Brivodex.Examples.Part012
         {
             var application = new Application(typeof(CompanyFile).Assembly);
             var companyFile = new CompanyFile(application, new ProductProfile(ProductCode.Brivodex1, ComplianceRegion.Australia));
-            companyFile.SaveRecord<ICompany>(1, new Company { Name = "Example Company" });
+            companyFile.SaveRecord<ICompany>(1, new Company());
             companyFile.SaveRecord<ICompanySettings>(1, new CompanySettings());
             companyFile.SaveRecord<ICompanyPreferences>(1, new CompanyPreferences());
 
@@ -35,7 +35,7 @@ namespace Brivodex.Examples.Part012
             }
 
             var context = new CompanyDataContext(companyFile);
-            Console.WriteLine("company: " + ((Company)context.CompanyInfo).Name + ", settings: " + context.CompanySettings.GetType().Name + ", preferences: " + context.CompanyPreferences.GetType().Name);
+            Console.WriteLine("company: " + context.CompanyInfo.GetType().Name + ", settings: " + context.CompanySettings.GetType().Name + ", preferences: " + context.CompanyPreferences.GetType().Name);
 
             IFormDataModelFactoryHelper helper = new FormDataModelFactoryHelper(companyFile);
             Console.WriteLine("product profile: " + RFResourcesProductInfo.Current.ProductCode + " " + RFResourcesProductInfo.Current.ComplianceRegion);
@@ -46,13 +46,11 @@ namespace Brivodex.Examples.Part012
             IEnumerable<FormPrintingParams> printingParams = args.Skip(2).Select(id => new FormPrintingParams(int.Parse(id))).ToList();
             IDictionary<FormDataParams, object> formData = helper.GetFormData(definition, printingParams);
             ICustomForm customForm = helper.GetCustomForm(definition);
-            Console.WriteLine("layout: " + ((CustomForm)customForm).FormDefinition.FormTemplateName);
             foreach (KeyValuePair<FormDataParams, object> formModel in formData)
             {
-                using (var viewModel = (FormWorkspaceViewModel)helper.GetFormWorkspaceViewModel(definition, customForm, formModel))
+                using (IFormWorkspaceViewModel viewModel = helper.GetFormWorkspaceViewModel(definition, customForm, formModel))
                 {
-                    var model = (FormDataModel)viewModel.FormModel;
-                    Console.WriteLine("record " + viewModel.FormParams.RecordId + ": " + viewModel.FormDefinition.FormTemplateName + " for " + ((Company)model.Company).Name);
+                    Console.WriteLine("record " + formModel.Key.RecordId + ": data " + formModel.Value.GetType().Name + ", view model " + viewModel.GetType().Name);
                 }
             }
             return 0;

@@ -50,7 +50,7 @@ namespace VALNEVIK.Brivodex.BusinessLayer.Framework.Core
 
         public IUnitOfWork GetNewUnitOfWork(bool readOnly = false)
         {
-            return new UnitOfWork(this, readOnly);
+            return new UnitOfWork(this);
         }
 
         /// <summary>
@@ -64,14 +64,6 @@ namespace VALNEVIK.Brivodex.BusinessLayer.Framework.Core
         public void SaveRecord<T>(int id, T record) where T : class
         {
             SaveRecord(typeof(T), id, record);
-        }
-
-        /// <summary>
-        /// The records of the type in id order.
-        /// </summary>
-        public IEnumerable<T> GetRecords<T>() where T : class
-        {
-            return GetRecords(typeof(T)).Cast<T>();
         }
 
         internal object GetRecord(Type type, int id)
