@@ -329,7 +329,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 namespace DevExpress.XtraGrid.Views.Layout
 {
-	public class LayoutView : GridView
+	/// <summary>No type of this namespace is called; the Modern skin's EnterPurchasesModern imports it, so it is declared here and holds nothing else.</summary>
+	internal static class NamespaceDoc
 	{
 	}
 }

@@ -16,6 +16,8 @@ using VALNEVIK.Brivodex.UI.Controls.Extensions;
 using VALNEVIK.Brivodex.UI.Controls.Standard;
 using DevExpress.XtraBars;
 using VALNEVIK.Brivodex.UI.Controls.Custom.Border;
+using VALNEVIK.Brivodex.UI.Forms.IndustryConnect;
+using VALNEVIK.Brivodex.UI.Controls.Custom.Picker;
 
 namespace Brivodex.UI.Component.Skin.Modern.Form
 {
