@@ -45,6 +45,10 @@ namespace VALNEVIK.Brivodex.UI.Framework.Skin
         public ISkinFont SkinFont { get; } = new ModernSkinFont();
         public ToolLayoutIcons ToolLayoutIcons { get; } = new ToolLayoutIcons();
 
+        /// <summary>
+        /// Applies the skins of the component's type and its base types; without event args also to everything
+        /// the component holds.
+        /// </summary>
         public void ApplySkin(object component, EventArgs e = null)
         {
             if (component == null)
