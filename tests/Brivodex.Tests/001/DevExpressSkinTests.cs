@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -217,9 +216,7 @@ namespace Brivodex.Tests.Part001
             dock.Size = new Size(600, 40);
 
             using (var image = new Bitmap(600, 40))
-            using (var g = Graphics.FromImage(image))
-                typeof(Control).GetMethod("OnPaint", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Invoke(dock, new object[] { new PaintEventArgs(g, dock.ClientRectangle) });
+                dock.DrawToBitmap(image, dock.ClientRectangle);
 
             var edit = (DevExpress.XtraBars.ViewInfo.BarEditLinkViewInfo)drawn[0].LinkInfo;
             Assert.Equal(12, edit.EditRectangle.X);
