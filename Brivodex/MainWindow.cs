@@ -73,7 +73,7 @@ namespace Brivodex
         private static CusStatusStrip StatusStrip()
         {
             var status = new CusStatusStrip();
-            var companyFile = new CusCompanyFileStatusStripDropDownButton { Text = "Clearwater Pty Ltd (demo)", CompanyFileType = CompanyFileType.DemoCompanyFile };
+            var companyFile = new CusCompanyFileStatusStripDropDownButton { Text = "Company file", CompanyFileType = CompanyFileType.DemoCompanyFile };
             companyFile.DropDownItems.Add(new StaToolStripItem { Text = "Company information" });
             status.Items.Add(companyFile);
             status.Items.Add(new ExtToolStripStatusLabel { Text = "Ready", Spring = true });

@@ -20,7 +20,7 @@ namespace VALNEVIK.Brivodex.UI.Forms.CommandCentre
     {
         private const int ContentWidth = 960;
         private readonly Panel _header = new Panel { Dock = DockStyle.Top, Height = 48, BackColor = Color.Transparent };
-        private readonly Label _companyName = new Label { Dock = DockStyle.Fill, Text = "Clearwater Pty Ltd", Padding = new Padding(16, 8, 0, 0), TextAlign = ContentAlignment.MiddleLeft };
+        private readonly Label _companyName = new Label { Dock = DockStyle.Fill, Text = "Company", Padding = new Padding(16, 8, 0, 0), TextAlign = ContentAlignment.MiddleLeft };
         private readonly FlowLayoutPanel _headerTools = new FlowLayoutPanel { Dock = DockStyle.Right, Width = 520, FlowDirection = FlowDirection.RightToLeft, Padding = new Padding(0, 8, 8, 0), BackColor = Color.Transparent };
         private readonly ButtonEdit _search = new ButtonEdit { Width = 220 };
         private readonly SimpleButton _refreshButton = new SimpleButton { Text = "Refresh", Size = new Size(32, 32), BorderStyle = BorderStyles.NoBorder };
@@ -71,9 +71,8 @@ namespace VALNEVIK.Brivodex.UI.Forms.CommandCentre
                 _groupPanel.Controls.Add(button);
             }
             _bottom.Controls.AddRange(new Control[] { _transactionButton, _businessInsightButton, _emailButton });
-            _tiles.Controls.Add(new Tile { Text = "Bank balance", Description = "Cheque Account: $12,480.15" });
-            _tiles.Controls.Add(new Tile { Text = "Overdue sales", Description = "4 invoices, $3,210.00 overdue" });
-            _tiles.Controls.Add(new Tile { Text = "Bills due", Description = "2 bills due this week", Enabled = false });
+            _tiles.Controls.Add(new Tile { Text = "Tile", Description = "Description" });
+            _tiles.Controls.Add(new Tile { Text = "Disabled tile", Description = "Description", Enabled = false });
             _body.Controls.Add(_tiles);
             _body.Controls.Add(_centre);
             _body.Controls.Add(_groupPanel);
