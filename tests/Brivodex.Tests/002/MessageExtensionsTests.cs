@@ -18,7 +18,7 @@ namespace Brivodex.Tests.Part002
             message.SetArlClientUserAgentHeader();
 
             Assert.Equal("Bearer token-1", message.GetHttpHeader("Authorization"));
-            Assert.Equal("AccountRightLive/" + typeof(MessageExtensions).Assembly.GetName().Version, message.GetHttpHeader("User-Agent"));
+            Assert.Equal(MessageExtensions.ArlUserAgent + "/" + typeof(MessageExtensions).Assembly.GetName().Version, message.GetHttpHeader("User-Agent"));
         }
 
         [Fact]

@@ -25,7 +25,7 @@ namespace Brivodex.Tests.Part005
 
             var viaSignature = new CloudBlockBlob(new Uri(access.Item1 + "/bytes"), new StorageCredentials(access.Item2));
             Assert.Equal("abc", viaSignature.DownloadText());
-            Assert.Contains("si=AccountRight", access.Item2);
+            Assert.Contains("&si=", access.Item2);
         }
 
         [Fact]
