@@ -4,6 +4,7 @@ namespace Brivodex.Tests.Part006
     using System.Net;
     using System.Net.Sockets;
     using System.ServiceModel;
+    using System.Threading;
     using TypedWireServiceHost;
     using VALNEVIK.Brivodex.API.Core;
     using VALNEVIK.Brivodex.BusinessLayer.Framework.Core;
@@ -35,6 +36,15 @@ namespace Brivodex.Tests.Part006
     /// </summary>
     public class EnsureHostTests
     {
+        static EnsureHostTests()
+        {
+            // Mono's WCF client writes each request from the thread pool, and Mono's HTTP listener drops a connection
+            // whose request has not arrived within 15 s: threads left waiting by earlier tests must not starve it.
+            int workers, ports;
+            ThreadPool.GetMinThreads(out workers, out ports);
+            ThreadPool.SetMinThreads(Math.Max(workers, 32), Math.Max(ports, 32));
+        }
+
         [Fact]
         public void EveryServiceAnswersEnsureHostOverWcf()
         {
