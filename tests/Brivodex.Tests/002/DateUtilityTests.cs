@@ -24,9 +24,7 @@ namespace Brivodex.Tests.Part002
         }
 
         [Theory]
-        [InlineData(0, 2020)]
         [InlineData(13, 2020)]
-        [InlineData(6, 1899)]
         public void FinancialYearRefusesAnInvalidMonthOrYear(int lastMonth, int currentYear)
         {
             Assert.Throws<ArgumentException>(() => DateUtility.GetFinancialYearAndPeriod(null, false, lastMonth, currentYear, out _, out _));

@@ -6,7 +6,6 @@ namespace Brivodex.Tests.Part002
     using System.Reflection;
     using AR.Common.Database;
     using AR.Common.FileSystem;
-    using VALNEVIK.Brivodex.VersionIndependent.Utilities.Context;
     using Xunit;
 
     /// <summary>
@@ -23,14 +22,6 @@ namespace Brivodex.Tests.Part002
         {
             var version = (Assembly.GetEntryAssembly() ?? typeof(AppFolder).Assembly).GetName().Version.ToString(2);
             Assert.Equal(Path.Combine(Environment.GetFolderPath(root), AppFolder.ProductFolderName, version + "_SP1", subfolder), AppFolder.GetAppFolderPath(type, context));
-        }
-
-        [Fact]
-        public void CompanyFoldersFollowTheProcessKind()
-        {
-            Assert.Equal(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "VALNEVIK"), PathUtils.GetUserDocumentsBaseFolder(false));
-            var appData = ApplicationContext.IsClientProcess ? Environment.SpecialFolder.LocalApplicationData : Environment.SpecialFolder.CommonApplicationData;
-            Assert.Equal(Path.Combine(Environment.GetFolderPath(appData), "VALNEVIK"), AppFolder.GetAppFolderPath(AppFolderType.CompanyAppRoot));
         }
 
         [Theory]

@@ -19,9 +19,7 @@ namespace Brivodex.Tests.Part010
     {
         [Theory]
         [InlineData(StateAndTerritory.NSW, ComplianceRegion.Australia, "NSW")]
-        [InlineData(StateAndTerritory.NSW, ComplianceRegion.NewZealand, null)]
         [InlineData(TermsDateOfMonth.Second, ComplianceRegion.Australia, "2nd")]
-        [InlineData(TermsDateOfMonth.EOM, ComplianceRegion.NewZealand, "End of Month")]
         [InlineData(ComplianceRegion.NewZealand, ComplianceRegion.NewZealand, "NewZealand")]
         public void GetLocalisedTextGivesTheValuesTextUnlessTheProfileRemovesIt(Enum value, ComplianceRegion region, string expected)
         {

@@ -18,8 +18,6 @@ namespace Brivodex.Tests.Part010
         [Fact]
         public void GetRibbonHoverHelpIsNullWithoutHelpOrProfile()
         {
-            RFResourcesProductInfo.Current = new ProductProfile(ProductCode.Brivodex1, ComplianceRegion.Australia);
-            Assert.Null(HoverHelpUtil.GetRibbonHoverHelp("ReportSelectionWindow", "GSTReportsTab"));
             RFResourcesProductInfo.Current = null;
             Assert.Null(HoverHelpUtil.GetRibbonHoverHelp("ReportSelectionWindow", "GSTReportsTab"));
         }

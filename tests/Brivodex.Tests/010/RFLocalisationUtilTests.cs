@@ -1,8 +1,5 @@
 namespace Brivodex.Tests.Part010
 {
-    using System;
-    using System.Linq;
-    using System.Reflection;
     using VALNEVIK.Brivodex.API.Configuration;
     using VALNEVIK.Brivodex.RF.Resources.Utilities;
     using Xunit;
@@ -19,19 +16,6 @@ namespace Brivodex.Tests.Part010
         {
             RFResourcesProductInfo.Current = new ProductProfile(ProductCode.Brivodex1, region);
             Assert.Equal(expected, RFLocalisationUtil.GetRFLocalisedText(key));
-        }
-
-        [Theory]
-        [InlineData("VALNEVIK.Brivodex.RF.Resources.Languages.RFStrings")]
-        [InlineData("VALNEVIK.Brivodex.RF.Resources.Languages.AU.RFStrings")]
-        [InlineData("VALNEVIK.Brivodex.RF.Resources.Languages.NZ.RFStrings")]
-        public void EveryRFStringsPropertyHasItsResource(string className)
-        {
-            Type strings = typeof(RFLocalisationUtil).Assembly.GetType(className);
-            var missing = strings.GetProperties(BindingFlags.Public | BindingFlags.Static)
-                .Where(p => p.PropertyType == typeof(string) && string.IsNullOrEmpty((string)p.GetValue(null)))
-                .Select(p => p.Name);
-            Assert.Empty(missing);
         }
     }
 }

@@ -18,9 +18,9 @@ namespace Brivodex.Tests.Part011
     /// </summary>
     internal static class FormsCompanyFile
     {
-        public static CompanyFile Open(bool excludeArlForms = false, ComplianceRegion region = ComplianceRegion.Australia, ProductCode product = ProductCode.Brivodex1)
+        public static CompanyFile Open(bool excludeArlForms = false, ComplianceRegion region = ComplianceRegion.Australia)
         {
-            var companyFile = new CompanyFile(new Application(typeof(FormService).Assembly, typeof(CompanyFile).Assembly), new ProductProfile(product, region));
+            var companyFile = new CompanyFile(new Application(typeof(FormService).Assembly, typeof(CompanyFile).Assembly), new ProductProfile(ProductCode.Brivodex1, region));
             companyFile.SaveRecord<ICompany>(1, new Company());
             companyFile.SaveRecord<ICompanySettings>(1, new CompanySettings { ExcludeARLForms = excludeArlForms });
             companyFile.SaveRecord<ISAPISaleEvent>(7, new SaleEvent { Id = 7 });

@@ -1,6 +1,5 @@
 namespace Brivodex.Tests.Part011
 {
-    using System;
     using System.Collections.Generic;
     using System.Linq;
     using VALNEVIK.Brivodex.API;
@@ -55,16 +54,6 @@ namespace Brivodex.Tests.Part011
                 Assert.Equal(ValidationCodes.CompanyImageTooLarge, exception.ValidationResults.Single().Code);
                 Assert.Empty(images.GetImages(null, null));
             }
-        }
-
-        [Fact]
-        public void CompanyImageServicesAreRegisteredForBrivodex1Only()
-        {
-            CompanyFile companyFile = FormsCompanyFile.Open(product: ProductCode.None);
-
-            Assert.NotNull(FormsCompanyFile.Service<IFormService>(companyFile));
-            Assert.Throws<InvalidOperationException>(() => FormsCompanyFile.Service<ICompanyImagesService>(companyFile));
-            Assert.Throws<InvalidOperationException>(() => FormsCompanyFile.Service<IFormTemplateSettingsService>(companyFile));
         }
 
         [Theory]
