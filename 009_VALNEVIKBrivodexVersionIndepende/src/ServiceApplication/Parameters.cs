@@ -3,7 +3,7 @@ using VALNEVIK.Brivodex.VersionIndependent.Utilities.App.CommandLineApplication;
 namespace VALNEVIK.Brivodex.VersionIndependent.Utilities.App.ServiceApplication
 {
     /// <summary>
-    /// Command-line options; each short name becomes a "name=value" installer argument.
+    /// Command-line options; each short name becomes a "/name=value" installer argument.
     /// </summary>
     public class Parameters
     {

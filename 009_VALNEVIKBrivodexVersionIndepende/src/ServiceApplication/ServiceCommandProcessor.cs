@@ -57,14 +57,15 @@ namespace VALNEVIK.Brivodex.VersionIndependent.Utilities.App.ServiceApplication
                                        string.Format("{0} {1}Log.log", currentAssembly.GetName().Name,
                                                      parameters.OpInstall ? "Install" : "Uninstall"));
 
-            var serviceArgs = new List<string> {string.Format("assemblypath={0}", currentAssembly.Location)};
+            var serviceArgs = new List<string> {string.Format("/assemblypath={0}", currentAssembly.Location)};
 
 
             AddParametersToServiceArgs(parameters, serviceArgs);
 
-            // These "key=value" strings become the context parameters that installers read, such
-            // as "name". They carry no leading "/": Mono's InstallContext would keep it in the key.
+            // These "/key=value" strings become the context parameters that installers read, such
+            // as "name".
             var installContext = new InstallContext(logFile, serviceArgs.ToArray());
+            serviceArgs.ForEach(arg => installContext.Parameters[arg.Substring(1, arg.IndexOf('=') - 1)] = arg.Substring(arg.IndexOf('=') + 1));
 
             var transactedInstaller = new TransactedInstaller {Context = installContext};
 
@@ -134,7 +135,7 @@ namespace VALNEVIK.Brivodex.VersionIndependent.Utilities.App.ServiceApplication
                 throw new ArgumentException("Requires Service Arguments list", "serviceArgs");
             }
             
-            // Name is always passed; other values may be empty, e.g. "user=" when no user name is
+            // Name is always passed; other values may be empty, e.g. "/user=" when no user name is
             // given.
             serviceArgs.Add(FormatServiceArgument("name", parameters.ServiceName));
 
@@ -143,7 +144,7 @@ namespace VALNEVIK.Brivodex.VersionIndependent.Utilities.App.ServiceApplication
                 serviceArgs.Add(FormatServiceArgument("description", parameters.ServiceDesc));
             }
 
-            // A null port or user becomes "port=" or "user=" with nothing after the equals sign.
+            // A null port or user becomes "/port=" or "/user=" with nothing after the equals sign.
             serviceArgs.Add(FormatServiceArgument("port", parameters.PortNumber));
             serviceArgs.Add(FormatServiceArgument("account", parameters.Account));
             serviceArgs.Add(FormatServiceArgument("user", parameters.UserName));
@@ -152,7 +153,7 @@ namespace VALNEVIK.Brivodex.VersionIndependent.Utilities.App.ServiceApplication
 
         private static string FormatServiceArgument(string key, object value)
         {
-            return $"{key}={value}";
+            return $"/{key}={value}";
         }
     }
 }

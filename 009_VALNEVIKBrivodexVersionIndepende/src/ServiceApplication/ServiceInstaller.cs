@@ -24,7 +24,7 @@ namespace VALNEVIK.Brivodex.VersionIndependent.Utilities.App.ServiceApplication
 
         public ErrorLevel InstallService(Installer installer)
         {
-            // The service name comes from the "name=" argument put into the install context.
+            // The service name comes from the "/name=" argument put into the install context.
             var serviceName = installer.Context.Parameters["name"];
             _logger.Debug("ServiceInstaller.InstallService({0})", serviceName);
             try

@@ -58,11 +58,10 @@ namespace Brivodex.Tests.Part009
         [Fact]
         public void InstallsConfiguresAndStartsTheService()
         {
-            Assert.Equal(0, Run("--install --name=BrivodexHost --description=Host --port=8080 --start-service=true"));
+            Assert.Equal(0, Run("--install --name=BrivodexHost --description=Host --port=8080 --account=NetworkService --start-service=true"));
 
-            // Mono's InstallContext lower-cases the arguments.
             Assert.Equal(
-                new[] { "brivodexhost", "Running", "Automatic", "LocalService", "host", "cmd.exe /c sc failure \"brivodexhost\" reset= 86400 actions= restart/120000/restart/120000//" },
+                new[] { "BrivodexHost", "Running", "Automatic", "NetworkService", "Host", "cmd.exe /c sc failure \"BrivodexHost\" reset= 86400 actions= restart/120000/restart/120000//" },
                 _controlManager.Services.Single());
             Assert.Equal("8080", Registry.LocalMachine.OpenSubKey(ServerKey).GetValue("BrivodexHostPort"));
             Assert.Equal(0, Run("--install --name=BrivodexHost --description=Host --port=8080"));
