@@ -24,10 +24,15 @@ namespace VALNEVIK.Brivodex.VersionIndependent.Utilities.Logging
 
         public virtual void Log(LogLevel level, IFormatProvider formatProvider, string format, params object[] parameters)
         {
-            Log(level, parameters == null || parameters.Length == 0 ? format : string.Format(formatProvider ?? CultureInfo.InvariantCulture, format, parameters));
+            Write(level, parameters == null || parameters.Length == 0 ? format : string.Format(formatProvider ?? CultureInfo.InvariantCulture, format, parameters));
         }
 
         public virtual void Log(LogLevel level, string message)
+        {
+            Write(level, message);
+        }
+
+        private void Write(LogLevel level, string message)
         {
             if (!IsEnabledImpl(level))
             {

@@ -102,7 +102,7 @@ namespace Brivodex.Tests.Part005
             }, "test"), null);
             try
             {
-                Assert.Contains(",UserId=user-1,CompanyFileId=cf-1,DataFileGuid=no company data file guid claim,claims " + writerType.Name,
+                Assert.Contains(": " + typeof(AzureTraceListenerLogWriter).Assembly.GetName().Version + ",UserId=user-1,CompanyFileId=cf-1,DataFileGuid=no company data file guid claim,claims " + writerType.Name,
                     Capture(() => writer.Log(LogLevel.Warning, CultureInfo.InvariantCulture, "claims {0}", writerType.Name)));
             }
             finally
