@@ -3,6 +3,9 @@ using System.Collections.Generic;
 
 namespace VALNEVIK.Brivodex.Utilities
 {
+    /// <summary>
+    /// Runs an action on each item of a sequence.
+    /// </summary>
     public static class EnumerableExtensions
     {
         public static void ForEach<T>(this IEnumerable<T> items, Action<T> action)

@@ -5,6 +5,9 @@ using VALNEVIK.Brivodex.BusinessLayer.Framework.Core;
 
 namespace VALNEVIK.Brivodex.BusinessLayer.Core
 {
+    /// <summary>
+    /// Reads the company record of the open company file.
+    /// </summary>
     [RegisterProfiledType(typeof(ICompanyService))]
     public class CompanyService : ICompanyService
     {

@@ -8,6 +8,9 @@ using VALNEVIK.Brivodex.Services.API.Entities;
 
 namespace VALNEVIK.Brivodex.BusinessLayer.Repositories
 {
+    /// <summary>
+    /// The company images of a company file, all or those a condition picks.
+    /// </summary>
     public class CompanyImagesRepository : Repository<ISAPICompanyImages, CompanyImages>, ICompanyImagesRepository
     {
         public IQueryable<ISAPICompanyImages> GetCompanyImages(IUnitOfWork unitOfWork)

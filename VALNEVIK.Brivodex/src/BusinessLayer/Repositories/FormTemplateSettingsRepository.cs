@@ -6,6 +6,9 @@ using VALNEVIK.Brivodex.Services.API.Entities;
 
 namespace VALNEVIK.Brivodex.BusinessLayer.Repositories
 {
+    /// <summary>
+    /// The form template settings, found by template name or as the default template.
+    /// </summary>
     public class FormTemplateSettingsRepository : Repository<ISAPIFormTemplateSettings, FormTemplateSettings>, IFormTemplateSettingsRepository
     {
         public ISAPIFormTemplateSettings GetFormTemplateSettingsByTemplateName(IUnitOfWork unitOfWork, string templateName)

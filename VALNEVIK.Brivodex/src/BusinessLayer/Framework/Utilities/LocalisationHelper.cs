@@ -4,6 +4,9 @@ using System.Threading;
 
 namespace VALNEVIK.Brivodex.BusinessLayer.Framework.Utilities
 {
+    /// <summary>
+    /// Runs code under a given culture.
+    /// </summary>
     public static class LocalisationHelper
     {
         /// <summary>
