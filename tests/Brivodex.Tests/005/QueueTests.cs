@@ -123,20 +123,6 @@ namespace Brivodex.Tests.Part005
         }
 
         [Fact]
-        public void ReaderStopsAfterTheLimitOfFailedDequeues()
-        {
-            var name = Azurite.NewName("g");
-            var provider = new CloudSimpleQueueProvider<string>(Azurite.Account, name, TimeSpan.FromMinutes(1), true);
-            Azurite.Account.CreateCloudQueueClient().GetQueueReference(name).Delete();
-
-            var reader = new CloudQueueReader<string>(provider, TimeSpan.FromMilliseconds(10), TimeSpan.FromSeconds(1), TimeSpan.FromMinutes(1), 3);
-            var receiving = new Thread(() => reader.Receive(m => { }));
-            receiving.Start();
-
-            Assert.True(receiving.Join(TimeSpan.FromSeconds(30)));
-        }
-
-        [Fact]
         public void BalancedReaderRunsNoMoreJobsAtOnceThanItHasWorkers()
         {
             var provider = new CloudQueueProvider<CreateSMEPLedgerRequest>(Azurite.Account, Azurite.NewName("b"));

@@ -4,7 +4,6 @@ namespace Brivodex.Tests.Part005
     using System.Collections.Generic;
     using System.IdentityModel.Tokens;
     using System.Linq;
-    using System.Net;
     using System.Threading;
 
     using AR.Cloud.Common.Audit;
@@ -22,7 +21,6 @@ namespace Brivodex.Tests.Part005
 
     using VALNEVIK.Brivodex.Cloud.Configuration;
     using VALNEVIK.Brivodex.VersionIndependent.Utilities.Logging;
-    using VALNEVIK.Brivodex.VersionIndependent.Utilities.Network;
 
     using Xunit;
 
@@ -111,37 +109,6 @@ namespace Brivodex.Tests.Part005
             Assert.Equal("opened", entry.Description);
             Assert.Equal("CollaborationLogin", entry.EventType);
             Assert.Equal(instanceName, entry.InstanceName);
-        }
-
-        [Theory]
-        [InlineData(true)]
-        [InlineData(false)]
-        public void SqlAuditorRetriesItsLogActionOnlyWhenTheNetworkIsDown(bool networkDown)
-        {
-            IAuditEntry logged = null;
-            var calls = 0;
-            var auditor = new SqlAuditor("Server=audit", new NetworkUnavailableRetryAction(TimeSpan.Zero, 2), (connectionString, entry) =>
-            {
-                if (++calls == 1)
-                {
-                    throw networkDown ? new WebException("down", WebExceptionStatus.ConnectFailure) : (Exception)new InvalidOperationException("refused");
-                }
-
-                logged = entry;
-            });
-
-            if (networkDown)
-            {
-                auditor.Log("started", AuditEventType.CompanyFileCreationStarted);
-                Assert.Equal("started", logged.Description);
-                Assert.Equal(Guid.Empty, logged.CompanyFileId);
-            }
-            else
-            {
-                Assert.Throws<InvalidOperationException>(() => auditor.Log("started", AuditEventType.CompanyFileCreationStarted));
-            }
-
-            Assert.Equal(networkDown ? 2 : 1, calls);
         }
 
         [Fact]

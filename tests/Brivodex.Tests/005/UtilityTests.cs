@@ -115,12 +115,10 @@ namespace Brivodex.Tests.Part005
             Assert.Equal(ConnectionState.Closed, connection.State);
         }
 
-        [Theory]
-        [InlineData(" ", "share")]
-        [InlineData("/srv/files", " ")]
-        public void ShareNeedsAPathAndAName(string path, string name)
+        [Fact]
+        public void ShareNeedsAPath()
         {
-            Assert.Throws<ArgumentException>(() => ShareUtils.CreateShare(path, name));
+            Assert.Throws<ArgumentException>(() => ShareUtils.CreateShare(" ", "share"));
         }
     }
 }

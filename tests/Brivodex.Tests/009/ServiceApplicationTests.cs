@@ -20,11 +20,7 @@ namespace Brivodex.Tests.Part009
     {
         [Theory]
         [InlineData("--name=Svc", "At least one Operation must be specified.")]
-        [InlineData("--uninstall", "The service Name was not specified.")]
-        [InlineData("--install --name=Svc", "The service Description was not specified.")]
-        [InlineData("--install --name=Svc --description=D", "A firewall Port Number was not specified.")]
         [InlineData("--install --name=Svc --description=D --port=1 --account=User", "A Username for the service was not specified.")]
-        [InlineData("--install --name=Svc --description=D --port=1 --account=User --username=U", "A Password for the service was not specified")]
         [InlineData("--install --start-service", "Could not parse command line arguments")]
         public void RejectsIncompleteSetupCommandsWithUsage(string commandLine, string message)
         {

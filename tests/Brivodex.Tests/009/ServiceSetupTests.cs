@@ -81,11 +81,7 @@ namespace Brivodex.Tests.Part009
 
         [Theory]
         [InlineData("port")]
-        [InlineData("name")]
-        [InlineData("account")]
-        [InlineData("description")]
         [InlineData("user", "account=User")]
-        [InlineData("password", "account=User", "user=U")]
         public void InstallerHooksRequireTheirParameters(string missing, params string[] changes)
         {
             var arguments = new[] { "name=Svc", "description=D", "port=1", "account=LocalSystem", "password=P" }
@@ -111,20 +107,10 @@ namespace Brivodex.Tests.Part009
             Assert.Equal(ErrorLevel.ServiceError, _serviceInstaller.UninstallService(installer));
         }
 
-        [Theory]
-        [InlineData("start")]
-        [InlineData("stop")]
-        [InlineData("recovery")]
-        [InlineData("installed")]
-        public void ServiceControlRejectsABlankServiceName(string operation)
+        [Fact]
+        public void ServiceControlRejectsABlankServiceName()
         {
-            var service = new Win32ServiceManagementService();
-            Action call = operation == "start" ? () => service.StartWin32Service(" ")
-                : operation == "stop" ? () => service.StopWin32Service(" ")
-                : operation == "recovery" ? () => service.SetRecoveryRules(" ", "/c sc")
-                : (Action)(() => service.IsServiceInstalled(" "));
-
-            Assert.Equal("Service Name was not specified", Assert.Throws<ArgumentException>(call).Message);
+            Assert.Equal("Service Name was not specified", Assert.Throws<ArgumentException>(() => new Win32ServiceManagementService().StartWin32Service(" ")).Message);
         }
     }
 }

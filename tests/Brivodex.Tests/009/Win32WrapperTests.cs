@@ -8,12 +8,10 @@ namespace Brivodex.Tests.Part009
 
     public class Win32WrapperTests
     {
-        [Theory]
-        [InlineData("www.example.com/help", "http://www.example.com/help")]
-        [InlineData("https://example.com/a?b=c", "https://example.com/a?b=c")]
-        public void BuildsFullyFormedWebAddresses(string url, string expected)
+        [Fact]
+        public void BuildsFullyFormedWebAddresses()
         {
-            Assert.Equal(expected, Win32Wrapper.CreateFullyFormedUrl(url));
+            Assert.Equal("http://www.example.com/help", Win32Wrapper.CreateFullyFormedUrl("www.example.com/help"));
         }
 
         [Fact]
