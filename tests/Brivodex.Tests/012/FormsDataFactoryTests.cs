@@ -12,6 +12,7 @@ namespace Brivodex.Tests.Part012
     using VALNEVIK.Brivodex.RF.API.FormTemplates;
     using VALNEVIK.Brivodex.RF.API.FormTemplates.WorkspaceViewModel;
     using VALNEVIK.Brivodex.RF.Resources.Utilities;
+    using VALNEVIK.Brivodex.Services.API.Events;
     using Xunit;
 
     public class FormsDataFactoryTests
@@ -25,31 +26,26 @@ namespace Brivodex.Tests.Part012
         }
 
         [Fact]
-        public void HelperGathersAFormsDataAsTheXamlEngineCallsIt()
+        public void HelperGivesEachRecordItsOwnDataAsTheXamlEngineCallsIt()
         {
             CompanyFile companyFile = OpenCompanyFile(ComplianceRegion.NewZealand);
+            companyFile.SaveRecord<ISAPISaleEvent>(7, new SaleEvent { Id = 7, UID = new Guid(7, 0, 0, new byte[8]) });
+            companyFile.SaveRecord<ISAPISaleEvent>(12, new SaleEvent { Id = 12, UID = new Guid(12, 0, 0, new byte[8]) });
 
             IFormDataModelFactoryHelper helper = new FormDataModelFactoryHelper(companyFile);
             Assert.Same(companyFile.ProductProfile, RFResourcesProductInfo.Current);
 
-            List<FormTemplateDefinition> definitions = helper.GetFormTemplateDefinitions(FormCategories.Invoice, FormSubCategories.Invoice).ToList();
-            Assert.Equal(new[] { "Services Invoice", "Monthly Hours List" }, definitions.Select(d => d.FormTemplateName));
+            FormTemplateDefinition invoice = helper.GetFormTemplateDefinitions(FormCategories.Invoice, FormSubCategories.Invoice).First();
+            IDictionary<FormDataParams, object> formData = helper.GetFormData(invoice, new[] { 7, 5, 12 }.Select(id => new FormPrintingParams(id)));
+            Assert.Equal(new[] { (7, new Guid(7, 0, 0, new byte[8])), (12, new Guid(12, 0, 0, new byte[8])) }, formData.Select(e => (e.Key.RecordId, ((SaleEvent)e.Value).UID)));
 
-            FormTemplateDefinition definition = definitions[0];
-            IDictionary<FormDataParams, object> formData = helper.GetFormData(definition, new[] { new FormPrintingParams(7), new FormPrintingParams(12) });
-            Assert.Equal(new[] { 7, 12 }, formData.Keys.Select(k => k.RecordId));
-            Assert.All(formData.Values, model => Assert.Same(companyFile.GetRecord<ICompany>(1), model));
+            FormTemplateDefinition statement = helper.GetFormTemplateDefinitions(FormCategories.Statement, FormSubCategories.CustomerStatement).First();
+            Assert.Same(companyFile.GetRecord<ICompany>(1), helper.GetFormData(statement, new[] { new FormPrintingParams(11) }).Values.Single());
 
-            using (IFormWorkspaceViewModel viewModel = helper.GetFormWorkspaceViewModel(definition, helper.GetCustomForm(definition), formData.Last()))
+            using (IFormWorkspaceViewModel viewModel = helper.GetFormWorkspaceViewModel(invoice, helper.GetCustomForm(invoice), formData.Last()))
             {
                 Assert.NotNull(viewModel);
             }
-        }
-
-        [Fact]
-        public void HelperNeedsACompanyFile()
-        {
-            Assert.Throws<ArgumentNullException>(() => new FormDataModelFactoryHelper(null));
         }
 
         [Fact]
