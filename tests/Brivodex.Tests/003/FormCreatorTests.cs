@@ -7,26 +7,31 @@ namespace Brivodex.Tests.Part003
     using System.Runtime.Serialization;
     using Brivodex.Tests.Part011;
     using VALNEVIK.Brivodex.API;
+    using VALNEVIK.Brivodex.API.ApplicationServices.FormAppendix;
     using VALNEVIK.Brivodex.API.Core;
     using VALNEVIK.Brivodex.API.Forms;
+    using VALNEVIK.Brivodex.API.Services.Forms;
+    using VALNEVIK.Brivodex.BusinessLayer.Entities;
+    using VALNEVIK.Brivodex.BusinessLayer.Framework.Core;
     using VALNEVIK.Brivodex.Forms.DataFactory;
     using VALNEVIK.Brivodex.Forms.Xaml.Xps;
     using VALNEVIK.Brivodex.RF.API.Core.ViewModels;
     using VALNEVIK.Brivodex.RF.API.FormTemplates;
     using VALNEVIK.Brivodex.RF.API.FormTemplates.Parameters.Invoices;
     using VALNEVIK.Brivodex.RF.API.FormTemplates.Parameters.Statements;
+    using VALNEVIK.Brivodex.Services.API.Events;
     using Xunit;
 
     /// <summary>
-    /// The steps of a XAML form before WPF renders it: the print parameters and the template choice. The creators'
-    /// constructors build the WPF XPS writer, which Mono cannot load, so the steps are called on creators made
-    /// without them.
+    /// The steps of a XAML form around the WPF rendering: the print parameters, the template choice and the appendix.
+    /// The creators' constructors build the WPF XPS writer, which Mono cannot load, so the steps are called on
+    /// creators made without them.
     /// </summary>
     public class FormCreatorTests
     {
-        private class TemplateChoiceCreator : FormCreator
+        private class StepCreator : FormCreator
         {
-            internal TemplateChoiceCreator(ICompanyFile companyFile)
+            internal StepCreator(ICompanyFile companyFile)
                 : base(companyFile, new FormDataModelFactoryHelper(companyFile), null, null)
             {
             }
@@ -38,10 +43,22 @@ namespace Brivodex.Tests.Part003
 
             public FormTemplateDefinition Choose(string templateName, string contactTemplateName, FormSubCategories subCategory, FormTemplateType defaultTemplate)
             {
-                MethodInfo choose = typeof(FormCreator).GetMethod("GetFormDefinition", BindingFlags.Instance | BindingFlags.NonPublic);
+                return (FormTemplateDefinition)Step("GetFormDefinition", templateName, contactTemplateName, FormCategories.Invoice, subCategory, defaultTemplate);
+            }
+
+            /// <summary>
+            /// The appendix step on the record's data as CreateForm gathers it, after the rendering (WPF) gave pdf.
+            /// </summary>
+            public byte[] Append(byte[] pdf, IFormInput formInput, FormTemplateDefinition formDefinition)
+            {
+                return (byte[])Step("AppendAdditionalPage", pdf, formInput, formDefinition, _helper.GetFormData(formDefinition, new[] { new FormInvoiceParams(formInput.Id) }));
+            }
+
+            private object Step(string name, params object[] arguments)
+            {
                 try
                 {
-                    return (FormTemplateDefinition)choose.Invoke(this, new object[] { templateName, contactTemplateName, FormCategories.Invoice, subCategory, defaultTemplate });
+                    return typeof(FormCreator).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, arguments);
                 }
                 catch (TargetInvocationException exception)
                 {
@@ -109,7 +126,7 @@ namespace Brivodex.Tests.Part003
         [InlineData("Unknown", null, FormTemplateType.ServicesInvoice, null)]
         public void TheTemplateIsTheNamedOneThenTheContactsThenTheDefaultThenTheFirst(string templateName, string contactTemplateName, FormTemplateType defaultTemplate, string chosen)
         {
-            var creator = new TemplateChoiceCreator(FormsCompanyFile.Open());
+            var creator = new StepCreator(FormsCompanyFile.Open());
 
             if (chosen != null)
             {
@@ -120,6 +137,23 @@ namespace Brivodex.Tests.Part003
                 Assert.Equal(ExceptionCodes.FormsServiceInvalidFormTemplateName, Assert.Throws<BrivodexServiceException>(() => creator.Choose(templateName, null, FormSubCategories.Invoice, defaultTemplate)).Code);
             }
             Assert.Equal(ExceptionCodes.FormsServiceInvalidFormTemplateName, Assert.Throws<BrivodexServiceException>(() => creator.Choose(null, null, FormSubCategories.Job, defaultTemplate)).Code);
+        }
+
+        [Fact]
+        public void AServiceInvoiceGetsTheAppendixKeptUnderItsSalesUniqueId()
+        {
+            CompanyFile companyFile = FormsCompanyFile.Open();
+            var uid = new Guid(7, 0, 0, new byte[8]);
+            companyFile.SaveRecord<ISAPISaleEvent>(7, new SaleEvent { Id = 7, UID = uid });
+            companyFile.SaveRecord<IFormAppendixData>(1, new FormAppendixData { Id = 1, EntityUid = uid, Title = "Invoice 7", Hours = new Dictionary<DateTime, decimal> { { new DateTime(2026, 11, 2), 7.5m } } });
+            var input = new InvoiceFormInput { Id = 7, TemplateName = "Plain Service Invoice" };
+            byte[] form = FormsCompanyFile.Service<IFormService>(companyFile).GetForm(input);
+
+            byte[] pdf = new StepCreator(companyFile).Append(form, input, new FormTemplateDefinition(FormTemplateType.ServicesInvoice));
+
+            List<string> pages = FormsCompanyFile.PageTexts(pdf);
+            Assert.Equal(2, pages.Count);
+            Assert.StartsWith("Monthly Hours List | Invoice 7 | ", pages[1]);
         }
     }
 }
