@@ -4,6 +4,7 @@ namespace Brivodex.Examples.Part012
     using System.Collections.Generic;
     using System.Linq;
     using VALNEVIK.Brivodex.API.Configuration;
+    using VALNEVIK.Brivodex.API.Core;
     using VALNEVIK.Brivodex.API.Entities;
     using VALNEVIK.Brivodex.BusinessLayer.Entities;
     using VALNEVIK.Brivodex.BusinessLayer.Framework.Core;
@@ -12,10 +13,12 @@ namespace Brivodex.Examples.Part012
     using VALNEVIK.Brivodex.RF.API.FormTemplates;
     using VALNEVIK.Brivodex.RF.API.FormTemplates.WorkspaceViewModel;
     using VALNEVIK.Brivodex.RF.Resources.Utilities;
+    using VALNEVIK.Brivodex.Services.API.Events;
 
     /// <summary>
-    /// forms-data CATEGORY SUBCATEGORY RECORDID... : opens a company file and gathers a form's data the way the
-    /// XAML forms engine (part 003) does: category folders to a template, then data, layout and a view model per record.
+    /// forms-data CATEGORY SUBCATEGORY RECORDID... : opens a company file holding sales 7 and 12 and gathers a form's
+    /// data the way the XAML forms engine (part 003) does: category folders to a template, then data, layout and a
+    /// view model per record.
     /// </summary>
     public static class FormsDataExample
     {
@@ -26,6 +29,10 @@ namespace Brivodex.Examples.Part012
             companyFile.SaveRecord<ICompany>(1, new Company());
             companyFile.SaveRecord<ICompanySettings>(1, new CompanySettings());
             companyFile.SaveRecord<ICompanyPreferences>(1, new CompanyPreferences());
+            foreach (int saleId in new[] { 7, 12 })
+            {
+                companyFile.SaveRecord<ISAPISaleEvent>(saleId, new SaleEvent { Id = saleId, UID = new Guid(saleId, 0, 0, new byte[8]) });
+            }
 
             FormTemplateInfo info = FormTypesUtil.GetFormTemplateInfos(i => i.FormCategoryDirectoryName == args[0] && i.FormSubCategoryDirectoryName == args[1]).FirstOrDefault();
             if (info == null)
@@ -50,7 +57,8 @@ namespace Brivodex.Examples.Part012
             {
                 using (IFormWorkspaceViewModel viewModel = helper.GetFormWorkspaceViewModel(definition, customForm, formModel))
                 {
-                    Console.WriteLine("record " + formModel.Key.RecordId + ": data " + formModel.Value.GetType().Name + ", view model " + viewModel.GetType().Name);
+                    string data = formModel.Value is SaleEvent sale ? "sale " + sale.Id + ", unique id " + ((IUidable)sale).UID : "data " + formModel.Value.GetType().Name;
+                    Console.WriteLine("record " + formModel.Key.RecordId + ": " + data + ", view model " + viewModel.GetType().Name);
                 }
             }
             return 0;
