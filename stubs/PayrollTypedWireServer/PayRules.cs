@@ -58,8 +58,7 @@ namespace PayrollTypedWireServer
         }
 
         /// <summary>
-        /// The kind of line that pays a payroll category; null when no category has the id. Category
-        /// ids are given per kind here: the first kind holding the id is taken.
+        /// The kind of line that pays a payroll category; null when no category has the id.
         /// </summary>
         public static Type LineKind(PayrollStore store, int payrollCategoryId)
         {

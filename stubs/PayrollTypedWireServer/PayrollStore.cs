@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using VALNEVIK.Brivodex.API.Core;
+using VALNEVIK.Brivodex.API.Entities.PayrollAU;
 
 namespace PayrollTypedWireServer
 {
@@ -36,15 +37,17 @@ namespace PayrollTypedWireServer
         }
 
         /// <summary>
-        /// Keeps a new item under the next record id of its kind and a new unique id.
+        /// Keeps a new item under the next record id of its kind (one sequence for all payroll
+        /// categories) and a new unique id.
         /// </summary>
         public T Insert<T>(T item) where T : class, IBusinessObject
         {
             lock (_items)
             {
+                Type sequence = item is IPayrollCategoryBase ? typeof(IPayrollCategoryBase) : typeof(T);
                 int lastId;
-                _lastIds.TryGetValue(typeof(T), out lastId);
-                _lastIds[typeof(T)] = ++lastId;
+                _lastIds.TryGetValue(sequence, out lastId);
+                _lastIds[sequence] = ++lastId;
                 Wire.Set(item, nameof(IBusinessObject.Id), lastId);
                 Wire.Set(item, nameof(IBusinessObject.UID), Guid.NewGuid());
                 Items(typeof(T)).Add(lastId, item);

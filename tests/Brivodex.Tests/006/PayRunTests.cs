@@ -14,6 +14,7 @@ namespace Brivodex.Tests.Part006
     using VALNEVIK.Brivodex.ApplicationServices.Container.API;
     using VALNEVIK.Brivodex.ApplicationServices.Payroll;
     using VALNEVIK.Brivodex.BusinessLayer.Framework.Core;
+    using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.DeductionPayrollCategory;
     using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.PayRun;
     using Xunit;
 
@@ -75,13 +76,20 @@ namespace Brivodex.Tests.Part006
         {
             var wages = new PayrollTypedWireServer.Services.WagesPayrollCategoryService(_server.Store);
             int hourly = wages.GetSystemHourlyWages().Id;
+            var deductions = new DeductionPayrollCategoryContainerTypedWireServiceFacade(_companyFile, new DeductionPayrollCategoryContainerClient(_server.CreateChannelFactory()));
+            IDeductionPayrollCategoryContainer union = deductions.GetCompositeObjectNewContainer(null).ObjectContainer;
+            union.DeductionPayrollCategory.Name = "Union Fees";
+            deductions.ProcessContainer(union);
+            int deduction = union.DeductionPayrollCategory.Id;
 
-            _payRunContainer.AddPayrollCategories(_ann, new[] { hourly, hourly });
+            _payRunContainer.AddPayrollCategories(_ann, new[] { hourly, hourly, deduction });
 
-            IEmployeePaymentTemplateLineBase added = Start().ObjectContainer.EmployeePaymentTemplates[0].Lines.Last();
-            Assert.IsAssignableFrom<IEmployeePaymentTemplateHourlyWagesLine>(added);
-            Assert.Equal(hourly, added.PayrollCategoryId);
-            Assert.Equal(4, _server.Store.EmployeePayrollDetails[_ann].StandardPay.Count);
+            IList<IEmployeePaymentTemplateLineBase> lines = Start().ObjectContainer.EmployeePaymentTemplates[0].Lines;
+            Assert.Equal(5, lines.Count);
+            Assert.IsAssignableFrom<IEmployeePaymentTemplateHourlyWagesLine>(lines[3]);
+            Assert.Equal(hourly, lines[3].PayrollCategoryId);
+            Assert.IsAssignableFrom<IEmployeePaymentTemplateDeductionLine>(lines[4]);
+            Assert.Equal(deduction, lines[4].PayrollCategoryId);
             Assert.Contains("Payroll category 99", Assert.Throws<FaultException>(() => _payRunContainer.AddPayrollCategories(_bob, new[] { 99 })).Message);
         }
 
