@@ -1,6 +1,7 @@
 // Stand-in for the payroll service's company file data of the pay run jobs: the employees with their
 // standard pay, the pay run in progress and its saved document, the company's Single Touch Payroll
 // registration, preferences and custom lists.
+using System;
 using System.Collections.Generic;
 using VALNEVIK.ARLive.Dynamic;
 using VALNEVIK.Brivodex.API.Entities;
@@ -27,6 +28,11 @@ namespace PayrollTypedWireServer
         /// The pay run document saved last; null when there is none.
         /// </summary>
         public PayRunContainerCompositeDto PayRunDocument { get; set; }
+
+        /// <summary>
+        /// The pays recorded in pay runs, as (pay run id, employee id).
+        /// </summary>
+        public ISet<Tuple<int, int>> PayRunPays { get; } = new HashSet<Tuple<int, int>>();
 
         public bool IsStpRegistered { get; set; }
 

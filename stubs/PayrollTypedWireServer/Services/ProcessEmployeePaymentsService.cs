@@ -23,8 +23,9 @@ namespace PayrollTypedWireServer.Services
         }
 
         /// <summary>
-        /// Records each pay that its rules do not stop, with a summary and an unsent pay event; the
-        /// pay run is then no longer in progress unless a pay was stopped.
+        /// Records each pay that its rules do not stop and that the pay run has not recorded for its
+        /// employee yet, with a summary and an unsent pay event; the pay run is then no longer in
+        /// progress unless a pay was stopped.
         /// </summary>
         public IProcessEmployeePaymentsContainerResult ProcessEmployeePayments(IProcessEmployeePaymentsContainer container)
         {
@@ -35,7 +36,7 @@ namespace PayrollTypedWireServer.Services
             {
                 IValidationResult[] templateResults = PayRules.Template(_store, template).ToArray();
                 results.AddRange(templateResults);
-                if (!PayrollRules.Blocks(templateResults))
+                if (!PayrollRules.Blocks(templateResults) && _store.PayRunPays.Add(Tuple.Create(payRunId, template.EmployeeId)))
                 {
                     PayRules.Record(_store, template);
                     summary.Add(ARLiveDynamicType<IPayRunSummaryProjection>.NewOrderedInstance());

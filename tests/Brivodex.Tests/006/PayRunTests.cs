@@ -133,10 +133,11 @@ namespace Brivodex.Tests.Part006
         }
 
         [Fact]
-        public void PaysStoppedByTheirRulesAreNotRecorded()
+        public void PaysStoppedByTheirRulesAreNotRecordedAndOnceCorrectedEachPayIsRecordedOnce()
         {
             IPayRunContainer payRun = Start().ObjectContainer;
-            ((IEmployeePaymentTemplateFinancialLine)payRun.EmployeePaymentTemplates[1].Lines[0]).Amount.Value = -5;
+            IEmployeePaymentTemplateFinancialLine wages = (IEmployeePaymentTemplateFinancialLine)payRun.EmployeePaymentTemplates[1].Lines[0];
+            wages.Amount.Value = -5;
             IProcessEmployeePaymentsContainer container = ARLiveDynamicType<IProcessEmployeePaymentsContainer>.NewInstance();
             container.PayRun = payRun.PayRun;
             container.EmployeePaymentTemplates = payRun.EmployeePaymentTemplates;
@@ -146,6 +147,14 @@ namespace Brivodex.Tests.Part006
             Assert.Equal("Amount Negative", result.ValidationResults.Select(r => r.PropertyName + " " + r.Code).Single());
             Assert.Single(result.PayRunSummary);
             Assert.Equal(payRun.PayRun.Id, _payRunContainer.GetPayRunStatus().ActivePayRunId);
+
+            wages.Amount.Value = 1200;
+            result = _payments.ProcessEmployeePayments(container);
+
+            Assert.Empty(result.ValidationResults);
+            Assert.Single(result.PayRunSummary);
+            Assert.Equal(2, _payments.GetUnsentPayEvents().Count());
+            Assert.Equal(0, _payRunContainer.GetPayRunStatus().ActivePayRunId);
         }
 
         [Fact]
