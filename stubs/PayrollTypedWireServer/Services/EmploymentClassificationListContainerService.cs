@@ -1,7 +1,4 @@
 // Stand-in for the payroll service's list of employment classifications.
-using System.Linq;
-using VALNEVIK.ARLive.Dynamic;
-using VALNEVIK.Brivodex.API.Core;
 using VALNEVIK.Brivodex.API.Entities.PayrollAU;
 using VALNEVIK.Brivodex.ApplicationServices.Container.API;
 using VALNEVIK.Brivodex.Presentation.API.PresentationEntities;
@@ -9,34 +6,18 @@ using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Contract.Payroll.EmploymentClass
 
 namespace PayrollTypedWireServer.Services
 {
-    public sealed class EmploymentClassificationListContainerService : IEmploymentClassificationListContainerTypedWireService
+    public sealed class EmploymentClassificationListContainerService
+        : ListContainerService<IEmploymentClassification, IEmploymentClassificationSummary, IEmploymentClassificationListContainer, EmploymentClassificationListContainerCompositeDto>,
+        IEmploymentClassificationListContainerTypedWireService
     {
-        private readonly PayrollStore _store;
-
         public EmploymentClassificationListContainerService(PayrollStore store)
+            : base(store, nameof(IEmploymentClassificationListContainer.EmploymentClassifications), nameof(IEmploymentClassification.Description))
         {
-            _store = store;
         }
 
-        public EmploymentClassificationListContainerCompositeDto GetCompositeObject(IObjectSetVersion[] objectSetVersions)
-        {
-            return GetCompositeObject();
-        }
-
-        /// <summary>
-        /// One summary (Id, Description) per classification, in record id order.
-        /// </summary>
         public EmploymentClassificationListContainerCompositeDto GetCompositeObject()
         {
-            IEmploymentClassificationListContainer container = ARLiveDynamicType<IEmploymentClassificationListContainer>.NewOrderedInstance();
-            container.EmploymentClassifications = _store.All<IEmploymentClassification>().Select(classification =>
-            {
-                IEmploymentClassificationSummary summary = ARLiveDynamicType<IEmploymentClassificationSummary>.NewOrderedInstance();
-                Wire.Set(summary, nameof(summary.Id), classification.Id);
-                Wire.Set(summary, nameof(summary.Description), classification.Description);
-                return summary;
-            }).ToArray();
-            return new EmploymentClassificationListContainerCompositeDto { ObjectContainer = container };
+            return GetCompositeObject(null);
         }
     }
 }

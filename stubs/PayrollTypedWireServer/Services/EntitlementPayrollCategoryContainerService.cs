@@ -1,7 +1,6 @@
 // Stand-in for the payroll service's entitlement payroll category container (the category's editor).
 using System.Linq;
 using VALNEVIK.ARLive.Dynamic;
-using VALNEVIK.Brivodex.API.Core;
 using VALNEVIK.Brivodex.API.Core.Validation;
 using VALNEVIK.Brivodex.API.Entities.PayrollAU;
 using VALNEVIK.Brivodex.ApplicationServices.Container.API;
@@ -9,58 +8,39 @@ using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Contract.Payroll.EntitlementPayr
 
 namespace PayrollTypedWireServer.Services
 {
-    public sealed class EntitlementPayrollCategoryContainerService : IEntitlementPayrollCategoryContainerTypedWireService
+    public sealed class EntitlementPayrollCategoryContainerService
+        : PayrollCategoryContainerService<IEntitlementPayrollCategory, EntitlementPayrollCategoryService, IEntitlementPayrollCategoryContainer, EntitlementPayrollCategoryContainerCompositeDto>,
+        IEntitlementPayrollCategoryContainerTypedWireService
     {
-        private readonly PayrollStore _store;
-        private readonly EntitlementPayrollCategoryService _categories;
-
         public EntitlementPayrollCategoryContainerService(PayrollStore store)
+            : base(store, new EntitlementPayrollCategoryService(store))
         {
-            _store = store;
-            _categories = new EntitlementPayrollCategoryService(store);
-        }
-
-        /// <summary>
-        /// Null when no such category is kept.
-        /// </summary>
-        public EntitlementPayrollCategoryContainerCompositeDto GetCompositeObjectById(IObjectSetVersion[] objectSetVersions, int id)
-        {
-            IEntitlementPayrollCategory category = _store.Get<IEntitlementPayrollCategory>(id);
-            return category == null ? null : new EntitlementPayrollCategoryContainerCompositeDto { ObjectContainer = Container(category) };
-        }
-
-        public EntitlementPayrollCategoryContainerCompositeDto GetCompositeObjectNewContainer(IObjectSetVersion[] objectSetVersions)
-        {
-            return new EntitlementPayrollCategoryContainerCompositeDto { ObjectContainer = Container(_categories.GetNewItem()) };
         }
 
         public ValidationOutcomeDto ProcessContainerWithValidation(IEntitlementPayrollCategoryContainer container)
         {
             IValidationResult[] results;
-            IEntitlementPayrollCategory saved = _categories.Save(container.PayrollCategory, out results);
-            return new ValidationOutcomeDto { Success = saved != null, ValidationResults = results, ProcessedContainer = saved == null ? null : Container(saved, container) };
+            IEntitlementPayrollCategoryContainer processed = Process(container, out results);
+            return new ValidationOutcomeDto { Success = processed != null, ValidationResults = results, ProcessedContainer = processed };
         }
 
-        /// <summary>
-        /// Null when the category's rules stop the save.
-        /// </summary>
-        public IEntitlementPayrollCategoryContainer ProcessContainer(IEntitlementPayrollCategoryContainer container)
+        protected override IEntitlementPayrollCategory Category(IEntitlementPayrollCategoryContainer container)
         {
-            return ProcessContainerWithValidation(container).ProcessedContainer;
+            return container.PayrollCategory;
         }
 
         /// <summary>
         /// The container of a category: its linked employees (after the sent container's links and
         /// unlinks), a new exemption and the category's rules.
         /// </summary>
-        private IEntitlementPayrollCategoryContainer Container(IEntitlementPayrollCategory category, IEntitlementPayrollCategoryContainer sent = null)
+        protected override IEntitlementPayrollCategoryContainer Container(IEntitlementPayrollCategory category, IEntitlementPayrollCategoryContainer sent)
         {
             IEntitlementPayrollCategoryContainer container = ARLiveDynamicType<IEntitlementPayrollCategoryContainer>.NewOrderedInstance();
             container.PayrollCategory = category;
             container.ExemptList = sent?.ExemptList;
-            Wire.Set(container, nameof(container.SelectedEmployees), _store.LinkEmployees<IEntitlementPayrollCategory>(category.Id, sent?.AddLinkedEmployees, sent?.RemoveLinkedEmployees));
-            Wire.Set(container, nameof(container.NewExemptionPayrollCategoryRef), _categories.GetNewExemptionPayrollCategoryRef());
-            Wire.Set(container, nameof(container.EntitlementPayrollCategoryRules), _categories.RuleDescriptors().ToArray());
+            Wire.Set(container, nameof(container.SelectedEmployees), Store.LinkEmployees<IEntitlementPayrollCategory>(category.Id, sent?.AddLinkedEmployees, sent?.RemoveLinkedEmployees));
+            Wire.Set(container, nameof(container.NewExemptionPayrollCategoryRef), Categories.GetNewExemptionPayrollCategoryRef());
+            Wire.Set(container, nameof(container.EntitlementPayrollCategoryRules), Categories.RuleDescriptors().ToArray());
             return container;
         }
     }

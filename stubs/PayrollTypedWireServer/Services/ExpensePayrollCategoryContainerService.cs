@@ -1,7 +1,6 @@
 // Stand-in for the payroll service's expense payroll category container (the category's editor).
 using System.Linq;
 using VALNEVIK.ARLive.Dynamic;
-using VALNEVIK.Brivodex.API.Core;
 using VALNEVIK.Brivodex.API.Core.Validation;
 using VALNEVIK.Brivodex.API.Entities.PayrollAU;
 using VALNEVIK.Brivodex.ApplicationServices.Container.API;
@@ -9,58 +8,39 @@ using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Contract.Payroll.ExpensePayrollC
 
 namespace PayrollTypedWireServer.Services
 {
-    public sealed class ExpensePayrollCategoryContainerService : IExpensePayrollCategoryContainerTypedWireService
+    public sealed class ExpensePayrollCategoryContainerService
+        : PayrollCategoryContainerService<IExpensePayrollCategory, ExpensePayrollCategoryService, IExpensePayrollCategoryContainer, ExpensePayrollCategoryContainerCompositeDto>,
+        IExpensePayrollCategoryContainerTypedWireService
     {
-        private readonly PayrollStore _store;
-        private readonly ExpensePayrollCategoryService _categories;
-
         public ExpensePayrollCategoryContainerService(PayrollStore store)
+            : base(store, new ExpensePayrollCategoryService(store))
         {
-            _store = store;
-            _categories = new ExpensePayrollCategoryService(store);
-        }
-
-        /// <summary>
-        /// Null when no such category is kept.
-        /// </summary>
-        public ExpensePayrollCategoryContainerCompositeDto GetCompositeObjectById(IObjectSetVersion[] objectSetVersions, int id)
-        {
-            IExpensePayrollCategory category = _store.Get<IExpensePayrollCategory>(id);
-            return category == null ? null : new ExpensePayrollCategoryContainerCompositeDto { ObjectContainer = Container(category) };
-        }
-
-        public ExpensePayrollCategoryContainerCompositeDto GetCompositeObjectNewContainer(IObjectSetVersion[] objectSetVersions)
-        {
-            return new ExpensePayrollCategoryContainerCompositeDto { ObjectContainer = Container(_categories.GetNewItem()) };
         }
 
         public ValidationOutcomeDto ProcessContainerWithValidation(IExpensePayrollCategoryContainer container)
         {
             IValidationResult[] results;
-            IExpensePayrollCategory saved = _categories.Save(container.PayrollCategory, out results);
-            return new ValidationOutcomeDto { Success = saved != null, ValidationResults = results, ProcessedContainer = saved == null ? null : Container(saved, container) };
+            IExpensePayrollCategoryContainer processed = Process(container, out results);
+            return new ValidationOutcomeDto { Success = processed != null, ValidationResults = results, ProcessedContainer = processed };
         }
 
-        /// <summary>
-        /// Null when the category's rules stop the save.
-        /// </summary>
-        public IExpensePayrollCategoryContainer ProcessContainer(IExpensePayrollCategoryContainer container)
+        protected override IExpensePayrollCategory Category(IExpensePayrollCategoryContainer container)
         {
-            return ProcessContainerWithValidation(container).ProcessedContainer;
+            return container.PayrollCategory;
         }
 
         /// <summary>
         /// The container of a category: its linked employees (after the sent container's links and
         /// unlinks), a new exemption and the category's rules.
         /// </summary>
-        private IExpensePayrollCategoryContainer Container(IExpensePayrollCategory category, IExpensePayrollCategoryContainer sent = null)
+        protected override IExpensePayrollCategoryContainer Container(IExpensePayrollCategory category, IExpensePayrollCategoryContainer sent)
         {
             IExpensePayrollCategoryContainer container = ARLiveDynamicType<IExpensePayrollCategoryContainer>.NewOrderedInstance();
             container.PayrollCategory = category;
             container.ExemptList = sent?.ExemptList;
-            Wire.Set(container, nameof(container.SelectedEmployees), _store.LinkEmployees<IExpensePayrollCategory>(category.Id, sent?.AddLinkedEmployees, sent?.RemoveLinkedEmployees));
-            Wire.Set(container, nameof(container.NewExemptionPayrollCategoryRef), _categories.GetNewExpenseExemptPayrollCategoryRef());
-            Wire.Set(container, nameof(container.ExpensePayrollCategoryRules), _categories.RuleDescriptors().ToArray());
+            Wire.Set(container, nameof(container.SelectedEmployees), Store.LinkEmployees<IExpensePayrollCategory>(category.Id, sent?.AddLinkedEmployees, sent?.RemoveLinkedEmployees));
+            Wire.Set(container, nameof(container.NewExemptionPayrollCategoryRef), Categories.GetNewExpenseExemptPayrollCategoryRef());
+            Wire.Set(container, nameof(container.ExpensePayrollCategoryRules), Categories.RuleDescriptors().ToArray());
             return container;
         }
     }

@@ -1,7 +1,4 @@
 // Stand-in for the payroll service's list of superannuation funds.
-using System.Linq;
-using VALNEVIK.ARLive.Dynamic;
-using VALNEVIK.Brivodex.API.Core;
 using VALNEVIK.Brivodex.API.Entities.PayrollAU;
 using VALNEVIK.Brivodex.ApplicationServices.Container.API;
 using VALNEVIK.Brivodex.Presentation.API.PresentationEntities;
@@ -9,29 +6,13 @@ using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Contract.Payroll.SuperannuationF
 
 namespace PayrollTypedWireServer.Services
 {
-    public sealed class SuperannuationFundListContainerService : ISuperannuationFundListContainerTypedWireService
+    public sealed class SuperannuationFundListContainerService
+        : ListContainerService<ISuperannuationFund, ISuperannuationFundSummary, ISuperannuationFundListContainer, SuperannuationFundListContainerCompositeDto>,
+        ISuperannuationFundListContainerTypedWireService
     {
-        private readonly PayrollStore _store;
-
         public SuperannuationFundListContainerService(PayrollStore store)
+            : base(store, nameof(ISuperannuationFundListContainer.SuperannuationFunds), nameof(ISuperannuationFund.Name))
         {
-            _store = store;
-        }
-
-        /// <summary>
-        /// One summary (Id, Name) per fund, in record id order.
-        /// </summary>
-        public SuperannuationFundListContainerCompositeDto GetCompositeObject(IObjectSetVersion[] objectSetVersions)
-        {
-            ISuperannuationFundListContainer container = ARLiveDynamicType<ISuperannuationFundListContainer>.NewOrderedInstance();
-            container.SuperannuationFunds = _store.All<ISuperannuationFund>().Select(fund =>
-            {
-                ISuperannuationFundSummary summary = ARLiveDynamicType<ISuperannuationFundSummary>.NewOrderedInstance();
-                Wire.Set(summary, nameof(summary.Id), fund.Id);
-                Wire.Set(summary, nameof(summary.Name), fund.Name);
-                return summary;
-            }).ToArray();
-            return new SuperannuationFundListContainerCompositeDto { ObjectContainer = container };
         }
     }
 }
