@@ -19,15 +19,12 @@ namespace VALNEVIK.Brivodex.ServiceModel.Proxy
     public abstract class TypedWireChannelFactory : IChannelFactory
     {
         /// <summary>
-        /// App setting with the largest message, in bytes, a channel accepts (composite envelopes
-        /// with reference data are large).
+        /// The largest message, in bytes, a channel accepts (composite envelopes with reference
+        /// data are large).
         /// </summary>
-        public const string MaxReceivedMessageSizeSetting = "TypedWireMaxReceivedMessageSize";
-
-        private const long DefaultMaxReceivedMessageSize = 64L * 1024 * 1024;
+        private const long MaxMessageSize = 64L * 1024 * 1024;
 
         private readonly Dictionary<Type, object> _factories = new Dictionary<Type, object>();
-        private readonly IConfigurationHelper _configurationHelper;
 
         protected TypedWireChannelFactory(
             Uri webServicesBaseAddress,
@@ -51,7 +48,6 @@ namespace VALNEVIK.Brivodex.ServiceModel.Proxy
                 throw new ArgumentException("Service name is required.", nameof(serviceName));
             }
 
-            _configurationHelper = configurationHelper ?? ConfigurationHelper.Instance;
             var contract = serviceContractType.GetCustomAttribute<ServiceContractAttribute>();
             string contractName = contract != null && !string.IsNullOrEmpty(contract.Name) ? contract.Name : serviceContractType.Name;
             string baseAddress = webServicesBaseAddress.AbsoluteUri.EndsWith("/") ? webServicesBaseAddress.AbsoluteUri : webServicesBaseAddress.AbsoluteUri + "/";
@@ -91,12 +87,11 @@ namespace VALNEVIK.Brivodex.ServiceModel.Proxy
 
         private BasicHttpBinding CreateBinding()
         {
-            long maxMessageSize = _configurationHelper.GetAppSetting(MaxReceivedMessageSizeSetting, DefaultMaxReceivedMessageSize);
             var binding = new BasicHttpBinding(EndpointAddress.Scheme == Uri.UriSchemeHttps ? BasicHttpSecurityMode.Transport : BasicHttpSecurityMode.None)
             {
-                MaxReceivedMessageSize = maxMessageSize,
-                MaxBufferSize = (int)Math.Min(maxMessageSize, int.MaxValue),
-                MaxBufferPoolSize = maxMessageSize,
+                MaxReceivedMessageSize = MaxMessageSize,
+                MaxBufferSize = (int)MaxMessageSize,
+                MaxBufferPoolSize = MaxMessageSize,
                 ReaderQuotas = XmlDictionaryReaderQuotas.Max
             };
             return binding;
