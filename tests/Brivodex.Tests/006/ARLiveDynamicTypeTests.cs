@@ -4,19 +4,22 @@ namespace Brivodex.Tests.Part006
     using System.Collections.Generic;
     using System.IO;
     using System.Linq;
+    using System.Reflection;
     using System.Runtime.Serialization;
     using VALNEVIK.ARLive.Dynamic;
     using VALNEVIK.Brivodex.API.Entities.PayrollAU;
+    using VALNEVIK.Brivodex.API.Enums;
     using VALNEVIK.Brivodex.API.ValueObjects;
     using VALNEVIK.Brivodex.Presentation.API.PresentationEntities;
     using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.ExpensePayrollCategory;
     using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Shared;
     using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Contract.Payroll.ExpensePayrollCategory;
     using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Contract.Payroll.PayEmployeeTemplate;
+    using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Contract.Shared;
     using Xunit;
 
     /// <summary>
-    /// The rules of the ARLive dynamic types that the wire adapters rest on.
+    /// The rules of the ARLive dynamic types that the wire adapters rest on, and the wire type registry.
     /// </summary>
     public class ARLiveDynamicTypeTests
     {
@@ -78,8 +81,11 @@ namespace Brivodex.Tests.Part006
         [Fact]
         public void WireContractNamesAreUniquePerInterface()
         {
-            var contracts = WireKnownTypesTests.Providers()
-                .SelectMany(p => WireKnownTypesTests.KnownTypes((string)p[0]))
+            var contracts = typeof(TypedWireLookupSetTypes).Assembly.GetTypes()
+                .Where(t => t.IsAbstract && t.IsSealed)
+                .Select(t => t.GetMethod("GetKnownTypes", new[] { typeof(ICustomAttributeProvider) }))
+                .Where(m => m != null)
+                .SelectMany(m => (IEnumerable<Type>)m.Invoke(null, new object[] { null }))
                 .Select(ARLiveDynamicTypeBuilder.GetInterface)
                 .Where(i => i != null)
                 .Distinct()
@@ -90,6 +96,20 @@ namespace Brivodex.Tests.Part006
             Assert.Contains("urn:arlive:VALNEVIK.Brivodex.API.DTO/PayRun", contracts);
             Assert.Contains("urn:arlive:VALNEVIK.Brivodex.API.Entities.PayrollAU/PayRun", contracts);
             Assert.Equal(contracts.Count, contracts.Distinct().Count());
+        }
+
+        [Fact]
+        public void EverySetTypeMapsToALookupWireType()
+        {
+            List<Type> wireTypes = TypedWireLookupSetTypes.GetOrderedLookupWireTypes().ToList();
+
+            foreach (SetType setType in Enum.GetValues(typeof(SetType)))
+            {
+                Type lookupInterface;
+                Assert.True(TypedWireLookupSetTypes.TryGetLookupInterface(setType, out lookupInterface), setType.ToString());
+                Assert.True(typeof(ILookupKey).IsAssignableFrom(lookupInterface));
+                Assert.Contains(ARLiveDynamicTypeBuilder.GetOrderedType(lookupInterface), wireTypes);
+            }
         }
 
         private static T RoundTrip<T>(T value, Type knownTypesProvider)

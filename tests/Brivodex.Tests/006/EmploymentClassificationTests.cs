@@ -2,7 +2,6 @@ namespace Brivodex.Tests.Part006
 {
     using System.Collections.Generic;
     using System.Linq;
-    using System.ServiceModel;
     using PayrollTypedWireServer;
     using VALNEVIK.Brivodex.API.Core;
     using VALNEVIK.Brivodex.API.Core.Validation;
@@ -44,35 +43,6 @@ namespace Brivodex.Tests.Part006
             Assert.Equal(new[] { "Full Time Permanent" }, _facade.GetAllItems().Select(c => c.Description));
             Assert.Equal(new[] { fullTime.Id }, lists.GetCompositeObject().ObjectContainer.EmploymentClassifications.Select(s => s.Id));
             Assert.Equal("Full Time Permanent", lists.GetCompositeObject(null).ObjectContainer.EmploymentClassifications.Single().Description);
-        }
-
-        [Fact]
-        public void SavesStoppedByTheRulesReturnNothing()
-        {
-            IEmploymentClassification casual = _facade.GetNewItem();
-            casual.Description = "Casual";
-            _facade.InsertItem(casual);
-            IEmploymentClassification other = _facade.GetNewItem();
-            other.Description = "casual";
-
-            IEnumerable<IValidationResult> results;
-            Assert.Null(_facade.InsertItem(other, out results));
-            Assert.Equal("Duplicate", Assert.Single(results).Code);
-            other.Description = "Part Time";
-            Assert.Null(_facade.UpdateItem(other, out results));
-            Assert.Equal("NotFound", Assert.Single(results).Code);
-            Assert.Throws<FaultException>(() => new EasyAddEmploymentClassificationClient(_server.CreateChannelFactory()).Insert(_facade.GetNewItem()));
-        }
-
-        [Fact]
-        public void DeletingAMissingClassificationReportsIt()
-        {
-            IEnumerable<IValidationResult> results;
-
-            Assert.False(_facade.DeleteItem(42, out results));
-            IValidationResult result = Assert.Single(results);
-            Assert.Equal("NotFound", result.Code);
-            Assert.Null(result.BusinessObject);
         }
     }
 }

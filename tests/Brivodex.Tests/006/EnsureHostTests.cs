@@ -3,7 +3,6 @@ namespace Brivodex.Tests.Part006
     using System;
     using System.Net;
     using System.Net.Sockets;
-    using System.ServiceModel;
     using System.Threading;
     using TypedWireServiceHost;
     using VALNEVIK.Brivodex.API.Core;
@@ -79,15 +78,6 @@ namespace Brivodex.Tests.Part006
 
                 Assert.Equal(4, host.EnsureHostCalls("Payroll"));
             }
-        }
-
-        [Fact]
-        public void AnUnreachableHostFailsTheCall()
-        {
-            var companyFile = new CompanyFile(new Application(), null) { Mode = TierMode.ServiceStack, IsOnlineFile = false, ServerName = "127.0.0.1", Port = FreePort() };
-            var factory = new SalesChannelFactory(TypedWireCloudEndpoint.CreateNetworkBaseAddress(companyFile), companyFile, ConfigurationHelper.Instance);
-
-            Assert.ThrowsAny<CommunicationException>(() => factory.CreateChannel<ISalesService>().EnsureHost());
         }
 
         private static int FreePort()

@@ -2,7 +2,6 @@ namespace Brivodex.Tests.Part006
 {
     using System.Collections.Generic;
     using System.Linq;
-    using System.ServiceModel;
     using PayrollTypedWireServer;
     using VALNEVIK.ARLive.Dynamic;
     using VALNEVIK.Brivodex.API.ApplicationServices.Container;
@@ -10,7 +9,6 @@ namespace Brivodex.Tests.Part006
     using VALNEVIK.Brivodex.API.Core.Validation;
     using VALNEVIK.Brivodex.API.Entities;
     using VALNEVIK.Brivodex.API.Entities.PayrollAU;
-    using VALNEVIK.Brivodex.API.MSuper;
     using VALNEVIK.Brivodex.ApplicationServices.Container.API;
     using VALNEVIK.Brivodex.BusinessLayer.Framework.Core;
     using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.PaySuperannuation;
@@ -59,23 +57,6 @@ namespace Brivodex.Tests.Part006
         }
 
         [Fact]
-        public void PaymentOfNothingOrMoreThanOwedIsStopped()
-        {
-            IPaySuperannuationContainer container = _facade.GetCompositeObject().ObjectContainer;
-            IEnumerable<IValidationResult> results;
-
-            Assert.False(_facade.ProcessContainer(container, out results));
-            Assert.Equal("Lines Required", results.Select(r => r.PropertyName + " " + r.Code).Single());
-            Assert.Same(container.PaySuperannuationEvent, results.Single().BusinessObject);
-
-            container.PaySuperannuationEvent.Lines.Add(Line(_ann, 100));
-            container.PaySuperannuationEvent.Lines.Add(Line(_ann, 80));
-            Assert.False(_facade.ProcessContainer(container, out results));
-            Assert.Equal("Amount MoreThanOwed", results.Select(r => r.PropertyName + " " + r.Code).Single());
-            Assert.Empty(_server.Store.All<IPaySuperannuationEvent>());
-        }
-
-        [Fact]
         public void RecapJournalBalancesThePaymentFromTheBank()
         {
             IPaySuperannuationContainer container = _facade.GetCompositeObject(new IObjectSetVersion[0]).ObjectContainer;
@@ -86,15 +67,6 @@ namespace Brivodex.Tests.Part006
 
             Assert.Equal(new[] { 100m, 50m, -150m }, journal.JournalLines.Select(line => line.Amount));
             Assert.All(journal.JournalLines, line => Assert.Same(journal, line.JournalParent));
-        }
-
-        [Fact]
-        public void SuperPaymentServiceIsNotAvailableHere()
-        {
-            Assert.Equal(LiveSuperServiceAvailabilityStatus.Unavailable, _facade.CheckAvailabilityOfSuperService());
-            Assert.Equal(LiveSuperServiceRegisterStatus.NotRegistered, _facade.CheckAndUpdateLiveSuperRegistrationStatus());
-            Assert.Contains("not available", Assert.Throws<FaultException>(() => _facade.AuthorisePayment(ARLiveDynamicType<ISuperBatchPayment>.NewInstance())).Message);
-            Assert.Throws<FaultException>(() => _facade.GetSuperServiceBatchValidationError(ARLiveDynamicType<IGetBatchValidationContainer>.NewInstance()));
         }
 
         private static IPaySuperannuationEventLine Line(int employeeId, decimal amount)

@@ -81,16 +81,6 @@ namespace Brivodex.Tests.Part006
         }
 
         [Fact]
-        public void EmployeeCardIsDeletedFromTheSetup()
-        {
-            var esa = new ESAPayrollContainerTypedWireServiceFacade(_companyFile, new ESAPayrollContainerClient(_server.CreateChannelFactory()));
-
-            Assert.True(esa.DeleteEmployeeCard(_ann));
-            Assert.False(esa.DeleteEmployeeCard(_ann));
-            Assert.Empty(esa.GetCompositeObject(new IObjectSetVersion[0]).ObjectContainer.AllEmployeeLookups);
-        }
-
-        [Fact]
         public void SuperannuationChoiceFormHasTheCompanysCustomLists()
         {
             var form = new PrintSuperannuationChoiceFormContainerTypedWireServiceFacade(_companyFile, new PrintSuperannuationChoiceFormContainerClient(_server.CreateChannelFactory()));

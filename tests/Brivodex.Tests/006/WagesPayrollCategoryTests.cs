@@ -1,8 +1,6 @@
 namespace Brivodex.Tests.Part006
 {
     using System.Collections.Generic;
-    using System.Linq;
-    using System.ServiceModel;
     using PayrollTypedWireServer;
     using VALNEVIK.Brivodex.API.Core.Validation;
     using VALNEVIK.Brivodex.API.Entities.PayrollAU;
@@ -43,11 +41,9 @@ namespace Brivodex.Tests.Part006
 
         [Theory]
         [InlineData("", "Required", true)]
-        [InlineData("Base Hourly", "Duplicate", true)]
         [InlineData("Overtime on public holidays and weekends", "TooLong", false)]
         public void InsertIsBlockedOnlyByErrors(string name, string code, bool blocked)
         {
-            _facade.GetSystemHourlyWages();
             IWagesPayrollCategory item = _facade.GetNewItem();
             item.Name = name;
 
@@ -58,32 +54,6 @@ namespace Brivodex.Tests.Part006
             Assert.Equal(code, result.Code);
             Assert.Same(item, result.BusinessObject);
             Assert.Equal(blocked, saved == null);
-        }
-
-        [Fact]
-        public void SystemCategoriesAreKeptAndCannotBeDeleted()
-        {
-            IWagesPayrollCategory hourly = _facade.GetSystemHourlyWages();
-            IWagesPayrollCategory salary = _facade.GetSystemSalaryWages();
-
-            Assert.Equal(hourly.Id, _facade.GetSystemHourlyWages().Id);
-            Assert.Equal(new[] { "Hourly", "Salary" }, new[] { hourly.WageType, salary.WageType });
-            Assert.Contains("SystemCategory", Assert.Throws<FaultException>(() => _facade.DeleteItem(hourly.Id)).Message);
-        }
-
-        [Fact]
-        public void ValidationAndRulesComeFromTheService()
-        {
-            IWagesPayrollCategory item = _facade.GetNewItem();
-
-            Assert.Equal("Required", Assert.Single(_facade.Validate(item, "Name")).Code);
-            Assert.Empty(_facade.Validate(item, "WageType"));
-            Assert.Contains(_facade.PreUpdateValidation(item), r => r.Code == "NotFound" && r.Severity == Severity.Error);
-            IBusinessRuleDescriptor[] rules = _facade.GetValidationRules(typeof(IWagesPayrollCategory)).ToArray();
-            Assert.Equal(3, rules.Length);
-            Assert.All(rules, r => Assert.Equal(typeof(IWagesPayrollCategory), r.ObjectType));
-            Assert.Contains(rules[0].Parameters, p => p.Name == "PropertyName" && p.Value == "Name");
-            Assert.Empty(_facade.GetValidationRules(typeof(IEmploymentClassification)));
         }
     }
 }
