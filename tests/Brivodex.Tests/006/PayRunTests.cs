@@ -14,6 +14,7 @@ namespace Brivodex.Tests.Part006
     using VALNEVIK.Brivodex.ApplicationServices.Container.API;
     using VALNEVIK.Brivodex.ApplicationServices.Payroll;
     using VALNEVIK.Brivodex.BusinessLayer.Framework.Core;
+    using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.DeductionPayrollCategory;
     using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.PayRun;
     using Xunit;
 
@@ -75,13 +76,20 @@ namespace Brivodex.Tests.Part006
         {
             var wages = new PayrollTypedWireServer.Services.WagesPayrollCategoryService(_server.Store);
             int hourly = wages.GetSystemHourlyWages().Id;
+            var deductions = new DeductionPayrollCategoryContainerTypedWireServiceFacade(_companyFile, new DeductionPayrollCategoryContainerClient(_server.CreateChannelFactory()));
+            IDeductionPayrollCategoryContainer union = deductions.GetCompositeObjectNewContainer(null).ObjectContainer;
+            union.DeductionPayrollCategory.Name = "Union Fees";
+            deductions.ProcessContainer(union);
+            int deduction = union.DeductionPayrollCategory.Id;
 
-            _payRunContainer.AddPayrollCategories(_ann, new[] { hourly, hourly });
+            _payRunContainer.AddPayrollCategories(_ann, new[] { hourly, hourly, deduction });
 
-            IEmployeePaymentTemplateLineBase added = Start().ObjectContainer.EmployeePaymentTemplates[0].Lines.Last();
-            Assert.IsAssignableFrom<IEmployeePaymentTemplateHourlyWagesLine>(added);
-            Assert.Equal(hourly, added.PayrollCategoryId);
-            Assert.Equal(4, _server.Store.EmployeePayrollDetails[_ann].StandardPay.Count);
+            IList<IEmployeePaymentTemplateLineBase> lines = Start().ObjectContainer.EmployeePaymentTemplates[0].Lines;
+            Assert.Equal(5, lines.Count);
+            Assert.IsAssignableFrom<IEmployeePaymentTemplateHourlyWagesLine>(lines[3]);
+            Assert.Equal(hourly, lines[3].PayrollCategoryId);
+            Assert.IsAssignableFrom<IEmployeePaymentTemplateDeductionLine>(lines[4]);
+            Assert.Equal(deduction, lines[4].PayrollCategoryId);
             Assert.Contains("Payroll category 99", Assert.Throws<FaultException>(() => _payRunContainer.AddPayrollCategories(_bob, new[] { 99 })).Message);
         }
 
@@ -125,10 +133,11 @@ namespace Brivodex.Tests.Part006
         }
 
         [Fact]
-        public void PaysStoppedByTheirRulesAreNotRecorded()
+        public void PaysStoppedByTheirRulesAreNotRecordedAndOnceCorrectedEachPayIsRecordedOnce()
         {
             IPayRunContainer payRun = Start().ObjectContainer;
-            ((IEmployeePaymentTemplateFinancialLine)payRun.EmployeePaymentTemplates[1].Lines[0]).Amount.Value = -5;
+            IEmployeePaymentTemplateFinancialLine wages = (IEmployeePaymentTemplateFinancialLine)payRun.EmployeePaymentTemplates[1].Lines[0];
+            wages.Amount.Value = -5;
             IProcessEmployeePaymentsContainer container = ARLiveDynamicType<IProcessEmployeePaymentsContainer>.NewInstance();
             container.PayRun = payRun.PayRun;
             container.EmployeePaymentTemplates = payRun.EmployeePaymentTemplates;
@@ -138,6 +147,14 @@ namespace Brivodex.Tests.Part006
             Assert.Equal("Amount Negative", result.ValidationResults.Select(r => r.PropertyName + " " + r.Code).Single());
             Assert.Single(result.PayRunSummary);
             Assert.Equal(payRun.PayRun.Id, _payRunContainer.GetPayRunStatus().ActivePayRunId);
+
+            wages.Amount.Value = 1200;
+            result = _payments.ProcessEmployeePayments(container);
+
+            Assert.Empty(result.ValidationResults);
+            Assert.Single(result.PayRunSummary);
+            Assert.Equal(2, _payments.GetUnsentPayEvents().Count());
+            Assert.Equal(0, _payRunContainer.GetPayRunStatus().ActivePayRunId);
         }
 
         [Fact]
