@@ -77,6 +77,18 @@ namespace Brivodex.Tests.Part001
             }
         }
 
+        [Fact]
+        public void Drop_downs_take_their_strip_renderer_when_they_open()
+        {
+            var file = new StaToolStripItem { Text = "File", DropDownItems = { new StaToolStripItem { Text = "Open" } } };
+            var menu = Skins.Skinned(new StaMenuStrip { Items = { file } });
+
+            file.ShowDropDown();
+            file.HideDropDown();
+
+            Assert.Same(menu.Renderer, file.DropDown.Renderer);
+        }
+
         [Theory]
         [InlineData(FontClass.H1, "H1")]
         [InlineData(FontClass.H4, "H4")]

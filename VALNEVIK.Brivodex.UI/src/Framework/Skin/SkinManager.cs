@@ -96,7 +96,8 @@ namespace VALNEVIK.Brivodex.UI.Framework.Skin
         }
 
         /// <summary>
-        /// Styles the component again when its state changes, and styles what is added to it later.
+        /// Styles the component again when its state changes, and styles what is added to it later; a drop-down
+        /// takes its owner's renderer when it opens (Mono does not hand it on).
         /// </summary>
         private void Hook(object component)
         {
@@ -133,6 +134,15 @@ namespace VALNEVIK.Brivodex.UI.Framework.Skin
                     break;
                 case BarItem barItem:
                     barItem.ItemClick += (s, a) => Restyle(barItem, a);
+                    break;
+                case ToolStripDropDownItem dropDownItem:
+                    dropDownItem.DropDownOpening += (s, a) =>
+                    {
+                        if (dropDownItem.Owner != null)
+                        {
+                            dropDownItem.DropDown.Renderer = dropDownItem.Owner.Renderer;
+                        }
+                    };
                     break;
             }
         }
