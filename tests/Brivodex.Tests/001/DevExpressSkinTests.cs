@@ -63,6 +63,18 @@ namespace Brivodex.Tests.Part001
         }
 
         [Fact]
+        public void Inputs_show_their_focus_from_enter_to_leave()
+        {
+            var edit = Skins.Skinned(new ExtTextEdit());
+
+            Skins.Raise(edit, "OnEnter");
+            Assert.Equal(Skins.Palette.White, edit.BackColor);
+
+            Skins.Raise(edit, "OnLeave");
+            Assert.Equal(Skins.Palette.NeutralWeakest, edit.BackColor);
+        }
+
+        [Fact]
         public void A_narrow_combo_box_becomes_a_chevron_and_disabled_inputs_hide_their_buttons()
         {
             var chevron = Skins.Skinned(new ExtComboBox { Width = 20 });

@@ -9,28 +9,17 @@ namespace VALNEVIK.Brivodex.UI.Controls.External
 {
     public class ExtDateEdit : DateEdit, IControlState, IMandatoryInput
     {
-        private ControlState _currentState;
+        private readonly InputControlState _state;
 
         public ExtDateEdit()
         {
-            InputControlStateHelper.TrackState(this, s => CurrentState = s);
+            _state = new InputControlState(this);
         }
 
-        public event EventHandler CurrentStateChanged;
+        public event EventHandler CurrentStateChanged { add => _state.Changed += value; remove => _state.Changed -= value; }
+        public ControlState CurrentState => _state.Current;
         public bool IsMandatory { get; set; }
         public bool IsPreFilled { get; set; }
-
-        public ControlState CurrentState
-        {
-            get => _currentState;
-            set
-            {
-                if (_currentState == value)
-                    return;
-                _currentState = value;
-                CurrentStateChanged?.Invoke(this, EventArgs.Empty);
-            }
-        }
 
         protected override PopupBaseForm CreatePopupForm() => new ExtPopupDateEditForm(this);
     }

@@ -8,27 +8,16 @@ namespace VALNEVIK.Brivodex.UI.Controls.External
 {
     public class ExtPopupContainerEdit : PopupContainerEdit, IControlState, IMandatoryInput
     {
-        private ControlState _currentState;
+        private readonly InputControlState _state;
 
         public ExtPopupContainerEdit()
         {
-            InputControlStateHelper.TrackState(this, s => CurrentState = s);
+            _state = new InputControlState(this);
         }
 
-        public event EventHandler CurrentStateChanged;
+        public event EventHandler CurrentStateChanged { add => _state.Changed += value; remove => _state.Changed -= value; }
+        public ControlState CurrentState => _state.Current;
         public bool IsMandatory { get; set; }
         public bool IsPreFilled { get; set; }
-
-        public ControlState CurrentState
-        {
-            get => _currentState;
-            set
-            {
-                if (_currentState == value)
-                    return;
-                _currentState = value;
-                CurrentStateChanged?.Invoke(this, EventArgs.Empty);
-            }
-        }
     }
 }

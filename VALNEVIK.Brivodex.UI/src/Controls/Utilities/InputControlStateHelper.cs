@@ -22,20 +22,21 @@ namespace VALNEVIK.Brivodex.UI.Controls.Utilities
 
         /// <summary>
         /// Keeps an input's state in step with it: Disabled, ReadOnly, Input once typed into while focused, Focus,
-        /// Hover, else Default.
+        /// Hover, else Default. Focus is followed from Enter and Leave (under Mono ContainsFocus is still true
+        /// during Leave and not yet true during Enter).
         /// </summary>
         public static void TrackState(TextEdit edit, Action<ControlState> setState)
         {
-            bool hover = false, typed = false;
+            bool hover = false, focused = false, typed = false;
             void Update() => setState(!edit.Enabled ? ControlState.Disabled
                 : edit.IsInputReadonly() ? ControlState.ReadOnly
-                : edit.ContainsFocus ? (typed ? ControlState.Input : ControlState.Focus)
+                : focused ? (typed ? ControlState.Input : ControlState.Focus)
                 : hover ? ControlState.Hover : ControlState.Default);
             edit.MouseEnter += (s, e) => { hover = true; Update(); };
             edit.MouseLeave += (s, e) => { hover = false; Update(); };
-            edit.Enter += (s, e) => { typed = false; Update(); };
-            edit.Leave += (s, e) => Update();
-            edit.EditValueChanged += (s, e) => { typed = edit.ContainsFocus; Update(); };
+            edit.Enter += (s, e) => { focused = true; typed = false; Update(); };
+            edit.Leave += (s, e) => { focused = false; Update(); };
+            edit.EditValueChanged += (s, e) => { typed = focused; Update(); };
             edit.EnabledChanged += (s, e) => Update();
             edit.Properties.PropertiesChanged += (s, e) => Update();
         }
