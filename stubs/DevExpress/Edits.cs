@@ -256,6 +256,19 @@ namespace DevExpress.XtraEditors
 			get => dateTime;
 			set { dateTime = value; Text = value?.ToShortDateString() ?? ""; }
 		}
+
+		/// <summary>The date itself, as the calendar commits it; it shows as a short date.</summary>
+		public override object EditValue { get => dateTime; set => DateTime = value as DateTime?; }
+
+		/// <summary>A date typed in is the value too.</summary>
+		protected override void OnTextChanged(EventArgs e)
+		{
+			if (System.DateTime.TryParse(Text, out var typed))
+			{
+				dateTime = typed;
+			}
+			base.OnTextChanged(e);
+		}
 	}
 
 	public class PopupContainerEdit : PopupBaseEdit

@@ -213,6 +213,17 @@ namespace Brivodex.Tests.Part001
         }
 
         [Fact]
+        public void A_date_put_in_by_the_calendar_is_the_date_edit_value_shown_as_a_date()
+        {
+            var edit = new ExtDateEdit { DateTime = new DateTime(2024, 5, 14) };
+
+            edit.EditValue = new DateTime(2024, 5, 23);
+
+            Assert.Equal(new DateTime(2024, 5, 23), edit.DateTime);
+            Assert.Equal(new DateTime(2024, 5, 23).ToShortDateString(), edit.Text);
+        }
+
+        [Fact]
         public void Bar_edit_items_are_inset_when_drawn_and_when_clicked()
         {
             var host = new Form();
