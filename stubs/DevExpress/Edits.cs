@@ -49,8 +49,16 @@ namespace DevExpress.XtraEditors
 			MaskBox.MouseEnter += (s, e) => OnMouseEnter(e);
 			MaskBox.MouseLeave += (s, e) => { if (!IsMouseInside) OnMouseLeave(e); };
 			MaskBox.MouseDown += (s, e) => OnMouseDown(e);
+			SetStyle(ControlStyles.Selectable, false);
 			Size = new Size(120, 20);
 			SyncMaskBox();
+		}
+
+		/// <summary>Focus goes to the text box: Tab passes the frame by, and a frame given focus hands it on.</summary>
+		protected override void OnGotFocus(EventArgs e)
+		{
+			base.OnGotFocus(e);
+			MaskBox.Focus();
 		}
 
 		public new RepositoryItemTextEdit Properties => (RepositoryItemTextEdit)base.Properties;

@@ -150,6 +150,21 @@ namespace Brivodex.Tests.Part001
         }
 
         [Fact]
+        public void Cell_editors_take_the_focus_in_their_text_box()
+        {
+            var view = new ExtGridView();
+            view.Columns.Add(new GridColumn { FieldName = "Item", Caption = "Item" });
+            var grid = new GridControl { MainView = view, DataSource = new[] { new Row { Item = "Paper" } }, Dock = DockStyle.Fill };
+            using (var host = new Form { Controls = { grid } })
+            {
+                host.Show();
+                view.ShowEditor();
+
+                Assert.True(grid.Controls.OfType<TextEdit>().Single().Controls.OfType<TextBox>().Single().Focused);
+            }
+        }
+
+        [Fact]
         public void Lookup_popups_of_a_repository_view_get_a_separator_and_buttons_laid_out_right_to_left()
         {
             var view = Skins.Skinned(new BaseViewWithRepository());
