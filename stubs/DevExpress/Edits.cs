@@ -294,9 +294,22 @@ namespace DevExpress.XtraEditors
 
 	public class GridLookUpEdit : PopupBaseEdit
 	{
+		object editValue;
 		public new RepositoryItemGridLookUpEdit Properties => (RepositoryItemGridLookUpEdit)base.Properties;
 		protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemGridLookUpEdit();
 		protected override PopupBaseForm CreatePopupForm() => new PopupGridLookUpEditForm(this);
+
+		/// <summary>The picked row; the editor shows the row's DisplayMember property.</summary>
+		public override object EditValue
+		{
+			get => editValue;
+			set
+			{
+				editValue = value;
+				var display = value == null || string.IsNullOrEmpty(Properties.DisplayMember) ? null : System.ComponentModel.TypeDescriptor.GetProperties(value)[Properties.DisplayMember];
+				Text = (display != null ? display.GetValue(value) : value)?.ToString();
+			}
+		}
 	}
 
 	/// <summary>A check box drawn at the left with its caption beside it; a click toggles it.</summary>

@@ -165,6 +165,20 @@ namespace Brivodex.Tests.Part001
         }
 
         [Fact]
+        public void A_job_picked_in_the_lookup_shows_by_the_display_member_the_screen_sets()
+        {
+            var form = Skins.Skinned(new EnterPurchases());
+            var lookUp = form.Controls.Cast<Control>().SelectMany(c => c.Controls.OfType<ExtGridLookUpEdit>()).Single();
+            var job = ((EnterPurchases.PurchaseLine[])lookUp.Properties.DataSource)[0];
+            lookUp.ShowPopup();
+
+            Skins.Raise(((PopupGridLookUpEditForm)lookUp.PopupForm).Grid, "OnMouseClick", Skins.Click(2, lookUp.Properties.View.ColumnPanelRowHeight + 2));
+
+            Assert.Same(job, lookUp.EditValue);
+            Assert.Equal(job.Item, lookUp.Text);
+        }
+
+        [Fact]
         public void Lookup_popups_of_a_repository_view_get_a_separator_and_buttons_laid_out_right_to_left()
         {
             var view = Skins.Skinned(new BaseViewWithRepository());

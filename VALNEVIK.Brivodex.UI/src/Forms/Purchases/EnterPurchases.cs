@@ -61,7 +61,7 @@ namespace VALNEVIK.Brivodex.UI.Forms.Purchases
             {
                 Location = new Point(560, 54),
                 Width = 140,
-                Properties = { DataSource = new[] { new PurchaseLine { Item = "J100", Description = "Office fit-out" }, new PurchaseLine { Item = "J200", Description = "Warehouse" } } }
+                Properties = { DisplayMember = "Item", DataSource = new[] { new PurchaseLine { Item = "J100", Description = "Office fit-out" }, new PurchaseLine { Item = "J200", Description = "Warehouse" } } }
             });
             var view = new ExtGridView { OptionsView = { ShowFooter = true } };
             view.Columns.Add(new GridColumn { FieldName = "Item", Caption = "Item", Width = 120 });
