@@ -15,6 +15,7 @@ namespace DevExpress.XtraEditors
 	public class BaseControl : Control
 	{
 		BorderStyles borderStyle = BorderStyles.Default;
+		ToolTipController toolTipController;
 
 		public BaseControl()
 		{
@@ -24,7 +25,7 @@ namespace DevExpress.XtraEditors
 
 		public virtual BorderStyles BorderStyle { get => borderStyle; set { borderStyle = value; Invalidate(); } }
 		public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
-		public ToolTipController ToolTipController { get; set; }
+		public ToolTipController ToolTipController { get => toolTipController; set { toolTipController = value; value?.Attach(this); } }
 
 		/// <summary>The appearance that holds this control's colours and font.</summary>
 		protected virtual AppearanceObject StyleAppearance => null;

@@ -55,12 +55,73 @@ namespace DevExpress.Utils
 		void OnChanged() => Changed?.Invoke(this, EventArgs.Empty);
 	}
 
-	/// <summary>Keeps the tooltip appearances; the tips themselves are shown by a plain WinForms tooltip.</summary>
+	/// <summary>
+	/// Shows the super tooltip of a control it is set on while the mouse rests on the control, in a WinForms tooltip
+	/// it draws itself: title items in AppearanceTitle, the others in Appearance, each item in its own font when it
+	/// has one.
+	/// </summary>
 	public class ToolTipController : Component
 	{
+		readonly ToolTip hint = new ToolTip { OwnerDraw = true, ShowAlways = true };
+		readonly Dictionary<Control, Control> owners = new Dictionary<Control, Control>();
+
+		public ToolTipController()
+		{
+			hint.Popup += (s, e) =>
+			{
+				var tip = GetSuperTip(owners[e.AssociatedControl]);
+				e.Cancel = tip == null || tip.Items.Count == 0;
+				if (!e.Cancel)
+				{
+					e.ToolTipSize = Layout(tip, null);
+				}
+			};
+			hint.Draw += (s, e) =>
+			{
+				using (var back = new SolidBrush(Appearance.GetBackColor(SystemColors.Info)))
+				{
+					e.Graphics.FillRectangle(back, e.Bounds);
+				}
+				Layout(GetSuperTip(owners[e.AssociatedControl]), e.Graphics);
+				ControlPaint.DrawBorder(e.Graphics, e.Bounds, SystemColors.ControlDark, ButtonBorderStyle.Solid);
+			};
+		}
+
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
 		public AppearanceObject AppearanceTitle { get; } = new AppearanceObject();
 		public bool ShowShadow { get; set; } = true;
+
+		/// <summary>The super tooltip to show for the control; none here.</summary>
+		protected virtual SuperToolTip GetSuperTip(Control control) => null;
+
+		internal void Attach(Control control)
+		{
+			owners[control] = control;
+			hint.SetToolTip(control, " ");
+			foreach (Control part in control.Controls)
+			{
+				owners[part] = control;
+				hint.SetToolTip(part, " ");
+			}
+		}
+
+		/// <summary>Lays the items out one under another inside the tip's padding and a 1-pixel border; draws them when given a surface.</summary>
+		Size Layout(SuperToolTip tip, Graphics g)
+		{
+			var size = Size.Empty;
+			foreach (var item in tip.Items)
+			{
+				var look = item is ToolTipTitleItem ? AppearanceTitle : Appearance;
+				var font = item.Font ?? look.GetFont(Control.DefaultFont);
+				var text = TextRenderer.MeasureText(item.Text ?? "", font);
+				if (g != null)
+				{
+					TextRenderer.DrawText(g, item.Text, font, new Point(1 + tip.Padding.Left + item.LeftIndent, 1 + tip.Padding.Top + size.Height), look.GetForeColor(SystemColors.InfoText));
+				}
+				size = new Size(Math.Max(size.Width, item.LeftIndent + text.Width), size.Height + text.Height);
+			}
+			return size + tip.Padding.Size + new Size(2, 2);
+		}
 	}
 
 	public class SuperToolTip

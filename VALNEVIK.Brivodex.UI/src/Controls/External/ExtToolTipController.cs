@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using DevExpress.Utils;
 
 namespace VALNEVIK.Brivodex.UI.Controls.External
@@ -8,5 +9,7 @@ namespace VALNEVIK.Brivodex.UI.Controls.External
     public class ExtToolTipController : ToolTipController
     {
         public SuperToolTip SuperToolTip { get; set; }
+
+        protected override SuperToolTip GetSuperTip(Control control) => SuperToolTip;
     }
 }
