@@ -9,7 +9,6 @@ using DevExpress.LookAndFeel;
 using DevExpress.Utils;
 using DevExpress.XtraBars.ViewInfo;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.ViewInfo;
 
 namespace DevExpress.XtraBars
@@ -69,7 +68,6 @@ namespace DevExpress.XtraBars
 
 	public class BarEditItem : BarItem
 	{
-		public RepositoryItem Edit { get; set; } = new RepositoryItemTextEdit();
 		public object EditValue { get; set; }
 		public int EditWidth { get; set; } = 160;
 		public int EditHeight { get; set; } = 20;
@@ -96,7 +94,6 @@ namespace DevExpress.XtraBars
 		public List<BarItem> Items { get; } = new List<BarItem>();
 		public BarAndDockingController Controller { get; set; }
 		public event EventHandler<BarItemCustomDrawEventArgs> CustomDrawItem;
-		public event EventHandler<ItemClickEventArgs> ItemClick;
 
 		public Control Form
 		{
@@ -106,12 +103,7 @@ namespace DevExpress.XtraBars
 
 		internal void OnCustomDrawItem(BarItemCustomDrawEventArgs e) => CustomDrawItem?.Invoke(this, e);
 
-		internal void OnItemClick(BarItem item)
-		{
-			var e = new ItemClickEventArgs(item, item.Link);
-			item.OnItemClick(e);
-			ItemClick?.Invoke(this, e);
-		}
+		internal void OnItemClick(BarItem item) => item.OnItemClick(new ItemClickEventArgs(item, item.Link));
 	}
 
 	/// <summary>The bar: lays out the links in a row, asks for custom drawing, paints them and starts edits on click.</summary>

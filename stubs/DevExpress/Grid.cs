@@ -91,13 +91,11 @@ namespace DevExpress.XtraGrid.Views.Base
 
 	public class CustomColumnDataEventArgs : EventArgs
 	{
-		public CustomColumnDataEventArgs(GridColumn column, int listSourceRowIndex, object row, bool isGetData)
+		public CustomColumnDataEventArgs(GridColumn column, bool isGetData)
 		{
-			Column = column; ListSourceRowIndex = listSourceRowIndex; Row = row; IsGetData = isGetData;
+			Column = column; IsGetData = isGetData;
 		}
 		public GridColumn Column { get; }
-		public int ListSourceRowIndex { get; }
-		public object Row { get; }
 		public bool IsGetData { get; }
 		public object Value { get; set; }
 	}
@@ -107,12 +105,11 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 {
 	public class GridCellInfo
 	{
-		public GridCellInfo(GridColumn column, int rowHandle, AppearanceObject appearance)
+		public GridCellInfo(GridColumn column, AppearanceObject appearance)
 		{
-			Column = column; RowHandle = rowHandle; Appearance = appearance;
+			Column = column; Appearance = appearance;
 		}
 		public GridColumn Column { get; }
-		public int RowHandle { get; }
 		public AppearanceObject Appearance { get; }
 	}
 }
@@ -153,12 +150,10 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 	public class CustomRowCellEditEventArgs : EventArgs
 	{
-		public CustomRowCellEditEventArgs(int rowHandle, GridColumn column, RepositoryItem repositoryItem)
+		public CustomRowCellEditEventArgs(RepositoryItem repositoryItem)
 		{
-			RowHandle = rowHandle; Column = column; RepositoryItem = repositoryItem;
+			RepositoryItem = repositoryItem;
 		}
-		public int RowHandle { get; }
-		public GridColumn Column { get; }
 		public RepositoryItem RepositoryItem { get; set; }
 	}
 
@@ -175,8 +170,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public int FocusedRowHandle { get; set; }
 		public GridColumn FocusedColumn { get; set; }
 		public Font Font { get; set; } = SystemFonts.DefaultFont;
-		public event EventHandler<CustomColumnDataEventArgs> CustomUnboundColumnData;
-		public event EventHandler<RowCellCustomDrawEventArgs> CustomDrawCell;
 		public event EventHandler<CustomRowCellEditEventArgs> CustomRowCellEdit;
 
 		IList Rows => GridControl?.Rows ?? new object[0];
@@ -208,15 +201,22 @@ namespace DevExpress.XtraGrid.Views.Grid
 			var row = Rows[rowHandle];
 			if (column.Unbound)
 			{
-				var args = new CustomColumnDataEventArgs(column, rowHandle, row, true);
+				var args = new CustomColumnDataEventArgs(column, true);
 				OnCustomUnboundColumnData(args);
 				return args.Value;
 			}
 			return TypeDescriptor.GetProperties(row)[column.FieldName]?.GetValue(row);
 		}
 
-		protected virtual void OnCustomUnboundColumnData(CustomColumnDataEventArgs e) => CustomUnboundColumnData?.Invoke(this, e);
-		protected virtual void OnCustomDrawCell(RowCellCustomDrawEventArgs e) => CustomDrawCell?.Invoke(this, e);
+		/// <summary>Asks a derived view for the value of an unbound cell.</summary>
+		protected virtual void OnCustomUnboundColumnData(CustomColumnDataEventArgs e)
+		{
+		}
+
+		/// <summary>Lets a derived view change the look of a cell before it is drawn.</summary>
+		protected virtual void OnCustomDrawCell(RowCellCustomDrawEventArgs e)
+		{
+		}
 
 		/// <summary>Starts editing the focused cell in an editor laid over it, with the repository item the event gives.</summary>
 		public void ShowEditor()
@@ -224,7 +224,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 			var column = FocusedColumn ?? VisibleColumns.FirstOrDefault();
 			if (GridControl == null || column == null || column.Unbound || column.OptionsColumn.ReadOnly || FocusedRowHandle >= Rows.Count)
 				return;
-			var args = new CustomRowCellEditEventArgs(FocusedRowHandle, column, column.ColumnEdit ?? new RepositoryItemTextEdit());
+			var args = new CustomRowCellEditEventArgs(column.ColumnEdit ?? new RepositoryItemTextEdit());
 			CustomRowCellEdit?.Invoke(this, args);
 			var left = VisibleColumns.TakeWhile(c => c != column).Sum(c => c.Width);
 			var editor = new TextEdit { Bounds = new Rectangle(left, RowsTop + FocusedRowHandle * RowHeight, column.Width, RowHeight), Text = GetRowCellValue(FocusedRowHandle, column)?.ToString() };
@@ -275,7 +275,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 					var cellLook = new AppearanceObject();
 					cellLook.BackColor = look.GetBackColor(SystemColors.Window);
 					cellLook.ForeColor = look.GetForeColor(SystemColors.WindowText);
-					var cell = new GridCellInfo(column, row, cellLook);
+					var cell = new GridCellInfo(column, cellLook);
 					OnCustomDrawCell(new RowCellCustomDrawEventArgs(cell));
 					var r = new Rectangle(x, RowsTop + row * RowHeight, column.Width, RowHeight);
 					Fill(g, r, cellLook.BackColor);

@@ -202,7 +202,7 @@ namespace Brivodex.Tests.Part001
             Skins.Raise(label.DrillDownButton, "OnMouseEnter");
             Assert.Equal(Skins.Palette.BrandStronger, label.DrillDownButton.ForeColor);
 
-            label.DrillDownEnabled = false;
+            label.DrillDownButton.Enabled = false;
             Assert.Equal(Skins.Palette.NeutralBase, label.DrillDownButton.ForeColor);
         }
     }

@@ -41,12 +41,6 @@ namespace VALNEVIK.Brivodex.UI.Controls.Custom
         /// </summary>
         public Action<CusDrillDownLabel> DrillDownEnabledChanged { get; set; }
 
-        public bool DrillDownEnabled
-        {
-            get => DrillDownButton.Enabled;
-            set => DrillDownButton.Enabled = value;
-        }
-
         private void SetState(ControlState state)
         {
             CurrentState = state;
