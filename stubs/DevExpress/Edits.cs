@@ -54,11 +54,17 @@ namespace DevExpress.XtraEditors
 			SyncMaskBox();
 		}
 
-		/// <summary>Focus goes to the text box: Tab passes the frame by, and a frame given focus hands it on.</summary>
+		/// <summary>Focus goes to the text box: Tab passes the frame by, and a frame given focus or clicked hands it on.</summary>
 		protected override void OnGotFocus(EventArgs e)
 		{
 			base.OnGotFocus(e);
 			MaskBox.Focus();
+		}
+
+		protected override void OnMouseDown(MouseEventArgs e)
+		{
+			MaskBox.Focus();
+			base.OnMouseDown(e);
 		}
 
 		public new RepositoryItemTextEdit Properties => (RepositoryItemTextEdit)base.Properties;
