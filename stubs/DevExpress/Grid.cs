@@ -157,7 +157,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public RepositoryItem RepositoryItem { get; set; }
 	}
 
-	/// <summary>Lays out and paints the rows of its grid control; raises the custom data, draw and edit events.</summary>
+	/// <summary>Lays out and paints the rows of its grid control; asks a derived view for unbound data and cell looks, raises the cell-edit event.</summary>
 	public class GridView : BaseView
 	{
 		public GridControl GridControl { get; internal set; }
