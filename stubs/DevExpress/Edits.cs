@@ -49,8 +49,22 @@ namespace DevExpress.XtraEditors
 			MaskBox.MouseEnter += (s, e) => OnMouseEnter(e);
 			MaskBox.MouseLeave += (s, e) => { if (!IsMouseInside) OnMouseLeave(e); };
 			MaskBox.MouseDown += (s, e) => OnMouseDown(e);
+			SetStyle(ControlStyles.Selectable, false);
 			Size = new Size(120, 20);
 			SyncMaskBox();
+		}
+
+		/// <summary>Focus goes to the text box: Tab passes the frame by, and a frame given focus or clicked hands it on.</summary>
+		protected override void OnGotFocus(EventArgs e)
+		{
+			base.OnGotFocus(e);
+			MaskBox.Focus();
+		}
+
+		protected override void OnMouseDown(MouseEventArgs e)
+		{
+			MaskBox.Focus();
+			base.OnMouseDown(e);
 		}
 
 		public new RepositoryItemTextEdit Properties => (RepositoryItemTextEdit)base.Properties;
@@ -256,6 +270,19 @@ namespace DevExpress.XtraEditors
 			get => dateTime;
 			set { dateTime = value; Text = value?.ToShortDateString() ?? ""; }
 		}
+
+		/// <summary>The date itself, as the calendar commits it; it shows as a short date.</summary>
+		public override object EditValue { get => dateTime; set => DateTime = value as DateTime?; }
+
+		/// <summary>A date typed in is the value too.</summary>
+		protected override void OnTextChanged(EventArgs e)
+		{
+			if (System.DateTime.TryParse(Text, out var typed))
+			{
+				dateTime = typed;
+			}
+			base.OnTextChanged(e);
+		}
 	}
 
 	public class PopupContainerEdit : PopupBaseEdit
@@ -273,9 +300,22 @@ namespace DevExpress.XtraEditors
 
 	public class GridLookUpEdit : PopupBaseEdit
 	{
+		object editValue;
 		public new RepositoryItemGridLookUpEdit Properties => (RepositoryItemGridLookUpEdit)base.Properties;
 		protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemGridLookUpEdit();
 		protected override PopupBaseForm CreatePopupForm() => new PopupGridLookUpEditForm(this);
+
+		/// <summary>The picked row; the editor shows the row's DisplayMember property.</summary>
+		public override object EditValue
+		{
+			get => editValue;
+			set
+			{
+				editValue = value;
+				var display = value == null || string.IsNullOrEmpty(Properties.DisplayMember) ? null : System.ComponentModel.TypeDescriptor.GetProperties(value)[Properties.DisplayMember];
+				Text = (display != null ? display.GetValue(value) : value)?.ToString();
+			}
+		}
 	}
 
 	/// <summary>A check box drawn at the left with its caption beside it; a click toggles it.</summary>

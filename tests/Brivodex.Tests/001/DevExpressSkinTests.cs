@@ -63,6 +63,18 @@ namespace Brivodex.Tests.Part001
         }
 
         [Fact]
+        public void Inputs_show_their_focus_from_enter_to_leave()
+        {
+            var edit = Skins.Skinned(new ExtTextEdit());
+
+            Skins.Raise(edit, "OnEnter");
+            Assert.Equal(Skins.Palette.White, edit.BackColor);
+
+            Skins.Raise(edit, "OnLeave");
+            Assert.Equal(Skins.Palette.NeutralWeakest, edit.BackColor);
+        }
+
+        [Fact]
         public void A_narrow_combo_box_becomes_a_chevron_and_disabled_inputs_hide_their_buttons()
         {
             var chevron = Skins.Skinned(new ExtComboBox { Width = 20 });
@@ -138,6 +150,35 @@ namespace Brivodex.Tests.Part001
         }
 
         [Fact]
+        public void Cell_editors_take_the_focus_in_their_text_box()
+        {
+            var view = new ExtGridView();
+            view.Columns.Add(new GridColumn { FieldName = "Item", Caption = "Item" });
+            var grid = new GridControl { MainView = view, DataSource = new[] { new Row { Item = "Paper" } }, Dock = DockStyle.Fill };
+            using (var host = new Form { Controls = { grid } })
+            {
+                host.Show();
+                view.ShowEditor();
+
+                Assert.True(grid.Controls.OfType<TextEdit>().Single().Controls.OfType<TextBox>().Single().Focused);
+            }
+        }
+
+        [Fact]
+        public void A_job_picked_in_the_lookup_shows_by_the_display_member_the_screen_sets()
+        {
+            var form = Skins.Skinned(new EnterPurchases());
+            var lookUp = form.Controls.Cast<Control>().SelectMany(c => c.Controls.OfType<ExtGridLookUpEdit>()).Single();
+            var job = ((EnterPurchases.PurchaseLine[])lookUp.Properties.DataSource)[0];
+            lookUp.ShowPopup();
+
+            Skins.Raise(((PopupGridLookUpEditForm)lookUp.PopupForm).Grid, "OnMouseClick", Skins.Click(2, lookUp.Properties.View.ColumnPanelRowHeight + 2));
+
+            Assert.Same(job, lookUp.EditValue);
+            Assert.Equal(job.Item, lookUp.Text);
+        }
+
+        [Fact]
         public void Lookup_popups_of_a_repository_view_get_a_separator_and_buttons_laid_out_right_to_left()
         {
             var view = Skins.Skinned(new BaseViewWithRepository());
@@ -198,6 +239,17 @@ namespace Brivodex.Tests.Part001
             {
                 edit.ClosePopup();
             }
+        }
+
+        [Fact]
+        public void A_date_put_in_by_the_calendar_is_the_date_edit_value_shown_as_a_date()
+        {
+            var edit = new ExtDateEdit { DateTime = new DateTime(2024, 5, 14) };
+
+            edit.EditValue = new DateTime(2024, 5, 23);
+
+            Assert.Equal(new DateTime(2024, 5, 23), edit.DateTime);
+            Assert.Equal(new DateTime(2024, 5, 23).ToShortDateString(), edit.Text);
         }
 
         [Fact]
