@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Brivodex.UI.Component.Skin.Modern.Standard;
 using VALNEVIK.Brivodex.UI.API.Enums;
@@ -122,6 +123,27 @@ namespace Brivodex.Tests.Part001
                 Assert.NotNull(tip.CloseButtonImage);
                 Assert.Same(typeof(BlinkyTipForm).GetProperty(image).GetValue(tip), tip.CloseButtonImage);
                 Assert.Equal(Skins.Palette.DangerStrong, tip.ErrorBorderColor);
+            }
+            finally
+            {
+                tip.Close();
+            }
+        }
+
+        [Fact]
+        public void A_click_on_the_tip_window_close_button_hides_the_tip()
+        {
+            var blinky = Skins.Skinned(new CusBlinky());
+            var tip = blinky.TipWindow;
+            try
+            {
+                tip.ShowTip(blinky, new ControlInfo { Message = "Message" }, "Warning");
+                var close = (Rectangle)typeof(BlinkyTipForm).GetProperty("CloseButtonBounds", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tip);
+
+                Skins.Raise(tip, "OnMouseClick", Skins.Click(close.X - 2, close.Y));
+                Assert.True(tip.Visible);
+                Skins.Raise(tip, "OnMouseClick", Skins.Click(close.X + 1, close.Y + 1));
+                Assert.False(tip.Visible);
             }
             finally
             {
