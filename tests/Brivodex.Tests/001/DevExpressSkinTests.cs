@@ -176,6 +176,11 @@ namespace Brivodex.Tests.Part001
             Skins.Raise(find.FindEdit, "OnMouseEnter");
 
             Assert.Equal(Skins.Palette.NeutralWeaker, find.FindEdit.BackColor);
+
+            find.FindEdit.Text = "Line";
+            Skins.Raise(find.Controls.OfType<SimpleButton>().Single(), "OnClick");
+
+            Assert.Equal(string.Empty, find.FindEdit.Text);
         }
 
         [Fact]

@@ -23,6 +23,7 @@ namespace VALNEVIK.Brivodex.UI.Controls.External
         {
             Controls.Add(_findLabel);
             Controls.Add(_clearButton);
+            _clearButton.Click += (s, e) => FindEdit.Text = string.Empty;
             InputControlStateHelper.TrackState(FindEdit, s =>
             {
                 if (_currentState == s)
