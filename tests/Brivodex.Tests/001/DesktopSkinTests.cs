@@ -56,10 +56,12 @@ namespace Brivodex.Tests.Part001
             Assert.Equal(IconType.ContainerDemo, companyFile.IconType);
             Assert.NotNull(companyFile.ImageNormal);
             Assert.Equal(ToolStripDropDownDirection.AboveLeft, companyFile.DropDownDirection);
+            var width = companyFile.GetPreferredSize(Size.Empty).Width;
             companyFile.CompanyFileType = CompanyFileType.CompanyFile;
             Skins.Manager.ApplySkin(companyFile);
             Assert.Equal(IconType.None, companyFile.IconType);
             Assert.Null(companyFile.ImageNormal);
+            Assert.True(companyFile.GetPreferredSize(Size.Empty).Width < width);
         }
 
         [Fact]
