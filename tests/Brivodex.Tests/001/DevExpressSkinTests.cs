@@ -157,7 +157,9 @@ namespace Brivodex.Tests.Part001
                 Assert.True(popup.TryGetButtonByName("btnNew", out var add));
                 Assert.Equal(ButtonClass.Primary, add.ButtonClass);
                 Assert.True(popup.TryGetButtonByName("btnUse", out var use));
-                Assert.True(add.Left < use.Left && use.Left < refresh.Left);
+                Assert.True(add.Right < use.Left && use.Right < refresh.Left);
+                Assert.All(new[] { add, use, refresh }, b => Assert.InRange(b.Left, 0, popup.Width - b.Width));
+                Assert.True(popup.Grid.Bottom <= refresh.Top);
             }
             finally
             {

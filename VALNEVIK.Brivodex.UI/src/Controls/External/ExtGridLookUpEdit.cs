@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
@@ -9,8 +10,8 @@ using VALNEVIK.Brivodex.UI.Framework.Skin;
 namespace VALNEVIK.Brivodex.UI.Controls.External
 {
     /// <summary>
-    /// A grid lookup with a rounded border; its popup has the Refresh, Use, New, Easy Add and Close buttons, and the
-    /// view it sits in styles the popup.
+    /// A grid lookup with a rounded border; its popup has, below the grid, the Close button at the left and the Easy
+    /// Add, New, Use and Refresh buttons at the right, and the view it sits in styles the popup.
     /// </summary>
     public class ExtGridLookUpEdit : GridLookUpEdit
     {
@@ -33,7 +34,8 @@ namespace VALNEVIK.Brivodex.UI.Controls.External
         protected override PopupBaseForm CreatePopupForm()
         {
             var form = (PopupGridLookUpEditForm)base.CreatePopupForm();
-            form.Padding = new Padding(0, 0, 0, 44);
+            form.Padding = new Padding(0, 0, 0, 52);
+            form.Width = Math.Max(form.Width, 380);
             if (Properties is ExtRepositoryItemGridLookUpEdit item && item.TurnOnNewSkin)
             {
                 form.BackColor = item.Appearance.GetBackColor(form.BackColor);
@@ -41,17 +43,25 @@ namespace VALNEVIK.Brivodex.UI.Controls.External
                 form.Grid.ForeColor = item.Appearance.GetForeColor(form.Grid.ForeColor);
                 form.Grid.Font = item.Appearance.GetFont(form.Grid.Font);
             }
-            var x = form.Width - 8;
-            foreach (var (name, text) in new[] { ("btnClose", "Close"), ("btnEasyAdd", "Easy Add"), ("btnNew", "New"), ("btnUse", "Use"), ("btnRefresh", "Refresh") })
+            var close = new ExtSimpleButton { Name = "btnClose", Text = "Close", ButtonClass = ButtonClass.Secondary, Width = 56, Location = new Point(8, form.Height - 36), Anchor = AnchorStyles.Bottom | AnchorStyles.Left };
+            close.Click += (s, e) => ClosePopup();
+            form.Controls.Add(close);
+            var x = form.Width - 4;
+            foreach (var (name, text) in new[] { ("btnRefresh", "Refresh"), ("btnUse", "Use"), ("btnNew", "New"), ("btnEasyAdd", "Easy Add") })
             {
-                var button = new ExtSimpleButton { Name = name, Text = text, ButtonClass = ButtonClass.Secondary, Width = 72, Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
+                var button = new ExtSimpleButton { Name = name, Text = text, ButtonClass = ButtonClass.Secondary, Width = 52, Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
                 x -= button.Width + 4;
                 button.Location = new Point(x, form.Height - 36);
-                if (name == "btnClose")
-                    button.Click += (s, e) => ClosePopup();
                 form.Controls.Add(button);
             }
-            (FindForm() as BaseViewWithRepository)?.RenderSkinForPopupGridLookUpEditForm?.Invoke(form);
+            // The view lays the popup out once it is shown, after the popup's buttons took their own look and size.
+            EventHandler render = null;
+            render = (s, e) =>
+            {
+                Popup -= render;
+                (FindForm() as BaseViewWithRepository)?.RenderSkinForPopupGridLookUpEditForm?.Invoke(form);
+            };
+            Popup += render;
             return form;
         }
 
