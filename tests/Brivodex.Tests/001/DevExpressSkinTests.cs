@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Brivodex.UI.Component.Skin;
 using DevExpress.Utils;
@@ -183,6 +184,26 @@ namespace Brivodex.Tests.Part001
             Skins.Raise(find.Controls.OfType<SimpleButton>().Single(), "OnClick");
 
             Assert.Equal(string.Empty, find.FindEdit.Text);
+        }
+
+        [Fact]
+        public void The_entity_lookup_drop_down_button_opens_the_list_and_a_click_on_an_entry_picks_it()
+        {
+            var lookup = Skins.Skinned(new BaseEntityComboBox { DataSource = new[] { new Row { Item = "Line 1" } } });
+            var edit = lookup.Controls[0].Controls.OfType<ButtonEdit>().Single();
+            typeof(ButtonEdit).GetMethod("OnButtonClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(edit, new object[] { Assert.Single(edit.Properties.Buttons) });
+            try
+            {
+                var grid = lookup.PopupForm.Controls[0].Controls[0].Controls.OfType<GridControl>().Single();
+                Skins.Raise(grid, "OnMouseClick", Skins.Click(4, grid.MainView.ColumnPanelRowHeight + 2));
+
+                Assert.Equal("Line 1", edit.Text);
+                Assert.Null(lookup.PopupForm);
+            }
+            finally
+            {
+                lookup.PopupForm?.Close();
+            }
         }
 
         [Fact]

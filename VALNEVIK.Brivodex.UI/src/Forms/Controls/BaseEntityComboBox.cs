@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraGrid;
 using VALNEVIK.Brivodex.UI.Controls.External;
 using VALNEVIK.Brivodex.UI.Controls.StyleBehaviors;
 using VALNEVIK.Brivodex.UI.Controls.StyleBehaviors.States;
@@ -25,6 +26,7 @@ namespace VALNEVIK.Brivodex.UI.Forms.Controls
         {
             Size = new Size(260, 24);
             DrillDownButton.Dock = DockStyle.Left;
+            _edit.Properties.Buttons.Clear();
             _edit.Properties.Buttons.Add(new EditorButton(ButtonPredefines.DropDown));
             _edit.ButtonClick += (s, button) =>
             {
@@ -49,8 +51,13 @@ namespace VALNEVIK.Brivodex.UI.Forms.Controls
         public ControlState CurrentState => _currentState;
         public SimpleButton DrillDownButton { get; } = new SimpleButton { Text = ">", Width = 24 };
         public int MainPanelHeight { get => _mainPanel.Height; set { _mainPanel.Height = value; Height = value; } }
-        public int LookupActionButtonIndex { get; set; } = 1;
+        public int LookupActionButtonIndex { get; set; }
         public int PopupMinimumWidth { get; set; } = 300;
+
+        /// <summary>
+        /// The entries the list popup shows; a click on one puts the value of its first column into the lookup.
+        /// </summary>
+        public object DataSource { get; set; }
 
         public Image DrilldownEnabledIcon
         {
@@ -71,11 +78,19 @@ namespace VALNEVIK.Brivodex.UI.Forms.Controls
         }
 
         /// <summary>
-        /// Opens the list popup under the lookup, at least PopupMinimumWidth wide.
+        /// Opens the list popup of the entries under the lookup, at least PopupMinimumWidth wide.
         /// </summary>
         public void ShowPopup()
         {
             var popup = new BasePopup { Dock = DockStyle.Fill };
+            var view = new ExtGridView();
+            var list = new GridControl { Dock = DockStyle.Fill, MainView = view, DataSource = DataSource };
+            list.RowClick += (s, row) =>
+            {
+                _edit.Text = view.GetRowCellValue(view.FocusedRowHandle, view.VisibleColumns[0])?.ToString();
+                _popup.Close();
+            };
+            popup.Content.Controls.Add(list);
             _popup = new Form { FormBorderStyle = FormBorderStyle.None, ShowInTaskbar = false, StartPosition = FormStartPosition.Manual };
             _popup.Size = new Size(Math.Max(PopupMinimumWidth, Width), popup.Height);
             _popup.Location = PointToScreen(new Point(0, Height));
