@@ -37,31 +37,31 @@ namespace Brivodex
         private static StaMenuStrip MenuStrip()
         {
             var menu = new StaMenuStrip();
-            var file = new StaToolStripItem { Text = "&File" };
-            file.DropDownItems.Add(new StaToolStripItem { Text = "&New Company File...", IconType = IconType.New, ShortcutKeys = Keys.Control | Keys.N });
-            file.DropDownItems.Add(new StaToolStripItem { Text = "&Open...", IconType = IconType.Open, ShortcutKeys = Keys.Control | Keys.O });
+            var file = new StaToolStripItem { Text = "Menu &1" };
+            file.DropDownItems.Add(new StaToolStripItem { Text = "New", IconType = IconType.New, ShortcutKeys = Keys.Control | Keys.N });
+            file.DropDownItems.Add(new StaToolStripItem { Text = "Open", IconType = IconType.Open, ShortcutKeys = Keys.Control | Keys.O });
             file.DropDownItems.Add(new ToolStripSeparator());
-            file.DropDownItems.Add(new StaToolStripItem { Text = "&Print", IconType = IconType.Print, ShortcutKeys = Keys.Control | Keys.P, Enabled = false });
-            file.DropDownItems.Add(new StaToolStripItem { Text = "Backup to cloud", TagType = TagType.New });
-            file.DropDownItems.Add(new StaToolStripItem { Text = "Show balances", Checked = true });
-            var lists = new StaToolStripItem { Text = "&Lists" };
-            lists.DropDownItems.Add(new StaToolStripItem { Text = "&Accounts" });
-            lists.DropDownItems.Add(new StaToolStripItem { Text = "&Cards" });
-            var help = new StaToolStripItem { Text = "&Help" };
-            help.DropDownItems.Add(new StaToolStripItem { Text = "Help Centre", IconType = IconType.Help, ShortcutKeys = Keys.F1 });
-            menu.Items.AddRange(new ToolStripItem[] { file, new StaToolStripItem { Text = "&Edit" }, lists, new StaToolStripItem { Text = "&Reports" }, help });
+            file.DropDownItems.Add(new StaToolStripItem { Text = "Print", IconType = IconType.Print, ShortcutKeys = Keys.Control | Keys.P, Enabled = false });
+            file.DropDownItems.Add(new StaToolStripItem { Text = "Tag New", TagType = TagType.New });
+            file.DropDownItems.Add(new StaToolStripItem { Text = "Checked", Checked = true });
+            var lists = new StaToolStripItem { Text = "Menu &3" };
+            lists.DropDownItems.Add(new StaToolStripItem { Text = "Item 1" });
+            lists.DropDownItems.Add(new StaToolStripItem { Text = "Item 2" });
+            var help = new StaToolStripItem { Text = "Menu &5" };
+            help.DropDownItems.Add(new StaToolStripItem { Text = "Help", IconType = IconType.Help, ShortcutKeys = Keys.F1 });
+            menu.Items.AddRange(new ToolStripItem[] { file, new StaToolStripItem { Text = "Menu &2" }, lists, new StaToolStripItem { Text = "Menu &4" }, help });
             return menu;
         }
 
         private static StaToolStrip ToolStrip()
         {
             var tools = new StaToolStrip();
-            var find = new StaToolStripDropDownButton { Text = "Find Transactions", IconType = IconType.Open };
-            find.DropDownItems.Add(new StaToolStripItem { Text = "By card" });
-            find.DropDownItems.Add(new StaToolStripItem { Text = "By account" });
+            var find = new StaToolStripDropDownButton { Text = "Open", IconType = IconType.Open };
+            find.DropDownItems.Add(new StaToolStripItem { Text = "Item 1" });
+            find.DropDownItems.Add(new StaToolStripItem { Text = "Item 2" });
             tools.Items.AddRange(new ToolStripItem[]
             {
-                new StaToolStripButton { Text = "Command Centre", IconType = IconType.Dashboard },
+                new StaToolStripButton { Text = "Dashboard", IconType = IconType.Dashboard },
                 new ToolStripSeparator(),
                 find,
                 new StaToolStripButton { Text = "Print", IconType = IconType.Print, Enabled = false },
@@ -74,7 +74,7 @@ namespace Brivodex
         {
             var status = new CusStatusStrip();
             var companyFile = new CusCompanyFileStatusStripDropDownButton { Text = "Company file", CompanyFileType = CompanyFileType.DemoCompanyFile };
-            companyFile.DropDownItems.Add(new StaToolStripItem { Text = "Company information" });
+            companyFile.DropDownItems.Add(new StaToolStripItem { Text = "Item 1" });
             status.Items.Add(companyFile);
             status.Items.Add(new ExtToolStripStatusLabel { Text = "Ready", Spring = true });
             return status;
@@ -83,9 +83,9 @@ namespace Brivodex
         private static StaContextMenuStrip ShortcutMenu()
         {
             var menu = new StaContextMenuStrip();
-            menu.Items.Add(new StaToolStripItem { Text = "Refresh", ShortcutKeys = Keys.F5 });
+            menu.Items.Add(new StaToolStripItem { Text = "Item 1", ShortcutKeys = Keys.F5 });
             menu.Items.Add(new ToolStripSeparator());
-            menu.Items.Add(new StaToolStripItem { Text = "Properties" });
+            menu.Items.Add(new StaToolStripItem { Text = "Item 2" });
             return menu;
         }
     }
