@@ -31,9 +31,9 @@ namespace VALNEVIK.Brivodex.UI.Forms.CommandCentre
         private readonly Panel _centre = new Panel { Dock = DockStyle.Top, Height = 200, BackColor = Color.Transparent };
         private readonly TilePanel _tiles = new TilePanel { Dock = DockStyle.Bottom, Height = 136 };
         private readonly FlowLayoutPanel _bottom = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 48, Padding = new Padding(8) };
-        private readonly StaCommandCentre _transactionButton = new StaCommandCentre { Text = "Find Transactions", Width = 140 };
-        private readonly StaCommandCentre _businessInsightButton = new StaCommandCentre { Text = "Business Insights", Width = 140 };
-        private readonly StaCommandCentre _emailButton = new StaCommandCentre { Text = "To Do List" };
+        private readonly StaCommandCentre _transactionButton = new StaCommandCentre { Text = "Transaction", Width = 140 };
+        private readonly StaCommandCentre _businessInsightButton = new StaCommandCentre { Text = "Business Insight", Width = 140 };
+        private readonly StaCommandCentre _emailButton = new StaCommandCentre { Text = "Email" };
         private readonly Dictionary<CommandCentreTabType, Func<CommandCentreTab>> _tabs;
         private bool _centralized;
         private bool _headerBorderVisible = true;
@@ -57,12 +57,12 @@ namespace VALNEVIK.Brivodex.UI.Forms.CommandCentre
             {
                 [CommandCentreTabType.Accounts] = () => new CommandCentreAccounts(),
                 [CommandCentreTabType.Banking] = () => new CommandCentreBanking(),
-                [CommandCentreTabType.Sales] = () => new CommandCentreTab("Enter Sales", "Receive Payments", "Sales Register", "Print/Email Invoices"),
-                [CommandCentreTabType.TimeBilling] = () => new CommandCentreTab("Activity Slips", "Prepare Time Billing", "Activity Log"),
+                [CommandCentreTabType.Sales] = () => new CommandCentreTab(CommandCentreTabType.Sales, 4),
+                [CommandCentreTabType.TimeBilling] = () => new CommandCentreTab(CommandCentreTabType.TimeBilling, 3),
                 [CommandCentreTabType.Purchases] = () => new CommandCentrePurchases(),
                 [CommandCentreTabType.Payroll] = () => new CommandCentrePayroll(),
-                [CommandCentreTabType.Inventory] = () => new CommandCentreTab("Items List", "Build Items", "Count Inventory", "Set Item Prices"),
-                [CommandCentreTabType.CardFile] = () => new CommandCentreTab("Cards List", "Create Cards", "Contact Log")
+                [CommandCentreTabType.Inventory] = () => new CommandCentreTab(CommandCentreTabType.Inventory, 4),
+                [CommandCentreTabType.CardFile] = () => new CommandCentreTab(CommandCentreTabType.CardFile, 3)
             };
             foreach (CommandCentreTabType tab in Enum.GetValues(typeof(CommandCentreTabType)))
             {

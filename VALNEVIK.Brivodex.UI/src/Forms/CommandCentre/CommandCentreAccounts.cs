@@ -1,9 +1,11 @@
+using VALNEVIK.Brivodex.UI.API.Enums;
+
 namespace VALNEVIK.Brivodex.UI.Forms.CommandCentre
 {
     public class CommandCentreAccounts : CommandCentreTab
     {
         public CommandCentreAccounts()
-            : base("Accounts List", "Record Journal Entry", "Transaction Journal", "Send to Accountant")
+            : base(CommandCentreTabType.Accounts, 4)
         {
         }
     }

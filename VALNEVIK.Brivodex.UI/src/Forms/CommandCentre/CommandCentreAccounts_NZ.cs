@@ -1,3 +1,5 @@
+using VALNEVIK.Brivodex.UI.API.Enums;
+
 namespace VALNEVIK.Brivodex.UI.Forms.CommandCentre
 {
     /// <summary>
@@ -6,7 +8,7 @@ namespace VALNEVIK.Brivodex.UI.Forms.CommandCentre
     public class CommandCentreAccounts_NZ : CommandCentreTab
     {
         public CommandCentreAccounts_NZ()
-            : base("Accounts List", "Record Journal Entry", "GST Return", "Transaction Journal")
+            : base(CommandCentreTabType.Accounts, 4)
         {
         }
     }

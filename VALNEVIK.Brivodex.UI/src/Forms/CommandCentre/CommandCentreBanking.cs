@@ -1,9 +1,11 @@
+using VALNEVIK.Brivodex.UI.API.Enums;
+
 namespace VALNEVIK.Brivodex.UI.Forms.CommandCentre
 {
     public class CommandCentreBanking : CommandCentreTab
     {
         public CommandCentreBanking()
-            : base("Spend Money", "Receive Money", "Bank Register", "Reconcile Accounts")
+            : base(CommandCentreTabType.Banking, 4)
         {
             CloudIconVisible = true;
         }

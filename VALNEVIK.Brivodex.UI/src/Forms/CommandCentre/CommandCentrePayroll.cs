@@ -1,9 +1,11 @@
+using VALNEVIK.Brivodex.UI.API.Enums;
+
 namespace VALNEVIK.Brivodex.UI.Forms.CommandCentre
 {
     public class CommandCentrePayroll : CommandCentreTab
     {
         public CommandCentrePayroll()
-            : base("Enter Timesheet", "Process Payroll", "Pay Liabilities", "Payroll Reporting")
+            : base(CommandCentreTabType.Payroll, 4)
         {
         }
     }

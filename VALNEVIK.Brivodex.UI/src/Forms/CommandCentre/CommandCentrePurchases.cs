@@ -1,9 +1,11 @@
+using VALNEVIK.Brivodex.UI.API.Enums;
+
 namespace VALNEVIK.Brivodex.UI.Forms.CommandCentre
 {
     public class CommandCentrePurchases : CommandCentreTab
     {
         public CommandCentrePurchases()
-            : base("Enter Purchases", "Purchases Register", "Pay Bills", "Print/Email Purchases")
+            : base(CommandCentreTabType.Purchases, 4)
         {
             CloudIconVisible = true;
         }

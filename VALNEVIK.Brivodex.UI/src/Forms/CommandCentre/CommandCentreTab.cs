@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using VALNEVIK.Brivodex.UI.API.Enums;
 using VALNEVIK.Brivodex.UI.Controls.Custom;
 using VALNEVIK.Brivodex.UI.Controls.Custom.Border;
 using VALNEVIK.Brivodex.UI.Controls.External;
@@ -18,14 +19,19 @@ namespace VALNEVIK.Brivodex.UI.Forms.CommandCentre
         private bool _connectorVisible;
         private bool _cloudIconVisible;
 
-        public CommandCentreTab(params string[] tasks)
+        /// <summary>
+        /// The tab's tasks, named after the tab and numbered.
+        /// </summary>
+        public CommandCentreTab(CommandCentreTabType tab, int tasks)
         {
             Dock = DockStyle.Fill;
-            for (var i = 0; i < tasks.Length; i++)
+            for (var i = 0; i < tasks; i++)
             {
                 if (i > 0)
+                {
                     _flow.Controls.Add(new CusShapeControl { Direction = ShapeDirection.Right, Margin = new Padding(0, 4, 0, 0) });
-                _flow.Controls.Add(new StaCommandCentre { Text = tasks[i], Height = 32 });
+                }
+                _flow.Controls.Add(new StaCommandCentre { Text = tab + " " + (i + 1), Height = 32 });
             }
             Controls.Add(_flow);
             Controls.Add(_cloudIcon);
