@@ -184,6 +184,21 @@ namespace Brivodex.Tests.Part001
         }
 
         [Fact]
+        public void A_disabled_connector_draws_its_line_in_the_gradient_colours()
+        {
+            var shape = Skins.Skinned(new CusShapeControl());
+            using (var image = new Bitmap(shape.Width, shape.Height))
+            {
+                shape.DrawToBitmap(image, shape.ClientRectangle);
+                Assert.Equal(Skins.Palette.BrandStrong.ToArgb(), image.GetPixel(10, shape.Height / 2).ToArgb());
+
+                shape.Enabled = false;
+                shape.DrawToBitmap(image, shape.ClientRectangle);
+                Assert.Equal(shape.MediumGradientLineStartColour.ToArgb(), image.GetPixel(10, shape.Height / 2).ToArgb());
+            }
+        }
+
+        [Fact]
         public void Task_buttons_of_the_command_centre_tabs_are_hidden()
         {
             Assert.False(Skins.Skinned(new CCButton { ButtonType = CommandCentreButtonType.TasksClearError }).Visible);

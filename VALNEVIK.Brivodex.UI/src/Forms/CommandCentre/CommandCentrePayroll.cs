@@ -5,7 +5,7 @@ namespace VALNEVIK.Brivodex.UI.Forms.CommandCentre
     public class CommandCentrePayroll : CommandCentreTab
     {
         public CommandCentrePayroll()
-            : base(CommandCentreTabType.Payroll, 4)
+            : base(CommandCentreTabType.Payroll, 4, 3)
         {
         }
     }

@@ -20,18 +20,19 @@ namespace VALNEVIK.Brivodex.UI.Forms.CommandCentre
         private bool _cloudIconVisible;
 
         /// <summary>
-        /// The tab's tasks, named after the tab and numbered.
+        /// The tab's tasks, named after the tab and numbered; the tasks from enabledTasks on are disabled, with the
+        /// connectors that lead to them.
         /// </summary>
-        public CommandCentreTab(CommandCentreTabType tab, int tasks)
+        public CommandCentreTab(CommandCentreTabType tab, int tasks, int enabledTasks = int.MaxValue)
         {
             Dock = DockStyle.Fill;
             for (var i = 0; i < tasks; i++)
             {
                 if (i > 0)
                 {
-                    _flow.Controls.Add(new CusShapeControl { Direction = ShapeDirection.Right, Margin = new Padding(0, 4, 0, 0) });
+                    _flow.Controls.Add(new CusShapeControl { Direction = ShapeDirection.Right, Margin = new Padding(0, 4, 0, 0), Enabled = i < enabledTasks });
                 }
-                _flow.Controls.Add(new StaCommandCentre { Text = tab + " " + (i + 1), Height = 32 });
+                _flow.Controls.Add(new StaCommandCentre { Text = tab + " " + (i + 1), Height = 32, Enabled = i < enabledTasks });
             }
             Controls.Add(_flow);
             Controls.Add(_cloudIcon);
