@@ -25,30 +25,34 @@ namespace VALNEVIK.Brivodex.UI.Forms.Banking
             Text = "Receive Money";
             var amount = new ExtCalculatorControl { Width = 120 };
             var tip = new SuperToolTip();
-            tip.Items.Add(new ToolTipTitleItem { Text = "Amount received" });
-            tip.Items.Add(new ToolTipItem { Text = "The total of the allocation lines." });
+            tip.Items.Add(new ToolTipTitleItem { Text = "Tip" });
+            tip.Items.Add(new ToolTipItem { Text = "Tip item" });
             amount.ToolTipController = new ExtToolTipController { SuperToolTip = tip };
             var blinky = new CusBlinky();
             _details.Controls.AddRange(new Control[]
             {
-                new StaLabel { Text = "Deposit to", Width = 90, Height = 32 },
-                new ExtComboBox { Width = 180, Text = "1-1110 Cheque Account" },
-                new StaLabel { Text = "Payor", Width = 70, Height = 32 },
+                new StaLabel { Text = "Combo Box", Width = 90, Height = 32 },
+                new ExtComboBox { Width = 180, Text = "Item 1" },
+                new StaLabel { Text = "Text Edit", Width = 70, Height = 32 },
                 new ExtTextEdit { Width = 180, IsMandatory = true },
-                new StaLabel { Text = "Amount", Width = 70, Height = 32 },
+                new StaLabel { Text = "Calculator", Width = 70, Height = 32 },
                 amount,
                 blinky,
-                new StaLabel { Text = "Date", Width = 90, Height = 32 },
+                new StaLabel { Text = "Date Edit", Width = 90, Height = 32 },
                 new ExtDateEdit { Width = 140, DateTime = System.DateTime.Today },
-                new StaLabel { Text = "Memo", Width = 70, Height = 32 },
+                new StaLabel { Text = "Memo Edit", Width = 90, Height = 32 },
                 new ExtMemoEdit { Width = 300, Height = 32 },
-                new ExtCheckEdit { Properties = { Caption = "Print receipt" }, Width = 120 },
-                new CusDrillDownLabel { Text = "Cheque Account", Width = 200 }
+                new ExtCheckEdit { Properties = { Caption = "Check Edit" }, Width = 120 },
+                new CusDrillDownLabel { Text = "Drill Down Label", Width = 200 },
+                new StaLabel { Text = "Password", Width = 90, Height = 32 },
+                new CusPasswordControl { Width = 180 },
+                new StaLabel { Text = "Popup Container", Width = 130, Height = 32 },
+                new ExtPopupContainerEdit { Width = 180 }
             });
-            _intPanel.Controls.Add(new StaLabel { Text = "Interest", FontClass = FontClass.H4, Location = new Point(12, 8), AutoSize = true });
+            _intPanel.Controls.Add(new StaLabel { Text = "Int", FontClass = FontClass.H4, Location = new Point(12, 8), AutoSize = true });
             _intPanel.Controls.Add(new ExtProgressBar { Location = new Point(12, 36), Width = 300, Position = 40 });
             var tabs = new ExtXtraTabControl { Dock = DockStyle.Fill };
-            var allocation = new ExtXtraTabPage { Text = "Allocation" };
+            var allocation = new ExtXtraTabPage { Text = "Page 1" };
             var find = new ExtGridFindControl { Dock = DockStyle.Top };
             var view = new ExtGridView { OptionsView = { ShowFilterPanel = true } };
             view.Columns.Add(new GridColumn { FieldName = "Account", Caption = "Account", Width = 160, OptionsColumn = { ReadOnly = true } });
@@ -61,28 +65,28 @@ namespace VALNEVIK.Brivodex.UI.Forms.Banking
                 MainView = view,
                 DataSource = new[]
                 {
-                    new Allocation { Account = "4-1100 Sales", Amount = 880.00m, Memo = "Invoice 00312" },
-                    new Allocation { Account = "2-1310 GST Collected", Amount = 88.00m, Memo = "GST" },
-                    new Allocation { Account = "4-2000 Interest Income", Amount = 12.40m, Memo = "Interest" }
+                    new Allocation { Account = "Line 1", Amount = 1m, Memo = "Memo 1" },
+                    new Allocation { Account = "Line 2", Amount = 2m, Memo = "Memo 2" },
+                    new Allocation { Account = "Line 3", Amount = 3m, Memo = "Memo 3" }
                 }
             };
             allocation.Controls.Add(grid);
             allocation.Controls.Add(find);
-            var notes = new ExtXtraTabPage { Text = "Notes" };
-            var group = new ExtGroupControl { Text = "Receipt notes", Dock = DockStyle.Fill };
+            var notes = new ExtXtraTabPage { Text = "Page 2" };
+            var group = new ExtGroupControl { Text = "Group", Dock = DockStyle.Fill };
             var panel = new ExtPanelControl { PanelClass = PanelClass.StandardPanel, Location = new Point(12, 40), Size = new Size(360, 90) };
-            panel.Controls.Add(new ExtLabelControl { Text = "Banked with the morning deposit", FontClass = FontClass.Paragraph, Location = new Point(12, 12) });
+            panel.Controls.Add(new ExtLabelControl { Text = "Label", FontClass = FontClass.Paragraph, Location = new Point(12, 12) });
             panel.Controls.Add(new ExtPictureIcon { PictureKind = PictureKind.New, Location = new Point(12, 44) });
             group.Controls.Add(panel);
             group.Controls.Add(new ExtMarqueeProgressBar { Location = new Point(12, 150), Width = 360 });
             notes.Controls.Add(group);
             tabs.AddPage(allocation);
             tabs.AddPage(notes);
-            tabs.AddPage(new ExtXtraTabPage { Text = "History", Enabled = false });
+            tabs.AddPage(new ExtXtraTabPage { Text = "Page 3", Enabled = false });
             Controls.Add(tabs);
             Controls.Add(_intPanel);
             Controls.Add(_details);
-            blinky.ShowMessage("Warning", new ControlInfo { Header = "Amount", Message = "The amount is more than the balance of the invoice." });
+            blinky.ShowMessage("Warning", new ControlInfo { Header = "Tip", Message = "Warning" });
         }
 
         public Color ReceiveMoneyIntBackColor { get => _intPanel.BackColor; set => _intPanel.BackColor = value; }
