@@ -236,7 +236,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 			{
 				var property = TypeDescriptor.GetProperties(row)[column.FieldName];
 				if (property != null && !property.IsReadOnly)
-					try { property.SetValue(row, Convert.ChangeType(editor.Text, property.PropertyType)); } catch (FormatException) { }
+					try { property.SetValue(row, Convert.ChangeType(editor.Text, Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType)); } catch (FormatException) { }
 				GridControl.Controls.Remove(editor);
 				GridControl.Invalidate();
 			};
@@ -283,7 +283,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 					if (value is Image image)
 						g.DrawImage(image, r.X + (r.Width - image.Width) / 2, r.Y + (r.Height - image.Height) / 2, image.Width, image.Height);
 					else
-						DrawString(g, value?.ToString(), cellLook.GetFont(Font), cellLook.ForeColor, r);
+						DrawString(g, value is DateTime date ? date.ToShortDateString() : value?.ToString(), cellLook.GetFont(Font), cellLook.ForeColor, r);
 					x += column.Width;
 				}
 			}
