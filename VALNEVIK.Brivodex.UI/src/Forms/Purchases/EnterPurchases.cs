@@ -47,11 +47,11 @@ namespace VALNEVIK.Brivodex.UI.Forms.Purchases
             Controls.Add(_topPanel);
             MainSection.Controls.Add(new ExtLabelControl { Text = "Supplier", FontClass = FontClass.Labels, Location = new Point(12, 24) });
             var supplier = new Panel { Location = new Point(90, 16), Size = new Size(300, 28), BackColor = Color.Transparent };
-            supplier.Controls.Add(new BaseEntityComboBox { Dock = DockStyle.Fill });
+            supplier.Controls.Add(new BaseEntityComboBox { Dock = DockStyle.Fill, DataSource = new[] { new Supplier { Name = "Supplier 1" }, new Supplier { Name = "Supplier 2" } } });
             MainSection.Controls.Add(supplier);
             MainSection.Controls.Add(new ExtLabelControl { Text = "Date", FontClass = FontClass.Labels, Location = new Point(12, 60) });
             MainSection.Controls.Add(new ExtDateEdit { Location = new Point(90, 54), Width = 140, DateTime = DateTime.Today });
-            MainSection.Controls.Add(new ExtLabelControl { Text = "Supplier Inv #", FontClass = FontClass.Labels, Location = new Point(240, 60) });
+            MainSection.Controls.Add(new ExtLabelControl { Text = "Invoice", FontClass = FontClass.Labels, Location = new Point(240, 60) });
             MainSection.Controls.Add(_supplierInvoice);
             MainSection.Controls.Add(new ExtLabelControl { Text = "Memo", FontClass = FontClass.Labels, Location = new Point(12, 100) });
             MainSection.Controls.Add(new ExtMemoEdit { Location = new Point(90, 94), Size = new Size(380, 44) });
@@ -61,11 +61,12 @@ namespace VALNEVIK.Brivodex.UI.Forms.Purchases
             {
                 Location = new Point(560, 54),
                 Width = 140,
-                Properties = { DataSource = new[] { new PurchaseLine { Item = "J100", Description = "Office fit-out" }, new PurchaseLine { Item = "J200", Description = "Warehouse" } } }
+                Properties = { DataSource = new[] { new PurchaseLine { Item = "Job 1", Description = "Job 1" }, new PurchaseLine { Item = "Job 2", Description = "Job 2" } } }
             });
             var view = new ExtGridView { OptionsView = { ShowFooter = true } };
-            view.Columns.Add(new GridColumn { FieldName = "Item", Caption = "Item", Width = 120 });
-            view.Columns.Add(new GridColumn { FieldName = "Description", Caption = "Description", Width = 260 });
+            view.Columns.Add(new GridColumn { FieldName = "Item", Caption = "Item", Width = 120, ColumnEdit = new ExtRepositoryItemButtonEdit() });
+            view.Columns.Add(new GridColumn { FieldName = "Description", Caption = "Description", Width = 200 });
+            view.Columns.Add(new GridColumn { FieldName = "Date", Caption = "Date", Width = 140, ColumnEdit = new RepositoryItemExtDateEdit() });
             view.Columns.Add(new GridColumn { FieldName = "Amount", Caption = "Amount", Width = 100, SummaryItem = { SummaryType = SummaryItemType.Sum } });
             view.Columns.Add(view.DrillDownColumn);
             MiddleSection.Controls.Add(new GridControl
@@ -74,13 +75,14 @@ namespace VALNEVIK.Brivodex.UI.Forms.Purchases
                 MainView = view,
                 DataSource = new[]
                 {
-                    new PurchaseLine { Item = "Paper", Description = "Copy paper A4, 5 reams", Amount = 42.50m },
-                    new PurchaseLine { Item = "Toner", Description = "Toner cartridge", Amount = 118.00m },
-                    new PurchaseLine { Item = "Freight", Description = "Delivery", Amount = 15.00m }
+                    new PurchaseLine { Item = "Line 1", Description = "Description 1", Amount = 1m, Date = DateTime.Today },
+                    new PurchaseLine { Item = "Line 2", Description = "Description 2", Amount = 2m, Date = DateTime.Today },
+                    new PurchaseLine { Item = "Line 3", Description = "Description 3", Amount = 3m, Date = DateTime.Today }
                 }
             });
+            MiddleSection.Controls.Add(new ExtBandedGridFindControl { Dock = DockStyle.Top });
             BottomSection.Controls.Add(new ExtLabelControl { Text = "Tax", FontClass = FontClass.Labels, Location = new Point(80, 24) });
-            BottomSection.Controls.Add(new ExtCalculatorControl { Location = new Point(140, 20), Width = 120, Text = "175.50" });
+            BottomSection.Controls.Add(new ExtCalculatorControl { Location = new Point(140, 20), Width = 120, Text = "6" });
         }
 
         public FormType? PurchasesFormType
@@ -114,6 +116,15 @@ namespace VALNEVIK.Brivodex.UI.Forms.Purchases
             public string Item { get; set; }
             public string Description { get; set; }
             public decimal Amount { get; set; }
+            public DateTime? Date { get; set; }
+        }
+
+        /// <summary>
+        /// An entry of the supplier lookup.
+        /// </summary>
+        public class Supplier
+        {
+            public string Name { get; set; }
         }
     }
 }

@@ -21,8 +21,8 @@ namespace VALNEVIK.Brivodex.UI.Forms.Purchases
         public EnterPurchasesBase()
         {
             Text = "Enter Purchases";
-            ButtonsPanel.Controls.Add(new ExtSimpleButton { Text = "Record", ButtonClass = ButtonClass.Secondary, Width = 90 });
-            ButtonsPanel.Controls.Add(new ExtSimpleButton { Text = "Cancel", ButtonClass = ButtonClass.Text, Width = 90 });
+            ButtonsPanel.Controls.Add(new ExtSimpleButton { Text = "Secondary", ButtonClass = ButtonClass.Secondary, Width = 90 });
+            ButtonsPanel.Controls.Add(new ExtSimpleButton { Text = "Text", ButtonClass = ButtonClass.Text, Width = 90 });
             BottomSection.Controls.Add(TaxCombo);
             foreach (var section in new[] { MainSection, MiddleSection, BottomSection })
                 section.Paint += PaintSection;
@@ -32,9 +32,9 @@ namespace VALNEVIK.Brivodex.UI.Forms.Purchases
             Controls.Add(ButtonsPanel);
             MiddleSection.BringToFront();
             var bars = new ExtBarManager { Form = this };
-            bars.Items.Add(new ExtBarEditItem { Caption = "Search purchases", EditWidth = 200 });
-            bars.Items.Add(new DevExpress.XtraBars.BarButtonItem { Caption = "Print", BeginGroup = true });
-            bars.Items.Add(new DevExpress.XtraBars.BarButtonItem { Caption = "Email" });
+            bars.Items.Add(new ExtBarEditItem { Caption = "Bar Edit Item", EditWidth = 200 });
+            bars.Items.Add(new DevExpress.XtraBars.BarButtonItem { Caption = "Bar Button 1", BeginGroup = true });
+            bars.Items.Add(new DevExpress.XtraBars.BarButtonItem { Caption = "Bar Button 2" });
         }
 
         protected Panel MainSection { get; } = new Panel { Dock = DockStyle.Top, Height = 150 };
