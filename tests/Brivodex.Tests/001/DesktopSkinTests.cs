@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Brivodex.UI.Component.Skin.Modern.Standard;
 using VALNEVIK.Brivodex.UI.API.Enums;
@@ -55,10 +56,12 @@ namespace Brivodex.Tests.Part001
             Assert.Equal(IconType.ContainerDemo, companyFile.IconType);
             Assert.NotNull(companyFile.ImageNormal);
             Assert.Equal(ToolStripDropDownDirection.AboveLeft, companyFile.DropDownDirection);
+            var width = companyFile.GetPreferredSize(Size.Empty).Width;
             companyFile.CompanyFileType = CompanyFileType.CompanyFile;
             Skins.Manager.ApplySkin(companyFile);
             Assert.Equal(IconType.None, companyFile.IconType);
             Assert.Null(companyFile.ImageNormal);
+            Assert.True(companyFile.GetPreferredSize(Size.Empty).Width < width);
         }
 
         [Fact]
@@ -142,6 +145,27 @@ namespace Brivodex.Tests.Part001
         }
 
         [Fact]
+        public void A_click_on_the_tip_window_close_button_hides_the_tip()
+        {
+            var blinky = Skins.Skinned(new CusBlinky());
+            var tip = blinky.TipWindow;
+            try
+            {
+                tip.ShowTip(blinky, new ControlInfo { Message = "Message" }, "Warning");
+                var close = (Rectangle)typeof(BlinkyTipForm).GetProperty("CloseButtonBounds", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tip);
+
+                Skins.Raise(tip, "OnMouseClick", Skins.Click(close.X - 2, close.Y));
+                Assert.True(tip.Visible);
+                Skins.Raise(tip, "OnMouseClick", Skins.Click(close.X + 1, close.Y + 1));
+                Assert.False(tip.Visible);
+            }
+            finally
+            {
+                tip.Close();
+            }
+        }
+
+        [Fact]
         public void The_command_centre_takes_its_layout_tabs_pages_buttons_and_tiles()
         {
             var centre = Skins.Skinned(new CommandCentre());
@@ -169,6 +193,21 @@ namespace Brivodex.Tests.Part001
             centre.SelectTab(CommandCentreTabType.Banking);
 
             Assert.False(Descendants(centre).OfType<CommandCentreBanking>().Single().CloudIconVisible);
+        }
+
+        [Fact]
+        public void A_disabled_connector_draws_its_line_in_the_gradient_colours()
+        {
+            var shape = Skins.Skinned(new CusShapeControl());
+            using (var image = new Bitmap(shape.Width, shape.Height))
+            {
+                shape.DrawToBitmap(image, shape.ClientRectangle);
+                Assert.Equal(Skins.Palette.BrandStrong.ToArgb(), image.GetPixel(10, shape.Height / 2).ToArgb());
+
+                shape.Enabled = false;
+                shape.DrawToBitmap(image, shape.ClientRectangle);
+                Assert.Equal(shape.MediumGradientLineStartColour.ToArgb(), image.GetPixel(10, shape.Height / 2).ToArgb());
+            }
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Brivodex.UI.Component.Skin;
 using DevExpress.Utils;
@@ -198,7 +199,9 @@ namespace Brivodex.Tests.Part001
                 Assert.True(popup.TryGetButtonByName("btnNew", out var add));
                 Assert.Equal(ButtonClass.Primary, add.ButtonClass);
                 Assert.True(popup.TryGetButtonByName("btnUse", out var use));
-                Assert.True(add.Left < use.Left && use.Left < refresh.Left);
+                Assert.True(add.Right < use.Left && use.Right < refresh.Left);
+                Assert.All(new[] { add, use, refresh }, b => Assert.InRange(b.Left, 0, popup.Width - b.Width));
+                Assert.True(popup.Grid.Bottom <= refresh.Top);
             }
             finally
             {
@@ -217,6 +220,31 @@ namespace Brivodex.Tests.Part001
             Skins.Raise(find.FindEdit, "OnMouseEnter");
 
             Assert.Equal(Skins.Palette.NeutralWeaker, find.FindEdit.BackColor);
+
+            find.FindEdit.Text = "Line";
+            Skins.Raise(find.Controls.OfType<SimpleButton>().Single(), "OnClick");
+
+            Assert.Equal(string.Empty, find.FindEdit.Text);
+        }
+
+        [Fact]
+        public void The_entity_lookup_drop_down_button_opens_the_list_and_a_click_on_an_entry_picks_it()
+        {
+            var lookup = Skins.Skinned(new BaseEntityComboBox { DataSource = new[] { new Row { Item = "Line 1" } } });
+            var edit = lookup.Controls[0].Controls.OfType<ButtonEdit>().Single();
+            typeof(ButtonEdit).GetMethod("OnButtonClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(edit, new object[] { Assert.Single(edit.Properties.Buttons) });
+            try
+            {
+                var grid = lookup.PopupForm.Controls[0].Controls[0].Controls.OfType<GridControl>().Single();
+                Skins.Raise(grid, "OnMouseClick", Skins.Click(4, grid.MainView.ColumnPanelRowHeight + 2));
+
+                Assert.Equal("Line 1", edit.Text);
+                Assert.Null(lookup.PopupForm);
+            }
+            finally
+            {
+                lookup.PopupForm?.Close();
+            }
         }
 
         [Fact]
