@@ -233,7 +233,7 @@ namespace Brivodex.Tests.Part001
         [Fact]
         public void Drill_down_labels_draw_a_glyph_recoloured_by_mouse_and_enabled_state()
         {
-            var label = Skins.Skinned(new CusDrillDownLabel { Text = "Cheque Account" });
+            var label = Skins.Skinned(new CusDrillDownLabel { Text = "Drill Down Label" });
             Assert.Equal("\uf582", label.DrillDownButton.Text);
             Assert.Same(Skins.Font.Icons, label.DrillDownButton.Font);
             Assert.Equal(32, label.Height);
