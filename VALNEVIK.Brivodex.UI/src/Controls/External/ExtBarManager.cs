@@ -16,7 +16,9 @@ namespace VALNEVIK.Brivodex.UI.Controls.External
             CustomDrawItem += (s, e) =>
             {
                 if (e.State == BarLinkState.Highlighted && !(e.LinkInfo is BarEditLinkViewInfo))
+                {
                     new CachedRoundedBackgroundPainter(new Border(HoverBorderRadius)).Paint(e.Graphics, e.Bounds, HoverBackgroundColor);
+                }
             };
         }
 

@@ -37,7 +37,9 @@ namespace VALNEVIK.Brivodex.UI.Controls.External
                 _currentState = value;
                 CurrentStateChanged?.Invoke(this, EventArgs.Empty);
                 if (ButtonClass == DropDownButtonClass.Secondary)
+                {
                     ForeColor = value == ControlState.Disabled ? DisabledForeColor : value == ControlState.Hover ? MouseHoverOnLeftForeColor : InitialForeColor;
+                }
             }
         }
 
@@ -52,7 +54,9 @@ namespace VALNEVIK.Brivodex.UI.Controls.External
         {
             base.OnClick(e);
             if (DropDownControl == null)
+            {
                 return;
+            }
             CurrentState = ControlState.Active;
             DropDownControl.Closed += Closed;
         }

@@ -27,7 +27,9 @@ namespace VALNEVIK.Brivodex.UI.Controls.External
             InputControlStateHelper.TrackState(FindEdit, s =>
             {
                 if (_currentState == s)
+                {
                     return;
+                }
                 _currentState = s;
                 CurrentStateChanged?.Invoke(this, EventArgs.Empty);
             });

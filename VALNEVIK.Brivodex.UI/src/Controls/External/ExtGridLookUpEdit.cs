@@ -69,9 +69,13 @@ namespace VALNEVIK.Brivodex.UI.Controls.External
         {
             base.OnPaint(e);
             if (Border != null && Border.Width > 0)
+            {
                 using (var pen = new Pen(Border.Color, Border.Width))
                 using (var path = CachedRoundedBackgroundPainter.RoundedRectangle(new Rectangle(0, 0, Width - 1, Height - 1), Border.Radius.Value))
+                {
                     e.Graphics.DrawPath(pen, path);
+                }
+            }
         }
     }
 }

@@ -43,16 +43,22 @@ namespace VALNEVIK.Brivodex.UI.Controls.External
         protected override void OnCustomUnboundColumnData(CustomColumnDataEventArgs e)
         {
             if (e.Column == DrillDownColumn)
+            {
                 DrillDownReskinCallBack?.Invoke(DrillDownEnabled ? DrillDownState.Enabled : DrillDownState.Disabled, e);
+            }
             base.OnCustomUnboundColumnData(e);
         }
 
         protected override void OnCustomDrawCell(RowCellCustomDrawEventArgs e)
         {
             if (e.Cell.Column == DrillDownColumn)
+            {
                 CustomDrawCellCallBack?.Invoke(e.Cell);
+            }
             else if (e.Cell.Column.OptionsColumn.ReadOnly)
+            {
                 RenderSkinForCustomDrawCell?.Invoke(e.Cell);
+            }
             base.OnCustomDrawCell(e);
         }
 
@@ -64,7 +70,9 @@ namespace VALNEVIK.Brivodex.UI.Controls.External
         protected override void DrawFooterCell(Graphics g, Rectangle bounds, string text)
         {
             using (var back = new SolidBrush(FooterCellBackgroundColor))
+            {
                 g.FillRectangle(back, bounds);
+            }
             DrawString(g, text, FooterCellStringFont ?? Font, Appearance.FooterPanel.GetForeColor(SystemColors.ControlText), bounds, StringAlignment.Far);
         }
     }

@@ -39,7 +39,9 @@ namespace VALNEVIK.Brivodex.UI.Controls.External
                 return;
             }
             using (var brush = new System.Drawing.SolidBrush(Parent?.BackColor ?? System.Drawing.SystemColors.Control))
+            {
                 e.Graphics.FillRectangle(brush, ClientRectangle);
+            }
         }
     }
 }

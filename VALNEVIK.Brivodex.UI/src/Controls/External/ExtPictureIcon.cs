@@ -22,14 +22,18 @@ namespace VALNEVIK.Brivodex.UI.Controls.External
         protected override void OnPaintBackground(PaintEventArgs e)
         {
             using (var brush = new SolidBrush(Parent?.BackColor ?? SystemColors.Control))
+            {
                 e.Graphics.FillRectangle(brush, ClientRectangle);
+            }
         }
 
         protected override void OnPaint(PaintEventArgs e)
         {
             new CachedRoundedBackgroundPainter(Border).Paint(e.Graphics, ClientRectangle, BackColor);
             if (Image != null)
+            {
                 e.Graphics.DrawImage(Image, (Width - Image.Width) / 2, (Height - Image.Height) / 2, Image.Width, Image.Height);
+            }
             base.OnPaint(e);
         }
     }

@@ -18,15 +18,21 @@ namespace VALNEVIK.Brivodex.UI.Controls.External
         protected override void DrawCellBackground(Graphics g, Rectangle bounds, Color color)
         {
             if (CellBorder == null)
+            {
                 base.DrawCellBackground(g, bounds, color);
+            }
             else
+            {
                 new CachedRoundedBackgroundPainter(CellBorder).Paint(g, Rectangle.Inflate(bounds, -1, -1), color);
+            }
         }
 
         protected override void DrawWeekDaysSeparator(Graphics g, int y)
         {
             if (ShowWeekDaysSeperator)
+            {
                 base.DrawWeekDaysSeparator(g, y);
+            }
         }
 
         protected override AppearanceObject GetFooterButtonAppearance(bool todayButton, bool hot)

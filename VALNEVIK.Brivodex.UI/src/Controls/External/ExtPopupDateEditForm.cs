@@ -31,7 +31,9 @@ namespace VALNEVIK.Brivodex.UI.Controls.External
         {
             base.OnPaint(e);
             using (var pen = new Pen(AppearanceDropDown.GetBorderColor(SystemColors.ControlDark)))
+            {
                 e.Graphics.DrawRectangle(pen, 0, 0, Width - 1, Height - 1);
+            }
         }
     }
 }

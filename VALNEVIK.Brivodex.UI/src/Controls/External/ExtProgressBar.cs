@@ -14,9 +14,13 @@ namespace VALNEVIK.Brivodex.UI.Controls.External
         protected override void DrawBar(Graphics g, Rectangle bar)
         {
             if (Border == null)
+            {
                 base.DrawBar(g, bar);
+            }
             else
+            {
                 new CachedRoundedBackgroundPainter(Border).Paint(g, bar, Appearance.GetForeColor(SystemColors.Highlight));
+            }
         }
     }
 }

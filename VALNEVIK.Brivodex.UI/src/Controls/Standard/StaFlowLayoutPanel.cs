@@ -16,7 +16,9 @@ namespace VALNEVIK.Brivodex.UI.Controls.Standard
             {
                 _controlMargin = value;
                 foreach (Control control in Controls)
+                {
                     control.Margin = new Padding(value);
+                }
             }
         }
 

@@ -17,7 +17,9 @@ namespace VALNEVIK.Brivodex.UI.Controls.Standard
         {
             base.OnPaint(e);
             if (TagImage != null)
+            {
                 e.Graphics.DrawImage(TagImage, Width - TagImage.Width - 24, (Height - TagImage.Height) / 2, TagImage.Width, TagImage.Height);
+            }
         }
     }
 }

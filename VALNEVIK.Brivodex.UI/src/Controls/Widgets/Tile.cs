@@ -35,12 +35,18 @@ namespace VALNEVIK.Brivodex.UI.Controls.Widgets
         {
             var back = !Enabled ? BackgroundDisabledColour : _pressed ? PressedBackColor : _hot ? HoverBackColor : DefaultBackgroundColor;
             using (var brush = new SolidBrush(back))
+            {
                 e.Graphics.FillRectangle(brush, ClientRectangle);
+            }
             using (var title = new Font(Font.FontFamily, Font.Size + 2, FontStyle.Bold))
+            {
                 TextRenderer.DrawText(e.Graphics, Text, title, new Point(12, 12), ForeColor);
+            }
             TextRenderer.DrawText(e.Graphics, Description, Font, new Rectangle(12, 40, Width - 24, Height - 72), ForeColor, TextFormatFlags.WordBreak);
             using (var glyph = new Font(Font.FontFamily, 14f))
+            {
                 TextRenderer.DrawText(e.Graphics, LaunchButtonIcon, glyph, new Point(Width - 32, Height - 32), Enabled ? LaunchButtonColor : LaunchButtonDisabledColour);
+            }
             base.OnPaint(e);
         }
     }

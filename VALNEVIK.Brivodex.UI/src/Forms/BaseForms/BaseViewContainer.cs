@@ -32,7 +32,9 @@ namespace VALNEVIK.Brivodex.UI.Forms.BaseForms
         {
             base.OnControlAdded(e);
             if (e.Control != _header)
+            {
                 _header.SendToBack();
+            }
         }
 
         protected override void OnTextChanged(EventArgs e)

@@ -45,10 +45,14 @@ namespace VALNEVIK.Brivodex.UI.Forms.CommandCentre
             var image = !Enabled ? MiddleImageDisabled : _selected ? MiddleImageSelected : _hot ? MiddleImageRollover : MiddleImageNormal;
             var width = MiddleImageWidth();
             if (image != null)
+            {
                 e.Graphics.DrawImage(image, (Width - width) / 2, 0, width, ImageHeight);
+            }
             if (DrawCaptionEnabled)
+            {
                 TextRenderer.DrawText(e.Graphics, Text, Font, new Rectangle(0, ImageHeight, Width, Height - ImageHeight), ForeColor,
                     TextFormatFlags.HorizontalCenter | TextFormatFlags.Top);
+            }
             base.OnPaint(e);
         }
     }

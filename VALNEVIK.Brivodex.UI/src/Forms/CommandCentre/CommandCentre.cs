@@ -51,7 +51,9 @@ namespace VALNEVIK.Brivodex.UI.Forms.CommandCentre
             _header.Paint += (s, e) =>
             {
                 if (HeaderBorderVisible)
+                {
                     e.Graphics.DrawLine(SystemPens.ControlDark, 0, _header.Height - 1, _header.Width, _header.Height - 1);
+                }
             };
             _tabs = new Dictionary<CommandCentreTabType, Func<CommandCentreTab>>
             {
@@ -88,7 +90,9 @@ namespace VALNEVIK.Brivodex.UI.Forms.CommandCentre
         public void SelectTab(CommandCentreTabType tab)
         {
             foreach (var button in _groupPanel.Controls.OfType<CCButton>())
+            {
                 button.Selected = button.TabType == tab;
+            }
             _centre.Controls.Clear();
             _centre.Controls.Add(_tabs[tab]());
         }
@@ -153,7 +157,9 @@ namespace VALNEVIK.Brivodex.UI.Forms.CommandCentre
         {
             base.OnPaintBackground(e);
             if (!Centralized)
+            {
                 return;
+            }
             using (var fill = new SolidBrush(MaximizedFillColor))
             {
                 e.Graphics.FillRectangle(fill, 0, _body.Top, _body.Left, _body.Height);

@@ -66,7 +66,9 @@ namespace VALNEVIK.Brivodex.UI.Forms.CommandCentre
         {
             base.OnPaint(e);
             if (!ConnectorVisible)
+            {
                 return;
+            }
             new CachedRoundedBackgroundPainter(new Border(6)).Paint(e.Graphics, ConnectorBounds, ConnectorBorderColor);
             var inside = Rectangle.Inflate(ConnectorBounds, -ConnectorBorderSize, -ConnectorBorderSize);
             new CachedRoundedBackgroundPainter(new Border(6)).Paint(e.Graphics, inside, ConnectorBackgroundColor);

@@ -31,7 +31,9 @@ namespace VALNEVIK.Brivodex.UI.Forms.Controls
             _edit.ButtonClick += (s, button) =>
             {
                 if (LookupActionButtonIndex < _edit.Properties.Buttons.Count && _edit.Properties.Buttons[LookupActionButtonIndex] == button)
+                {
                     ShowPopup();
+                }
             };
             _edit.MouseEnter += (s, e) => SetState(_popup != null ? ControlState.Active : ControlState.Hover);
             _edit.MouseLeave += (s, e) => SetState(_popup != null ? ControlState.Active : ControlState.Normal);

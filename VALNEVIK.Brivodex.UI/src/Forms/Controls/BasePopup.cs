@@ -42,11 +42,17 @@ namespace VALNEVIK.Brivodex.UI.Forms.Controls
         private void PaintContent(object sender, PaintEventArgs e)
         {
             if (_content.Width <= 0 || _content.Height <= 0)
+            {
                 return;
+            }
             using (var brush = new LinearGradientBrush(_content.ClientRectangle, ContentPanelBackColor, ContentPanelBackColor2, 90f))
+            {
                 e.Graphics.FillRectangle(brush, _content.ClientRectangle);
+            }
             if (ShowSeparator)
+            {
                 e.Graphics.DrawLine(SystemPens.ControlDark, 0, _content.Height - 1, _content.Width, _content.Height - 1);
+            }
         }
     }
 }

@@ -51,7 +51,9 @@ namespace VALNEVIK.Brivodex.UI.Forms.Properties
         private static Bitmap Blank(string name, int width, int height)
         {
             if (!Images.TryGetValue(name, out var image))
+            {
                 Images[name] = image = new Bitmap(width, height);
+            }
             return image;
         }
     }

@@ -37,7 +37,9 @@ namespace VALNEVIK.Brivodex.UI.Forms.Purchases
             _typeSelector.EditValueChanged += (s, e) =>
             {
                 if (Enum.TryParse(_typeSelector.Text, out FormType type))
+                {
                     PurchasesFormType = type;
+                }
             };
             PurchasesFormType = purchasesFormType;
             PurchasesTypeText = purchasesFormType?.ToString().ToUpper() ?? "PURCHASE";

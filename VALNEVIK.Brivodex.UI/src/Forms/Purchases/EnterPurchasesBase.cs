@@ -25,7 +25,9 @@ namespace VALNEVIK.Brivodex.UI.Forms.Purchases
             ButtonsPanel.Controls.Add(new ExtSimpleButton { Text = "Text", ButtonClass = ButtonClass.Text, Width = 90 });
             BottomSection.Controls.Add(TaxCombo);
             foreach (var section in new[] { MainSection, MiddleSection, BottomSection })
+            {
                 section.Paint += PaintSection;
+            }
             Controls.Add(MiddleSection);
             Controls.Add(MainSection);
             Controls.Add(BottomSection);
@@ -55,13 +57,19 @@ namespace VALNEVIK.Brivodex.UI.Forms.Purchases
         {
             var section = (Panel)sender;
             if (section.Width <= 0 || section.Height <= 0)
+            {
                 return;
+            }
             var gradient = (section == BottomSection ? BottomColourPalette : MainColourPalette).AsColorGradient();
             using (var brush = new LinearGradientBrush(section.ClientRectangle, gradient.Top, gradient.Bottom, 90f))
+            {
                 e.Graphics.FillRectangle(brush, section.ClientRectangle);
+            }
             var suppress = section == MainSection ? MainBorderStyleSuppress : section == MiddleSection ? MiddleBorderStyleSuppress : BottomBorderStyleSuppress;
             if (!suppress)
+            {
                 e.Graphics.DrawRectangle(SystemPens.ControlDark, 0, 0, section.Width - 1, section.Height - 1);
+            }
         }
     }
 }

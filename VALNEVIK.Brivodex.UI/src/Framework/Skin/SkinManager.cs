@@ -52,13 +52,19 @@ namespace VALNEVIK.Brivodex.UI.Framework.Skin
         public void ApplySkin(object component, EventArgs e = null)
         {
             if (component == null)
+            {
                 return;
+            }
             Restyle(component, e);
             if (e != null)
+            {
                 return;
+            }
             Hook(component);
             foreach (var child in Children(component).ToList())
+            {
                 ApplySkin(child);
+            }
         }
 
         /// <summary>
@@ -70,8 +76,12 @@ namespace VALNEVIK.Brivodex.UI.Framework.Skin
             {
                 var chain = new List<IComponentSkin>();
                 for (var t = type; t != null; t = t.BaseType)
+                {
                     if (_skins.TryGetValue(t, out var skin))
+                    {
                         chain.Insert(0, skin);
+                    }
+                }
                 _skinsByType[type] = skins = chain.ToArray();
             }
             return skins;
@@ -83,11 +93,15 @@ namespace VALNEVIK.Brivodex.UI.Framework.Skin
         private void Restyle(object component, EventArgs e = null)
         {
             if (!_restyling.Add(component))
+            {
                 return;
+            }
             try
             {
                 foreach (var skin in SkinsOf(component.GetType()))
+                {
                     skin.Apply(component, e);
+                }
             }
             finally
             {
@@ -102,7 +116,9 @@ namespace VALNEVIK.Brivodex.UI.Framework.Skin
         private void Hook(object component)
         {
             if (_hooked.TryGetValue(component, out _))
+            {
                 return;
+            }
             _hooked.Add(component, null);
             switch (component)
             {
@@ -122,12 +138,18 @@ namespace VALNEVIK.Brivodex.UI.Framework.Skin
                         control.VisibleChanged += restyle;
                     }
                     if (control is IControlState stateful)
+                    {
                         stateful.CurrentStateChanged += (s, a) => Restyle(control);
+                    }
                     control.ControlAdded += (s, a) => ApplySkin(a.Control);
                     if (control is BaseEntityComboBox comboBox)
+                    {
                         comboBox.Popup += (s, a) => ApplySkin(comboBox.PopupForm);
+                    }
                     if (control is PopupBaseEdit popupEdit)
+                    {
                         popupEdit.Popup += (s, a) => ApplySkin(popupEdit.PopupForm);
+                    }
                     break;
                 case BarManager barManager:
                     barManager.CustomDrawItem += (s, a) => Restyle(barManager, a);

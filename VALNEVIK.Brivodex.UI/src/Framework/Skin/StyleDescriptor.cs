@@ -17,7 +17,9 @@ namespace VALNEVIK.Brivodex.UI.Framework.Skin
             _rules.Add((c, e) =>
             {
                 if (styled.TryGetValue(c, out _))
+                {
                     return;
+                }
                 styled.Add(c, null);
                 action(c);
             });
@@ -29,7 +31,9 @@ namespace VALNEVIK.Brivodex.UI.Framework.Skin
             _rules.Add((c, e) =>
             {
                 if (predicate(c))
+                {
                     action(c);
+                }
             });
             return this;
         }
@@ -39,7 +43,9 @@ namespace VALNEVIK.Brivodex.UI.Framework.Skin
             _rules.Add((c, e) =>
             {
                 if (predicate(c, e))
+                {
                     action(c, e);
+                }
             });
             return this;
         }
@@ -53,7 +59,9 @@ namespace VALNEVIK.Brivodex.UI.Framework.Skin
         public void Apply(T component, EventArgs e)
         {
             foreach (var rule in _rules)
+            {
                 rule(component, e);
+            }
         }
     }
 }

@@ -13,7 +13,9 @@ namespace VALNEVIK.Brivodex.UI.Controls.Custom.Validation
         public SolidBrush GetSolidBrush(Color color)
         {
             if (!_brushes.TryGetValue(color, out var brush))
+            {
                 _brushes[color] = brush = new SolidBrush(color);
+            }
             return brush;
         }
     }

@@ -47,7 +47,9 @@ namespace VALNEVIK.Brivodex.UI.Controls.Custom.Validation
         protected override void OnVisibleChanged(EventArgs e)
         {
             if (Visible)
+            {
                 UpdateLookAndFeel?.Invoke(this);
+            }
             base.OnVisibleChanged(e);
         }
 
@@ -55,9 +57,13 @@ namespace VALNEVIK.Brivodex.UI.Controls.Custom.Validation
         {
             var icon = _severity == "Warning" ? WarningIcon : _severity == "Information" ? InformationIcon : ErrorIcon;
             if (icon != null)
+            {
                 e.Graphics.DrawImage(icon, 0, 0, IconWidth, IconWidth);
+            }
             else
+            {
                 e.Graphics.FillEllipse(_severity == "Warning" ? Brushes.Goldenrod : _severity == "Information" ? Brushes.SteelBlue : Brushes.Firebrick, 0, 0, IconWidth - 1, IconWidth - 1);
+            }
             base.OnPaint(e);
         }
 
@@ -65,7 +71,9 @@ namespace VALNEVIK.Brivodex.UI.Controls.Custom.Validation
         {
             base.OnMouseEnter(e);
             if (_info != null)
+            {
                 TipWindow.ShowTip(this, _info, _severity);
+            }
         }
     }
 }
