@@ -4,6 +4,9 @@ using VALNEVIK.Brivodex.UI.Controls.External;
 
 namespace VALNEVIK.Brivodex.UI.Controls.Extensions
 {
+    /// <summary>
+    /// Finds the product buttons of a grid lookup's popup.
+    /// </summary>
     public static class PopupGridLookUpEditFormExtensions
     {
         /// <summary>

@@ -6,6 +6,9 @@ using VALNEVIK.Brivodex.UI.Controls.Utilities;
 
 namespace VALNEVIK.Brivodex.UI.Controls.External
 {
+    /// <summary>
+    /// A drop-down list edit; its state follows the edit.
+    /// </summary>
     public class ExtComboBox : ComboBoxEdit, IControlState, IMandatoryInput
     {
         private readonly InputControlState _state;

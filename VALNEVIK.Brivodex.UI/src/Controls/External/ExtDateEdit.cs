@@ -7,6 +7,9 @@ using VALNEVIK.Brivodex.UI.Controls.Utilities;
 
 namespace VALNEVIK.Brivodex.UI.Controls.External
 {
+    /// <summary>
+    /// A date edit whose drop-down is the product date popup; its state follows the edit.
+    /// </summary>
     public class ExtDateEdit : DateEdit, IControlState, IMandatoryInput
     {
         private readonly InputControlState _state;

@@ -6,6 +6,9 @@ using VALNEVIK.Brivodex.UI.Controls.Utilities;
 
 namespace VALNEVIK.Brivodex.UI.Controls.External
 {
+    /// <summary>
+    /// An edit whose drop-down holds other controls; its state follows the edit.
+    /// </summary>
     public class ExtPopupContainerEdit : PopupContainerEdit, IControlState, IMandatoryInput
     {
         private readonly InputControlState _state;

@@ -5,6 +5,9 @@ using VALNEVIK.Brivodex.UI.Controls.External.Button;
 
 namespace VALNEVIK.Brivodex.UI.Controls.External
 {
+    /// <summary>
+    /// A push button whose look the skin picks by its button class.
+    /// </summary>
     public class ExtSimpleButton : SimpleButton, IButtonClass
     {
         public ButtonClass ButtonClass { get; set; }

@@ -6,6 +6,9 @@ using VALNEVIK.Brivodex.UI.Controls.Utilities;
 
 namespace VALNEVIK.Brivodex.UI.Controls.External
 {
+    /// <summary>
+    /// A text edit; its state follows the edit.
+    /// </summary>
     public class ExtTextEdit : TextEdit, IControlState, IMandatoryInput
     {
         private readonly InputControlState _state;

@@ -2,6 +2,9 @@ using DevExpress.XtraTab;
 
 namespace VALNEVIK.Brivodex.UI.Controls.External
 {
+    /// <summary>
+    /// A tab control whose first tab header starts HeaderIndent from its edge.
+    /// </summary>
     public class ExtXtraTabControl : XtraTabControl
     {
         private int _headerIndent;

@@ -3,6 +3,9 @@ using DevExpress.XtraEditors.ViewInfo;
 
 namespace VALNEVIK.Brivodex.UI.Controls.Utilities
 {
+    /// <summary>
+    /// Gives the paint state of a button.
+    /// </summary>
     public static class ButtonViewInfoExtensions
     {
         /// <summary>

@@ -3,6 +3,9 @@ using VALNEVIK.Brivodex.UI.API.Enums;
 
 namespace VALNEVIK.Brivodex.UI.Controls.Utilities
 {
+    /// <summary>
+    /// Turns a colour palette into the gradient a section is painted with.
+    /// </summary>
     public static class ColourPaletteExtensions
     {
         /// <summary>

@@ -2,6 +2,9 @@ using VALNEVIK.Brivodex.UI.API.Enums;
 
 namespace VALNEVIK.Brivodex.UI.Forms.CommandCentre
 {
+    /// <summary>
+    /// The payroll tab of the command centre: four tasks, the last one disabled.
+    /// </summary>
     public class CommandCentrePayroll : CommandCentreTab
     {
         public CommandCentrePayroll()

@@ -2,6 +2,9 @@ using System.Globalization;
 
 namespace VALNEVIK.Brivodex.UI.Framework.Extensions
 {
+    /// <summary>
+    /// Joins the words of a text into one Pascal-case name.
+    /// </summary>
     public static class StringExtensions
     {
         /// <summary>
