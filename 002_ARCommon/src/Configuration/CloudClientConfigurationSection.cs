@@ -82,8 +82,9 @@ namespace AR.Common.Configuration
         {
             lock (ConfigurationLoadLockObj)
             {
-                // Only the cached reference is cleared. The next read of Configuration fetches the
-                // section again.
+                // The section is refreshed from the file and the cached reference is cleared. The
+                // next read of Configuration fetches the section again.
+                ConfigurationManager.RefreshSection(ConfigurationSectionPropertyName);
                 _current = null;
             }
         }
