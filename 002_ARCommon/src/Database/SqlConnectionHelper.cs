@@ -15,14 +15,14 @@ namespace AR.Common.Database
         public static void KillConnectionsForLogin(this SqlConnection connection, string loginName)
         {
             // Each session for the login is killed one at a time through dynamic KILL statements.
-            // The caller's own session is included if it uses that login, and KILL on the current
-            // session raises an error. The connection must already be open.
+            // The caller's own session is skipped, since KILL on the current session raises an
+            // error. The connection must already be open.
             using (SqlCommand command = new SqlCommand(
                 @"
 DECLARE sessionsToKill CURSOR FAST_FORWARD FOR
 	SELECT session_id
 	FROM sys.dm_exec_sessions
-	WHERE login_name = @loginNameToDrop
+	WHERE login_name = @loginNameToDrop AND session_id <> @@SPID
 OPEN sessionsToKill
 
 DECLARE @sessionId INT
