@@ -370,6 +370,10 @@ namespace VALNEVIK.Brivodex.Forms.Xaml.Xps
                 if (doc != null)
                 {
                     _xpsCreator.MergePrintDocuments(fixedDocument, doc);
+                    if (isInvoice)
+                    {
+                        CreatePaymentOptionsDocument(formModel, formDefinition, customForm, copies, printingParameters, fixedDocument);
+                    }
                 }
             }
 
