@@ -4,6 +4,7 @@ using Microsoft.WindowsAzure.ServiceRuntime;
 using System;
 using System.Data.SqlClient;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Transactions;
 
 namespace AR.Cloud.Common.Audit
@@ -84,8 +85,12 @@ VALUES
         /// Inserts one row into CollabAudit, with the timestamp, instance name and version taken at
         /// the moment of the call.
         /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void LogToCollabAudit(string connectionString, IAuditEntry auditEntry)
         {
+            // GetCallingAssembly is the assembly that called this method, which may be
+            // this library itself when the method is used as the log action.
+            var version = Assembly.GetCallingAssembly().GetName().Version.ToString();
             // Outside a role environment the instance column gets a fixed marker instead of a role
             // instance id.
             var instanceName = RoleEnvironment.IsAvailable ? RoleEnvironment.CurrentRoleInstance.Id : "Not running in Azure";
@@ -108,9 +113,7 @@ VALUES
                         cmd.Parameters.AddWithValue(@"@MyDotUserGuid", auditEntry.MyDotUserGuid.ToString());
                         cmd.Parameters.AddWithValue(@"@SessionId", (object)auditEntry.SessionId ?? DBNull.Value);
                         cmd.Parameters.AddWithValue(@"@SubscriptionId", (object)auditEntry.SubscriptionId ?? DBNull.Value);
-                        // GetCallingAssembly is the assembly that called this method, which may be
-                        // this library itself when the method is used as the log action.
-                        cmd.Parameters.AddWithValue(@"@Version", Assembly.GetCallingAssembly().GetName().Version.ToString());
+                        cmd.Parameters.AddWithValue(@"@Version", version);
                     });
         }
     }
