@@ -44,6 +44,9 @@ namespace Brivodex.Tests.Part005
             Assert.Equal("file body", File.ReadAllText(Path.Combine(folder, "out.txt")));
             Assert.Equal("stream body", Encoding.ASCII.GetString(provider.DownloadBlobToByteArray(name, "stream")));
             Assert.Equal("file body", File.ReadAllText(provider.DownloadFirstBlobInContainerToLocalStorage(name, folder)));
+            provider.UploadByteArrayToBlob(name, "two words", Encoding.ASCII.GetBytes("a"));
+            provider.UploadByteArrayToBlob(name, "reports/one", Encoding.ASCII.GetBytes("b"));
+            Assert.Equal(new[] { "file", "reports", "stream", "two words" }, provider.ListBlobNames(name).OrderBy(n => n));
 
             provider.DeleteBlobContainer(name);
             Assert.False(provider.Exists(name));

@@ -182,7 +182,7 @@ namespace AR.Cloud.Common.Classic.Storage.Blob
             var blobItems = container.ListBlobs();
             // Keeps only the last path segment, so blobs with the same name in different virtual
             // folders return the same string.
-            return blobItems.Select(blob => blob.Uri.AbsolutePath.Split('/').Last()).ToList();
+            return blobItems.Select(blob => Uri.UnescapeDataString(blob.Uri.AbsolutePath.TrimEnd('/').Split('/').Last())).ToList();
         }
 
         public void ReadBlobToFile(string containerName, string blobName, string fileName)
