@@ -71,5 +71,20 @@ namespace Brivodex.Tests.Part005
             Assert.True(pool.WaitForAllThreads(TimeSpan.FromSeconds(10)));
             Assert.Equal(3, completed);
         }
+
+        [Fact]
+        public void PoolWaitsForMoreThanSixtyFourItems()
+        {
+            var pool = new TrackingThreadPool();
+            var gate = new ManualResetEventSlim();
+            for (var i = 0; i < 70; i++)
+            {
+                pool.QueueUserWorkItem(state => gate.Wait(), i);
+            }
+
+            Assert.False(pool.WaitForAllThreads(100));
+            gate.Set();
+            Assert.True(pool.WaitForAllThreads(TimeSpan.FromSeconds(30)));
+        }
     }
 }

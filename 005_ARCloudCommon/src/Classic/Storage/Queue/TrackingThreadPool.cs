@@ -76,10 +76,25 @@ namespace AR.Cloud.Common.Classic.Storage.Queue
                 return true;
             }
 
-            // WaitHandle.WaitAll accepts at most 64 handles and throws beyond that; an item
-            // finishing removes its event but the snapshot still holds its already signalled
-            // handle.
-            return WaitHandle.WaitAll(waitHandles, timeoutMs);
+            // WaitHandle.WaitAll accepts at most 64 handles, so the snapshot is waited on in groups
+            // sharing one deadline; an item finishing removes its event but the snapshot still
+            // holds its already signalled handle.
+            int start = Environment.TickCount;
+            for (int i = 0; i < waitHandles.Length; i += 64)
+            {
+                int remaining = timeoutMs;
+                if (timeoutMs > 0)
+                {
+                    remaining = Math.Max(0, timeoutMs - unchecked(Environment.TickCount - start));
+                }
+
+                if (!WaitHandle.WaitAll(waitHandles.Skip(i).Take(64).ToArray(), remaining))
+                {
+                    return false;
+                }
+            }
+
+            return true;
         }
 
         private void WorkItemWrapper(ThreadWorkItem work, ManualResetEventSlim completionEvent)
