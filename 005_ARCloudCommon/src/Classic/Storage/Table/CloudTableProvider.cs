@@ -155,8 +155,18 @@ namespace AR.Cloud.Common.Classic.Storage.Table
 					}
 
 					// The begin call returns once the request starts, so later storage errors are
-					// not seen by the catch in Save.
-					return _cloudTable.BeginExecute(insertOperation, delegate { }, null);
+					// not seen by the catch in Save; the callback ends the request and logs them.
+					return _cloudTable.BeginExecute(insertOperation, ar =>
+					{
+						try
+						{
+							_cloudTable.EndExecute(ar);
+						}
+						catch (Exception e)
+						{
+							Log.ErrorException(e);
+						}
+					}, null);
 				});
 		}
 
@@ -212,12 +222,22 @@ namespace AR.Cloud.Common.Classic.Storage.Table
 			var query = Get(predicate);
 			DeleteInternal(delegate
 			{
-				// A 404 part way through the loop returns quietly, leaving the remaining entities
-				// undeleted.
+				// A 404 for one entity means it is already gone, so the loop moves on to the
+				// remaining entities.
 				foreach (var entity in query)
 				{
 					var deleteOperation = TableOperation.Delete(entity);
-					_cloudTable.Execute(deleteOperation);
+					try
+					{
+						_cloudTable.Execute(deleteOperation);
+					}
+					catch (StorageException ex)
+					{
+						if (ex.RequestInformation.HttpStatusCode != 404)
+						{
+							throw;
+						}
+					}
 				}
 			});
 		}
