@@ -98,10 +98,9 @@ namespace AR.Cloud.Common.Utility
         :ICryptoHelper
     {
         /// <summary>
-        /// ASCII encoding turns any non-ASCII character into '?', so such text does not survive a
-        /// round trip.
+        /// UTF-8 keeps every character, so any text survives a round trip.
         /// </summary>
-        readonly static ASCIIEncoding Encoding = new ASCIIEncoding();
+        readonly static UTF8Encoding Encoding = new UTF8Encoding();
         readonly X509Certificate2 _certificate;
 
         public CryptoProvider(X509Certificate2 certificate2)

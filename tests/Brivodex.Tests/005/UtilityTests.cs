@@ -27,6 +27,7 @@ namespace Brivodex.Tests.Part005
                 var encrypted = crypto.Encrypt("Server=cf;Password=secret");
                 Assert.NotEqual("Server=cf;Password=secret", encrypted);
                 Assert.Equal("Server=cf;Password=secret", crypto.Decrypt(encrypted));
+                Assert.Equal("Password=Zoë", crypto.Decrypt(crypto.Encrypt("Password=Zoë")));
             }
             finally
             {
