@@ -39,6 +39,7 @@ namespace Brivodex.Tests.Part006
             Assert.Empty(container.AddLinkedEmployees);
             Assert.Equal("Union Fees", deductions.GetItemById(id).Name);
             Assert.NotNull(deductions.GetItemById(id).LimitPayrollCategory);
+            Assert.Equal(_server.Store.Get<IDeductionPayrollCategory>(id).UID, deductions.GetItemById(id).UID);
             Assert.Equal("Union Fees", containers.GetCompositeObjectById(null, id).ObjectContainer.DeductionPayrollCategory.Name);
             Assert.Null(containers.GetCompositeObjectById(null, id + 1));
             Assert.True(deductions.DeleteItem(id, out results));

@@ -79,6 +79,8 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.DeductionPayr
             }
 
             IDeductionPayrollCategory returned = ToWire(wire);
+            // ToWire leaves UID out of what is sent; the copy coming back keeps the wire's UID.
+            TypedWireReadonlyLeafSetter.Set(returned, nameof(IDeductionPayrollCategory.UID), wire.UID);
             // This must run after ToWire, which builds the list being replaced.
             TypedWireExemptPayrollCategoryRefEquality.ReplaceWithValueEquality(returned.ExemptTaxpayrollCategories);
             return returned;
