@@ -130,7 +130,7 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.EntitlementPa
                 ? null
                 : wire.RemoveLinkedEmployees.ToArray();
             // The category is converted back through the client adapter; other nested leaves are
-            // rebuilt with the same wire helpers that ToWire uses.
+            // rebuilt as wire copies, and the wages leaf keeps its wage type.
             target.PayrollCategory = wire.PayrollCategory == null
                 ? null
                 : EntitlementPayrollCategoryClientAdapter.FromWire(wire.PayrollCategory);
@@ -149,7 +149,9 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.EntitlementPa
             SetIfWritable(
                 target,
                 "WagesPayrollCategory",
-                ToWireWages(wire.WagesPayrollCategory));
+                wire.WagesPayrollCategory == null
+                    ? null
+                    : TypedWirePropertyCopier.CreateWire(wire.WagesPayrollCategory));
             SetIfWritable(
                 target,
                 "HourlyGroupPayrollCategory",
