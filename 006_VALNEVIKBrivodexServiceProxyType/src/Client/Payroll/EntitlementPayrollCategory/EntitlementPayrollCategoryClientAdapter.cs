@@ -44,7 +44,7 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.EntitlementPa
                 wire.ExemptPayrollCategories.Clear();
                 // Null exemptions are skipped; each one is unwrapped before copying so the wire
                 // holds a plain copy.
-                foreach (var exemption in category.ExemptPayrollCategories.Where(x => x != null))
+                foreach (var exemption in (category.ExemptPayrollCategories ?? Enumerable.Empty<IEntitlementExemptPayrollCategoryRef>()).Where(x => x != null))
                 {
                     wire.ExemptPayrollCategories.Add(TypedWire.Client.Shared.TypedWirePropertyCopier.CreateWire(
                         TypedWireExemptPayrollCategoryRefEquality.Unwrap(exemption), null));
@@ -62,6 +62,8 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.EntitlementPa
             // Conversion back reuses ToWire to get an independent copy, then swaps exemptions for
             // value-equality wrappers so matching refs compare equal.
             var category = ToWire(wire);
+            // ToWire leaves UID out of what is sent; the copy coming back keeps the wire's UID.
+            TypedWireReadonlyLeafSetter.Set(category, nameof(IEntitlementPayrollCategory.UID), wire.UID);
             TypedWireExemptPayrollCategoryRefEquality.ReplaceWithValueEquality(category.ExemptPayrollCategories);
             return category;
         }
