@@ -30,11 +30,11 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.Superannuatio
         }
 
         /// <summary>
-        /// Incoming funds go through the same copy as outgoing ones, so the caller gets a dynamic
+        /// Incoming funds are copied in full, including UID, so the caller gets a dynamic
         /// copy rather than the proxy instance; null passes through as null.
         /// </summary>
         public static ISuperannuationFund? FromWire(ISuperannuationFund? wire)
-            => wire is null ? null : ToWire(wire);
+            => wire is null ? null : TypedWirePropertyCopier.CreateWire<ISuperannuationFund>(wire);
 
         /// <summary>
         /// Products, addresses and summaries are copied in full with no exclusions, unlike funds.
