@@ -13,13 +13,13 @@ namespace VALNEVIK.Brivodex.RF.Resources.Utilities
             int cummSize = 0;
             string words = "";
             // Format always gives two decimal places, rounding; e.g. 1234.5 gives "1234.50".
-            string amt = amount.ToString("###############################0.00");
+            string amt = amount.ToString("###############################0.00", System.Globalization.CultureInfo.InvariantCulture);
             try
             {
                 string[] temp = new string[2];
                 temp = amt.Split('.');
                 if (temp[0] != string.Empty)
-                    i = System.Convert.ToInt64(temp[0]);
+                    i = System.Convert.ToInt64(temp[0], System.Globalization.CultureInfo.InvariantCulture);
                 words = "";
                 amt = temp[1];
                 // A leading zero in the cents is dropped: "05" becomes "5" and "00" becomes "0".

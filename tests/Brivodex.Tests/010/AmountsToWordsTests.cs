@@ -17,5 +17,20 @@ namespace Brivodex.Tests.Part010
         {
             Assert.Equal(expected, decimal.Parse(amount, System.Globalization.CultureInfo.InvariantCulture).ConvertToWords());
         }
+
+        [Fact]
+        public void ConvertToWordsSpellsTheAmountUnderACommaDecimalCulture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal("One Thousand Two Hundred and Thirty Four Dollars and 56 Cents", 1234.56m.ConvertToWords());
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
     }
 }
