@@ -228,6 +228,8 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.ExpensePayrol
             if (wire == null) return null;
 
             IExpensePayrollCategory result = ToWire(wire);
+            // ToWire leaves UID out of what is sent; the copy coming back keeps the wire's UID.
+            TypedWireReadonlyLeafSetter.Set(result, nameof(IExpensePayrollCategory.UID), wire.UID);
             TypedWireExemptPayrollCategoryRefEquality.ReplaceWithValueEquality(
                 result.ExemptWagesPayrollCategories);
 

@@ -15,7 +15,7 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.Superannuatio
     {
         /// <summary>
         /// These names are skipped by the flat copy; the nested ones are rebuilt by hand below, and
-        /// UID is left out of the copy entirely.
+        /// UID is not sent (FromWire keeps the wire's).
         /// </summary>
         private static readonly HashSet<string> NestedPropertyNames = new HashSet<string>(StringComparer.Ordinal)
         {
@@ -58,6 +58,7 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.Superannuatio
             }
 
             T local = TypedWirePropertyCopier.CreateLocal<T>(wire, NestedPropertyNames);
+            TypedWireReadonlyLeafSetter.Set(local, nameof(ISuperannuationPayrollCategory.UID), wire.UID);
             local.CalculationBasisPayrollCategory = wire.CalculationBasisPayrollCategory == null
                 ? null
                 : TypedWirePropertyCopier.CreateLocal<ISuperannuationCalculationBasisPayrollCategoryRef>(wire.CalculationBasisPayrollCategory, null);
