@@ -20,7 +20,7 @@ using Xunit;
 namespace Brivodex.Tests.Part001
 {
     /// <summary>
-    /// Issue 10: the desktop program's window, strips, labels, validation tips, command centre and icon buttons.
+    /// The desktop program's window, strips, labels, validation tips, command centre and icon buttons.
     /// </summary>
     [Collection("Part001")]
     public class DesktopSkinTests

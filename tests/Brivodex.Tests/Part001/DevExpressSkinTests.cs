@@ -27,7 +27,7 @@ using Xunit;
 namespace Brivodex.Tests.Part001
 {
     /// <summary>
-    /// Issue 11: the skins of the DevExpress-based product controls and forms.
+    /// The skins of the DevExpress-based product controls and forms.
     /// </summary>
     [Collection("Part001")]
     public class DevExpressSkinTests

@@ -4,7 +4,7 @@ namespace Brivodex.Tests.Part002
     using Xunit;
 
     /// <summary>
-    /// Job 8: the cloudClient section of the test assembly's configuration.
+    /// The cloudClient section of the test assembly's configuration.
     /// </summary>
     public class CloudClientConfigurationTests
     {

@@ -7,7 +7,7 @@ namespace Brivodex.Tests.Part002
     using Xunit;
 
     /// <summary>
-    /// Jobs 1 and 2: the wrapper for a company file and the SQL CE file lifecycle through 004.
+    /// The wrapper for a company file and the SQL CE file lifecycle through 004.
     /// </summary>
     public class CompanyFileTests : IDisposable
     {

@@ -6,7 +6,7 @@ namespace Brivodex.Tests.Part002
     using Xunit;
 
     /// <summary>
-    /// Job 9: financial-year, payroll and calendar helpers.
+    /// Financial-year, payroll and calendar helpers.
     /// </summary>
     public class DateUtilityTests
     {

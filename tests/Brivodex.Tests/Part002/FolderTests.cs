@@ -9,7 +9,7 @@ namespace Brivodex.Tests.Part002
     using Xunit;
 
     /// <summary>
-    /// Job 7: product and company folders.
+    /// Product and company folders.
     /// </summary>
     public class FolderTests
     {

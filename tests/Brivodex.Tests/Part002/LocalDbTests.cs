@@ -7,7 +7,7 @@ namespace Brivodex.Tests.Part002
     using Xunit;
 
     /// <summary>
-    /// Job 6: LocalDB has no server here; its connection strings are tested.
+    /// LocalDB has no server here; its connection strings are tested.
     /// </summary>
     public class LocalDbTests
     {

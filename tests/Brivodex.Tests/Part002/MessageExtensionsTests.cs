@@ -5,7 +5,7 @@ namespace Brivodex.Tests.Part002
     using Xunit;
 
     /// <summary>
-    /// Job 10: HTTP headers on WCF messages.
+    /// HTTP headers on WCF messages.
     /// </summary>
     public class MessageExtensionsTests
     {

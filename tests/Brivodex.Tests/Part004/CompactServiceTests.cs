@@ -13,7 +13,7 @@ namespace Brivodex.Tests.Part004
     using Xunit;
 
     /// <summary>
-    /// Jobs 2 to 5 on the 004 side: script tasks, bulk insert, EF Core options, upgrade.
+    /// The 004 side of the company file: script tasks, bulk insert, EF Core options, upgrade.
     /// </summary>
     public class CompactServiceTests : IDisposable
     {

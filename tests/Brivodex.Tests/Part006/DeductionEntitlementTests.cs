@@ -14,7 +14,7 @@ namespace Brivodex.Tests.Part006
     using Xunit;
 
     /// <summary>
-    /// Jobs 2 and 3: deduction and entitlement payroll categories and their containers through
+    /// Deduction and entitlement payroll categories and their containers through
     /// their facades and the payroll stand-in.
     /// </summary>
     public class DeductionEntitlementTests

@@ -12,7 +12,7 @@ namespace Brivodex.Tests.Part006
     using Xunit;
 
     /// <summary>
-    /// Job 8: default account settings through their facade and the payroll stand-in.
+    /// Default account settings through their facade and the payroll stand-in.
     /// </summary>
     public class DefaultAccountSettingsTests
     {

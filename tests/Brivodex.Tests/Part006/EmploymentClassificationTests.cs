@@ -11,7 +11,7 @@ namespace Brivodex.Tests.Part006
     using Xunit;
 
     /// <summary>
-    /// Job 6: employment classifications, their quick add and their list through their facades and
+    /// Employment classifications, their quick add and their list through their facades and
     /// the payroll stand-in.
     /// </summary>
     public class EmploymentClassificationTests

@@ -31,7 +31,7 @@ namespace Brivodex.Tests.Part006
     using Xunit;
 
     /// <summary>
-    /// Job 2: EnsureHost through each typed-wire channel factory to a WCF host on this machine.
+    /// EnsureHost through each typed-wire channel factory to a WCF host on this machine.
     /// </summary>
     public class EnsureHostTests
     {

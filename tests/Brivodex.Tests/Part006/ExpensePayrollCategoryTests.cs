@@ -15,7 +15,7 @@ namespace Brivodex.Tests.Part006
     using Xunit;
 
     /// <summary>
-    /// Job 1: expense payroll categories and their editor container through their facades and the
+    /// Expense payroll categories and their editor container through their facades and the
     /// payroll stand-in.
     /// </summary>
     public class ExpensePayrollCategoryTests

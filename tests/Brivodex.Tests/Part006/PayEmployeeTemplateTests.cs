@@ -15,7 +15,7 @@ namespace Brivodex.Tests.Part006
     using Xunit;
 
     /// <summary>
-    /// Job 6: paying one employee through the pay employee template facade and the payroll stand-in.
+    /// Paying one employee through the pay employee template facade and the payroll stand-in.
     /// </summary>
     public class PayEmployeeTemplateTests
     {

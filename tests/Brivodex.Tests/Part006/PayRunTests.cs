@@ -19,7 +19,7 @@ namespace Brivodex.Tests.Part006
     using Xunit;
 
     /// <summary>
-    /// Jobs 1-5: a pay run through the pay run, launch, container, validation and employee payments
+    /// A pay run through the pay run, launch, container, validation and employee payments
     /// facades and the payroll stand-in.
     /// </summary>
     public class PayRunTests

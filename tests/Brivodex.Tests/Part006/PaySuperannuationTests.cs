@@ -15,7 +15,7 @@ namespace Brivodex.Tests.Part006
     using Xunit;
 
     /// <summary>
-    /// Job 7: paying superannuation through the pay superannuation facade and the payroll stand-in.
+    /// Paying superannuation through the pay superannuation facade and the payroll stand-in.
     /// </summary>
     public class PaySuperannuationTests
     {

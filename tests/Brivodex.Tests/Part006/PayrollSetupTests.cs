@@ -17,7 +17,7 @@ namespace Brivodex.Tests.Part006
     using Xunit;
 
     /// <summary>
-    /// Jobs 8-10: the Single Touch Payroll, payroll setup (ESA) and superannuation choice form
+    /// The Single Touch Payroll, payroll setup (ESA) and superannuation choice form
     /// containers through their facades and the payroll stand-in.
     /// </summary>
     public class PayrollSetupTests

@@ -14,7 +14,7 @@ namespace Brivodex.Tests.Part006
     using Xunit;
 
     /// <summary>
-    /// Job 5: superannuation expense and deduction categories and their container through their
+    /// Superannuation expense and deduction categories and their container through their
     /// facades and the payroll stand-in.
     /// </summary>
     public class SuperannuationCategoryTests

@@ -13,7 +13,7 @@ namespace Brivodex.Tests.Part006
     using Xunit;
 
     /// <summary>
-    /// Job 7: superannuation funds, their quick add, container and list through their facades and
+    /// Superannuation funds, their quick add, container and list through their facades and
     /// the payroll stand-in.
     /// </summary>
     public class SuperannuationFundTests

@@ -11,7 +11,7 @@ namespace Brivodex.Tests.Part006
     using Xunit;
 
     /// <summary>
-    /// Job 1: transport and endpoint for a company file (the test config sets ArlPayrollUseTypedWire).
+    /// Transport and endpoint for a company file (the test config sets ArlPayrollUseTypedWire).
     /// </summary>
     public class TypedWireEndpointTests
     {

@@ -9,7 +9,7 @@ namespace Brivodex.Tests.Part006
     using Xunit;
 
     /// <summary>
-    /// Job 4: wages payroll categories through their facade and the payroll stand-in.
+    /// Wages payroll categories through their facade and the payroll stand-in.
     /// </summary>
     public class WagesPayrollCategoryTests
     {
