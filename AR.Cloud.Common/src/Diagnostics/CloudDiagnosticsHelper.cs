@@ -46,10 +46,10 @@ namespace AR.Cloud.Common.Diagnostics
                 appSettings.Remove(appSettings.First(t => t.GetAttributeValue("key").ToString() == key));
             }
 
-            var item1 = appSettings.CreateElement("add");
-            item1["key"] = key;
-            item1["value"] = value;
-            appSettings.Add(item1);
+            var addElement = appSettings.CreateElement("add");
+            addElement["key"] = key;
+            addElement["value"] = value;
+            appSettings.Add(addElement);
         }
 
         internal static LogLevel GetLogLevel()

@@ -28,7 +28,7 @@ namespace AR.Cloud.Common.Diagnostics
                 {
                     // Failures while recording are swallowed so they cannot hide the original
                     // exception.
-                    LogErrorToTableStroage(ex);
+                    LogErrorToTableStorage(ex);
                 }
                 catch
                 {
@@ -39,7 +39,7 @@ namespace AR.Cloud.Common.Diagnostics
             }
         }
 
-        private static void LogErrorToTableStroage(Exception exception)
+        private static void LogErrorToTableStorage(Exception exception)
         {
             // Needs a running role environment; outside one this throws and the recording is
             // skipped.

@@ -32,11 +32,11 @@ namespace AR.Cloud.Common.FileSystem
                 try
                 {
                     // A null server name becomes an empty string, which targets the local machine.
-                    result = NetAPI32.NetShareEnum(serverName ?? String.Empty, NetAPI32.ShareInfo.ShareInfo0, out bufPtr, uint.MaxValue, out int entriesRead, out int totalEntries, ref resumeHandle);
+                    result = NetAPI32.NetShareEnum(serverName ?? String.Empty, NetAPI32.ShareInfo.ShareInfo0, out bufPtr, NetAPI32.MaxPreferredLength, out int entriesRead, out int totalEntries, ref resumeHandle);
                     
                     // ERROR_MORE_DATA is not a failure: the entries returned are valid and another
                     // call is needed for the rest.
-                    if (result != 0 && result != NetError.ERROR_MORE_DATA)
+                    if (result != NetError.NERR_Success && result != NetError.ERROR_MORE_DATA)
                     {
                         throw new InvalidOperationException($"Error enumerating shares ({result:x})");
                     }
@@ -87,10 +87,10 @@ namespace AR.Cloud.Common.FileSystem
                 try
                 {
                     result = NetAPI32.NetShareEnum(serverName ?? String.Empty, 
-                        NetAPI32.ShareInfo.ShareInfo502, out bufPtr, uint.MaxValue, 
+                        NetAPI32.ShareInfo.ShareInfo502, out bufPtr, NetAPI32.MaxPreferredLength, 
                         out int entriesRead, out int totalEntries, ref resumeHandle);
                     
-                    if (result != 0 && result != NetError.ERROR_MORE_DATA)
+                    if (result != NetError.NERR_Success && result != NetError.ERROR_MORE_DATA)
                     {
                         throw new InvalidOperationException($"Error enumerating shares ({result:x})");
                     }
@@ -156,9 +156,7 @@ namespace AR.Cloud.Common.FileSystem
                 throw new ArgumentException("The Share Name must be specified.", nameof(shareName));
             }
 
-            var status = NetAPI32.NetShareDel(serverName ?? string.Empty, shareName);
-
-            return status;
+            return NetAPI32.NetShareDel(serverName ?? string.Empty, shareName);
         }
 
         public static int DeleteShare(string shareName)
@@ -290,9 +288,7 @@ namespace AR.Cloud.Common.FileSystem
 
             // The owner is always the local Administrators group, whatever users are supplied.
             var securityIdentifier = new SecurityIdentifier(WellKnownSidType.BuiltinAdministratorsSid, null);
-            var securityDecriptor = new CommonSecurityDescriptor(false, false, acl != null ? ControlFlags.DiscretionaryAclPresent : 0, securityIdentifier, null, null, acl);
-
-            return securityDecriptor;
+            return new CommonSecurityDescriptor(false, false, acl != null ? ControlFlags.DiscretionaryAclPresent : 0, securityIdentifier, null, null, acl);
         }
     }
 }

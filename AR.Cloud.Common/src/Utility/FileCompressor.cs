@@ -66,11 +66,11 @@ namespace AR.Cloud.Common.Utility
 
             using (var compressedFileStream = compressedFile.OpenRead())
             {
-                using (var mYOBXFileStream = File.Create(fileName))
+                using (var myoxFileStream = File.Create(fileName))
                 {
                     using (var decompressionStream = new GZipStream(compressedFileStream, CompressionMode.Decompress))
                     {
-                        decompressionStream.CopyTo(mYOBXFileStream);
+                        decompressionStream.CopyTo(myoxFileStream);
                     }
 
                 }

@@ -17,15 +17,13 @@ namespace AR.Cloud.Common.Utility
             {
                 DataContractSerializer ser = new DataContractSerializer(typeof(TRequestType));
                 ser.WriteObject(stream, request);
-                byte[] sessionResponse = stream.ToArray();
-                return sessionResponse;
+                return stream.ToArray();
             }
         }
 
         public static string ToJson<TRequestType>(this TRequestType request)
         {
-            var json = JsonConvert.SerializeObject(request);
-            return json;
+            return JsonConvert.SerializeObject(request);
         }
 
         /// <summary>

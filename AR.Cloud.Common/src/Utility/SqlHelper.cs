@@ -41,7 +41,7 @@ namespace AR.Cloud.Common.Utility
         }
 
         public static void ExecuteSqlServerDbReader(string connectionString, string statement,
-            Action<SqlDataReader> a)
+            Action<SqlDataReader> readerAction)
         {
             using (var sqlConnection = new SqlConnection(connectionString))
             {
@@ -51,7 +51,7 @@ namespace AR.Cloud.Common.Utility
                 {
                     // The reader is used inside the callback only; it is not disposed here but is
                     // closed when the connection is disposed.
-                    a.Invoke(sqlCommand.ExecuteReader());
+                    readerAction.Invoke(sqlCommand.ExecuteReader());
                 }
             }
         }

@@ -146,11 +146,11 @@ namespace AR.Common.Database
 
             // Batches are separated by lines holding only GO.
             string[] sqlCommands = Regex.Split(sqlScript, @"^\s*GO\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase);
-            foreach (string commnad in sqlCommands)
+            foreach (string batch in sqlCommands)
             {
                 // This removes the literal characters backslash-r-backslash-n, not real line
                 // breaks; Trim handles the real whitespace.
-                if (commnad.Replace(@"\r\n", string.Empty).Trim().Length == 0)
+                if (batch.Replace(@"\r\n", string.Empty).Trim().Length == 0)
                 {
                     continue;
                 }
@@ -160,7 +160,7 @@ namespace AR.Common.Database
                     command.Connection.Open();
                 }
 
-                command.CommandText = commnad;
+                command.CommandText = batch;
                 command.ExecuteNonQuery();
             }
 

@@ -34,7 +34,7 @@ namespace AR.Cloud.Common.Classic.Storage.Queue
 
         #region Constructors and Destructors
 
-        public BalancedCloudQueueReader(int workerThreadCount, ICloudQueueProvider<TRequestType> queueProvider, TimeSpan threadSleepTime, TimeSpan threadStopTimeout, TimeSpan messageVisibilityTimeout, int dequeueretryLimit=100)
+        public BalancedCloudQueueReader(int workerThreadCount, ICloudQueueProvider<TRequestType> queueProvider, TimeSpan threadSleepTime, TimeSpan threadStopTimeout, TimeSpan messageVisibilityTimeout, int dequeueretryLimit=DequeueRetryLimit)
             : base(queueProvider, new TrackingThreadPool(), threadSleepTime, threadStopTimeout, messageVisibilityTimeout, dequeueretryLimit)
         {
             // The exception budget is tied to the dequeue retry limit, so that many consecutive

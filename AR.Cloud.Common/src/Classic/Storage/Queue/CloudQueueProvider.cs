@@ -63,14 +63,14 @@ namespace AR.Cloud.Common.Classic.Storage.Queue
             }
             catch (Exception ex)
             {
-                var s = string.Format("Failed to create blob container '{0}' in cloud storage account '{1}'.", "collab-services-blob-container", cloudStorageAccount.ToString(exportSecrets: false));
+                var errorMessage = string.Format("Failed to create blob container '{0}' in cloud storage account '{1}'.", "collab-services-blob-container", cloudStorageAccount.ToString(exportSecrets: false));
                 // Only the shared development account gets the hint about the local emulator.
                 if (cloudStorageAccount == CloudStorageAccount.DevelopmentStorageAccount)
                 {
-                    s += " Is your DevStorage service running?";
+                    errorMessage += " Is your DevStorage service running?";
                 }
 
-                LogManager.Logger.ErrorException(s, ex);
+                LogManager.Logger.ErrorException(errorMessage, ex);
                 throw;
             }
 
@@ -121,8 +121,7 @@ namespace AR.Cloud.Common.Classic.Storage.Queue
 
         public Tuple<TRequestType, CloudQueueMessage> DequeueRequest()
         {
-            var result = DequeueRequest(MessageVisibilityTimeout);
-            return result;
+            return DequeueRequest(MessageVisibilityTimeout);
         }
 
         public Tuple<TRequestType, CloudQueueMessage> DequeueRequest(TimeSpan messageVisibilityTimeout)
@@ -148,8 +147,7 @@ namespace AR.Cloud.Common.Classic.Storage.Queue
 
         public Tuple<TRequestType, CloudQueueMessage> DequeueRequestAsJson()
         {
-            var result = DequeueRequestAsJson(MessageVisibilityTimeout);
-            return result;
+            return DequeueRequestAsJson(MessageVisibilityTimeout);
         }
 
         public Tuple<TRequestType, CloudQueueMessage> DequeueRequestAsJson(TimeSpan messageVisibilityTimeout)

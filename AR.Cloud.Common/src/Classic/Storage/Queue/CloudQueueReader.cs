@@ -75,8 +75,7 @@ namespace AR.Cloud.Common.Classic.Storage.Queue
 
         protected Tuple<TRequestType, CloudQueueMessage> DequeueRequest()
         {
-            var message = _queueProvider.DequeueRequest(_messageVisibilityTimeout);
-            return message;
+            return _queueProvider.DequeueRequest(_messageVisibilityTimeout);
         }
 
         public virtual void Receive(Action<Tuple<TRequestType, CloudQueueMessage>> doWork)

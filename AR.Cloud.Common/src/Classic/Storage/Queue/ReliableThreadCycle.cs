@@ -10,7 +10,7 @@ namespace AR.Cloud.Common.Classic.Storage.Queue
         private readonly DateTime _created;
         private DateTime? _startedTime;
         private DateTime? _lastHealthyTime;
-        private long _unheathlyCycleCount;
+        private long _unhealthyCycleCount;
         private CycleHealthStatus _currentHealth;
 
         private readonly TimeSpan _defaultThreadSleep;
@@ -22,8 +22,8 @@ namespace AR.Cloud.Common.Classic.Storage.Queue
 
         public ReliableThreadCycle(TimeSpan defaultThreadSleep) : this(defaultThreadSleep, new DefaultExceptionPolicy()) { }
 
-        private readonly object _synLastHeatlyTime = new object();
-        private readonly object _syncContextUnheathlyCycleCount = new object();
+        private readonly object _syncLastHealthyTime = new object();
+        private readonly object _syncContextUnhealthyCycleCount = new object();
 
         public ReliableThreadCycle(TimeSpan defaultThreadSleep, IExceptionHandlingPolicy policy)
         {
@@ -43,7 +43,7 @@ namespace AR.Cloud.Common.Classic.Storage.Queue
             this._exceptionPolicy = policy;
         }
 
-        public long UnheathlyCycleCount { get { lock (_syncContextUnheathlyCycleCount) { return _unheathlyCycleCount; } }}
+        public long UnheathlyCycleCount { get { lock (_syncContextUnhealthyCycleCount) { return _unhealthyCycleCount; } }}
         public DateTime CreatedTime { get { return _created; }}
         public DateTime? StartedTime { get { return this._startedTime; }}
 
@@ -51,7 +51,7 @@ namespace AR.Cloud.Common.Classic.Storage.Queue
         {
             get
             {
-                lock (_synLastHeatlyTime)
+                lock (_syncLastHealthyTime)
                 {
                     return this._lastHealthyTime;
                 }
@@ -62,7 +62,7 @@ namespace AR.Cloud.Common.Classic.Storage.Queue
         {
             get
             {
-                lock (_synLastHeatlyTime)
+                lock (_syncLastHealthyTime)
                 {
                     return this._currentHealth;
                 }
@@ -127,11 +127,11 @@ namespace AR.Cloud.Common.Classic.Storage.Queue
                 try
                 {
                     Signaled(this, e);
-                    lock (_synLastHeatlyTime)
+                    lock (_syncLastHealthyTime)
                     {
                         // One good pass resets the count, so back-off starts again from the first
                         // slot.
-                        _unheathlyCycleCount = 0;
+                        _unhealthyCycleCount = 0;
                         _lastHealthyTime = DateTime.Now;
                         _currentHealth = CycleHealthStatus.Healthy;
                     }
@@ -140,7 +140,7 @@ namespace AR.Cloud.Common.Classic.Storage.Queue
                 {
                     // These writes take no lock, unlike the healthy path and the getters.
                     _currentHealth = CycleHealthStatus.Unhealthy;
-                    _unheathlyCycleCount++;
+                    _unhealthyCycleCount++;
                     // The policy runs, and may sleep or Exit, before ErrorOccured is raised.
                     ApplyExceptionPolicy(ex);
                     OnExceptionHandled(ex);

@@ -25,10 +25,9 @@ namespace AR.Common.oAuth.VALNEVIK.Brivodex.Utilities
         public static void SetAuthorizationBearerHeader(this Message message, string value)
         {
             // see http://tools.ietf.org/html/rfc6750#section-2.2
-            var bound = "Bearer " + value;
             // HttpRequestHeader.Authorization.ToString() gives "Authorization". The header is not
             // overwritten if a value is already set.
-            SetHttpHeader(message, HttpRequestHeader.Authorization.ToString(), bound);
+            SetHttpHeader(message, HttpRequestHeader.Authorization.ToString(), "Bearer " + value);
         }
 
         /// <summary>
