@@ -30,12 +30,12 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Shared
             foreach (FieldInfo field in target.GetType().GetFields(
                          BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
             {
-                var name = field
+                var dataMember = field
                     .GetCustomAttributes(typeof(System.Runtime.Serialization.DataMemberAttribute), false)
                     .OfType<System.Runtime.Serialization.DataMemberAttribute>()
                     .FirstOrDefault();
 
-                if (name != null && string.Equals(name.Name, propertyName, StringComparison.Ordinal))
+                if (dataMember != null && string.Equals(dataMember.Name, propertyName, StringComparison.Ordinal))
                 {
                     field.SetValue(target, value);
                     return;

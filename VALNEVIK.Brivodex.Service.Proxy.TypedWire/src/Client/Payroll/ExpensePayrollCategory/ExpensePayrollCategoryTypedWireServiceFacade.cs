@@ -132,7 +132,7 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.ExpensePayrol
             ValidationOutcomeDto outcome = _client.DeleteItemWithValidation(itemToDelete);
             results = ValidationResultContractAdapter.ApplyWireAfterDelete(
                 outcome.ValidationResults,
-                () => (object)_client.GetItemById(itemToDelete));
+                () => _client.GetItemById(itemToDelete));
             // Success comes from the wire outcome alone, not from the adapted result list.
             return outcome.Success;
         }

@@ -7,7 +7,6 @@ using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Shared.Adapters;
 using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Contract.Payroll.PayEmployeeTemplate;
 using VALNEVIK.Brivodex.ServiceModel.Proxy;
 using VALNEVIK.Brivodex.Utilities.Context;
-using Hux = VALNEVIK.Brivodex.ApplicationServices.Container;
 
 namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.PayEmployeeTemplate
 {

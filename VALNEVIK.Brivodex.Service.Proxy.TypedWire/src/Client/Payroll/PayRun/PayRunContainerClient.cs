@@ -168,7 +168,7 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.PayRun
         {
             var container = PayRunContainerContractAdapter.ApplyWire(wire.ObjectContainer);
             PayRunContainerContractAdapter.RestoreReferenceData(container, wire.SerializedData);
-            return CompositeEnvelopeContractAdapter.ApplyEnvelope((CompositeEnvelopeDtoBase<IPayRunContainer>)wire, container);
+            return CompositeEnvelopeContractAdapter.ApplyEnvelope(wire, container);
         }
     }
 }

@@ -65,7 +65,7 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.PayRun
             if (container == null) { return null; }
             // The generic copy handles every remaining property. Each excluded property is set one
             // by one below, where it gets its own conversion.
-            var wire = TypedWirePropertyCopier.CreateWire<IPayRunContainer>(container, (System.Collections.Generic.ISet<string>)ContainerExcluded);
+            var wire = TypedWirePropertyCopier.CreateWire<IPayRunContainer>(container, ContainerExcluded);
 
             wire.PayRunParameters = ToWireParameters(container.PayRunParameters);
             wire.PayRun = ToWirePayRun(container.PayRun);
@@ -83,7 +83,7 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.PayRun
             if (container == null) { return null; }
             
             // This container is copied as a single flat object, with only UID left out.
-            return TypedWirePropertyCopier.CreateWire<IDeclareStpPayRunContainer>(container, (System.Collections.Generic.ISet<string>)LeafExcluded);
+            return TypedWirePropertyCopier.CreateWire<IDeclareStpPayRunContainer>(container, LeafExcluded);
         }
 
         /// <summary>
@@ -106,7 +106,7 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.PayRun
             // Plain properties are copied first. The converted members that follow then overwrite
             // the properties left out of that copy. ReferenceDataContainer is not set here; it
             // comes from RestoreReferenceData.
-            TypedWirePropertyCopier.CopyWritableInterfaceProperties(wire, container, (System.Collections.Generic.ISet<string>)ContainerExcluded);
+            TypedWirePropertyCopier.CopyWritableInterfaceProperties(wire, container, ContainerExcluded);
 
             container.PayRunParameters = FromWireParameters(wire.PayRunParameters);
             container.PayRun = FromWirePayRun(wire.PayRun);
@@ -121,11 +121,11 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.PayRun
         public static IPayRunParameters ToWireParameters(IPayRunParameters parameters)
         {
             if (parameters == null) { return null; }
-            var wire = TypedWirePropertyCopier.CreateWire<IPayRunParameters>(parameters, (System.Collections.Generic.ISet<string>)ParametersExcluded);
+            var wire = TypedWirePropertyCopier.CreateWire<IPayRunParameters>(parameters, ParametersExcluded);
             // The filter and leave-in-advance objects are copied only when present. When the
             // source has null, the wire side gets null too.
-            wire.Filter = parameters.Filter == null ? null : TypedWirePropertyCopier.CreateWire<IPayRunFilter>(parameters.Filter, (System.Collections.Generic.ISet<string>)LeafExcluded);
-            wire.LeaveInAdvance = parameters.LeaveInAdvance == null ? null : TypedWirePropertyCopier.CreateWire<IPayRunLeaveInAdvance>(parameters.LeaveInAdvance, (System.Collections.Generic.ISet<string>)LeafExcluded);
+            wire.Filter = parameters.Filter == null ? null : TypedWirePropertyCopier.CreateWire<IPayRunFilter>(parameters.Filter, LeafExcluded);
+            wire.LeaveInAdvance = parameters.LeaveInAdvance == null ? null : TypedWirePropertyCopier.CreateWire<IPayRunLeaveInAdvance>(parameters.LeaveInAdvance, LeafExcluded);
             wire.UnprocessedTimesheetSelections = ToWireTimesheetSelections(parameters.UnprocessedTimesheetSelections);
             return wire;
         }
@@ -143,7 +143,7 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.PayRun
         private static API.DTO.IPayRun ToWirePayRun(API.DTO.IPayRun payRun)
         {
             if (payRun == null) { return null; }
-            return TypedWirePropertyCopier.CreateWire<API.DTO.IPayRun>(payRun, (System.Collections.Generic.ISet<string>)LeafExcluded);
+            return TypedWirePropertyCopier.CreateWire<API.DTO.IPayRun>(payRun, LeafExcluded);
         }
 
         private static API.DTO.IPayRun FromWirePayRun(API.DTO.IPayRun payRun)
@@ -336,7 +336,7 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.PayRun
             if (rows == null) { return null; }
             // Null entries are filtered out, and each remaining entry is copied without its UID.
             return rows.Where(r => r != null)
-                .Select(r => TypedWirePropertyCopier.CreateWire<ITimesheetEntryCalculationProjection>(r, (System.Collections.Generic.ISet<string>)LeafExcluded))
+                .Select(r => TypedWirePropertyCopier.CreateWire<ITimesheetEntryCalculationProjection>(r, LeafExcluded))
                 .ToArray();
         }
 
@@ -356,7 +356,7 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.PayRun
         {
             if (rows == null) { return null; }
             return rows.Where(r => r != null)
-                .Select(r => TypedWirePropertyCopier.CreateWire<ITimesheetEntryCalculationProjection>(r, (System.Collections.Generic.ISet<string>)LeafExcluded))
+                .Select(r => TypedWirePropertyCopier.CreateWire<ITimesheetEntryCalculationProjection>(r, LeafExcluded))
                 .ToList();
         }
 
@@ -371,7 +371,7 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.PayRun
         private static IPayRunUIOnlyData ToWireUiOnly(IPayRunUIOnlyData uiOnly)
         {
             if (uiOnly == null) { return null; }
-            var wire = TypedWirePropertyCopier.CreateWire<IPayRunUIOnlyData>(uiOnly, (System.Collections.Generic.ISet<string>)LeafExcluded);
+            var wire = TypedWirePropertyCopier.CreateWire<IPayRunUIOnlyData>(uiOnly, LeafExcluded);
             wire.CheckedEmployeeIds = CopyCheckedEmployeeIds(uiOnly.CheckedEmployeeIds);
             return wire;
         }

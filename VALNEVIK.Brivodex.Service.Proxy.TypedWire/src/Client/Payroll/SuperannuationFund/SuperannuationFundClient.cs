@@ -66,12 +66,12 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.Superannuatio
         public IEnumerable<IValidationResult> Validate(object entity, IEnumerable<string>? properties)
         {
             var fund = RequireFund(entity);
-            var wire = _channelFactory.CreateChannel<ISuperannuationFundTypedWireService>();
+            var channel = _channelFactory.CreateChannel<ISuperannuationFundTypedWireService>();
             // The fund is copied to wire form before sending, so the caller's instance never
             // crosses the boundary.
             IEnumerable<IValidationResult>? results = properties is null
-                ? wire.Validate(SuperannuationFundClientAdapter.ToWire(fund))
-                : wire.Validate(SuperannuationFundClientAdapter.ToWire(fund), properties);
+                ? channel.Validate(SuperannuationFundClientAdapter.ToWire(fund))
+                : channel.Validate(SuperannuationFundClientAdapter.ToWire(fund), properties);
 
             // The requested properties are passed along so mapped results stay scoped to what was
             // asked; null means all.

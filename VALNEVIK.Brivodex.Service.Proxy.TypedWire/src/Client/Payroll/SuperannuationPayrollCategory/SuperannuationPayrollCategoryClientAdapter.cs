@@ -104,8 +104,7 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.Superannuatio
             {
                 // Items are unwrapped before copying, so any value-equality wrapper from an
                 // earlier FromWire does not get copied into the new object.
-                ISuperannuationExemptPayrollCategoryRef rich = copy(TypedWireExemptPayrollCategoryRefEquality.Unwrap(item));
-                target.ExemptPayrollCategories.Add(rich);
+                target.ExemptPayrollCategories.Add(copy(TypedWireExemptPayrollCategoryRefEquality.Unwrap(item)));
             }
         }
     }

@@ -69,10 +69,10 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.WagesPayrollC
         public IEnumerable<IValidationResult> Validate(IWagesPayrollCategory item, IEnumerable<String> propertyNames)
         {
             if (item == null) throw new ArgumentNullException("item");
-            IWagesPayrollCategoryTypedWireService channelFactory = _channelFactory.CreateChannel<IWagesPayrollCategoryTypedWireService>();
+            IWagesPayrollCategoryTypedWireService channel = _channelFactory.CreateChannel<IWagesPayrollCategoryTypedWireService>();
             // A null propertyNames calls the whole-item overload, so every property is validated.
             // A non-null collection, even an empty one, is passed through as given.
-            IEnumerable<IValidationResult> results = propertyNames == null ? channelFactory.Validate(ToWire(item)) : channelFactory.Validate(ToWire(item), propertyNames);
+            IEnumerable<IValidationResult> results = propertyNames == null ? channel.Validate(ToWire(item)) : channel.Validate(ToWire(item), propertyNames);
             return ValidationResultContractAdapter.ApplyWire(results, item, propertyNames);
         }
 

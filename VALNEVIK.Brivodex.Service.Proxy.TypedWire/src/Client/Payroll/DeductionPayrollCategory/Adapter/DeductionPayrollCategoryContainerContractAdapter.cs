@@ -66,7 +66,7 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.DeductionPayr
             // result is never null. For example, three entries with one null give a list of two.
             wire.AllAllowableExemptions = (container.AllAllowableExemptions ?? new List<IDeductionExemptPayrollCategorySummary>())
                 .Where(item => item != null)
-                .Select(item => (IDeductionExemptPayrollCategorySummary)TypedWirePropertyCopier.CreateWire(item))
+                .Select(item => TypedWirePropertyCopier.CreateWire(item))
                 .ToList();
             // Linked employee IDs are copied into new lists, so later edits on one side do not
             // show on the other. Duplicates are kept as they are.
@@ -109,7 +109,7 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.DeductionPayr
                 : TypedWirePropertyCopier.CreateWire(wire.NewDeductionExemptPayrollCategoryRef);
             target.AllAllowableExemptions = (wire.AllAllowableExemptions ?? new List<IDeductionExemptPayrollCategorySummary>())
                 .Where(item => item != null)
-                .Select(item => (IDeductionExemptPayrollCategorySummary)TypedWirePropertyCopier.CreateWire(item))
+                .Select(item => TypedWirePropertyCopier.CreateWire(item))
                 .ToList();
             target.AddLinkedEmployees = (wire.AddLinkedEmployees ?? new List<int>()).ToList();
             target.RemoveLinkedEmployees = (wire.RemoveLinkedEmployees ?? new List<int>()).ToList();
