@@ -9,19 +9,18 @@ namespace VALNEVIK.Brivodex.RF.Resources.Utilities
     {
         public static string ConvertToWords(this decimal amount)
         {
-            Int64 i = 0;
-            int cummSize = 0;
+            Int64 dollars = 0;
+            int groupValue = 0;
             string words = "";
             // Format always gives two decimal places, rounding; e.g. 1234.5 gives "1234.50".
             string amt = amount.ToString("###############################0.00", System.Globalization.CultureInfo.InvariantCulture);
             try
             {
-                string[] temp = new string[2];
-                temp = amt.Split('.');
-                if (temp[0] != string.Empty)
-                    i = System.Convert.ToInt64(temp[0], System.Globalization.CultureInfo.InvariantCulture);
+                string[] parts = amt.Split('.');
+                if (parts[0] != string.Empty)
+                    dollars = System.Convert.ToInt64(parts[0], System.Globalization.CultureInfo.InvariantCulture);
                 words = "";
-                amt = temp[1];
+                amt = parts[1];
                 // A leading zero in the cents is dropped: "05" becomes "5" and "00" becomes "0".
                 if (amt.StartsWith("0"))
                     amt = amt.Substring(1);
@@ -43,40 +42,40 @@ namespace VALNEVIK.Brivodex.RF.Resources.Utilities
                 isNegative = true;
                 // For amounts between -1 and 0 the whole part is "-0", which parses to 0, so only
                 // the flag records the sign.
-                i = i * -1;
+                dollars = dollars * -1;
             }
 
-            if (i == 0)
+            if (dollars == 0)
             {
                 if (isNegative)
                     words = "Negative ";
                 return words + "No Dollars and " + amt + (amt == "1" ? " Cent" : " Cents");
             }
-            string Value = i.ToString();
+            string remainingDigits = dollars.ToString();
 
             int count = 0;
-            int pValue = 0;
-            while (Value.Length > 0)
+            int lowestGroupValue = 0;
+            while (remainingDigits.Length > 0)
             {
-                if (Value.Length > 0)
+                if (remainingDigits.Length > 0)
                 {
                     // Saves the lowest three-digit group so that "and" is used when it is 1..99,
                     // e.g. 1005 gives "One Thousand and Five".
-                    if (count == 1 && count > 0 && cummSize > 0)
-                        pValue = cummSize;
+                    if (count == 1 && count > 0 && groupValue > 0)
+                        lowestGroupValue = groupValue;
                     // Takes the lowest three digits each pass; count picks the scale word.
-                    cummSize = int.Parse(Value.Length < 3 ? Value : Value.Substring(Value.Length - 3, 3));
-                    int left = cummSize % 100;
-                    int thousand = cummSize / 100;
+                    groupValue = int.Parse(remainingDigits.Length < 3 ? remainingDigits : remainingDigits.Substring(remainingDigits.Length - 3, 3));
+                    int left = groupValue % 100;
+                    int hundreds = groupValue / 100;
                     int ten = left / 10;
-                    int one = cummSize % 10;
+                    int one = groupValue % 10;
 
-                    if (count > 0 && cummSize > 0)
+                    if (count > 0 && groupValue > 0)
                     {
-                        if (pValue > 0 && pValue < 100)
+                        if (lowestGroupValue > 0 && lowestGroupValue < 100)
                         {
                             words = ord[count] + " and " + words;
-                            pValue = 0;
+                            lowestGroupValue = 0;
                         }
                         else
                             words = ord[count] + " " + words;
@@ -101,7 +100,7 @@ namespace VALNEVIK.Brivodex.RF.Resources.Utilities
                         // A group under 100 with fewer than three digits left is the top group, so
                         // the method returns early here; below 2 in magnitude it uses singular
                         // "Dollar".
-                        if (Value.Length < 3)
+                        if (remainingDigits.Length < 3)
                         {
                             if (isNegative)
                                 words = "Negative " + words;
@@ -113,19 +112,19 @@ namespace VALNEVIK.Brivodex.RF.Resources.Utilities
                         }
                     }
 
-                    if (thousand > 0)
+                    if (hundreds > 0)
                     {
                         if (ten + one == 0)
                         {
-                            words = places[thousand] + " Hundred " + words;
+                            words = places[hundreds] + " Hundred " + words;
                         }
                         else
                         {
-                            words = places[thousand] + " Hundred and " + words;
+                            words = places[hundreds] + " Hundred and " + words;
                         }
                     }
 
-                    Value = Value.Length - 3 > 0 ? Value.Substring(0, Value.Length - 3) : "";
+                    remainingDigits = remainingDigits.Length - 3 > 0 ? remainingDigits.Substring(0, remainingDigits.Length - 3) : "";
                     count++;
                 }
             }

@@ -43,7 +43,7 @@ namespace VALNEVIK.Brivodex.RF.Resources.Utilities
         /// <param name="suffix">The suffix.</param>
         public static string GetLocalisedText(string lookupText, IUIProductProfile productProfile, string suffix)
         {
-            return GetLocalisedText(lookupText, productProfile?.BusinessObject as IProductProfile, suffix);
+            return GetLocalisedText(lookupText, productProfile?.BusinessObject, suffix);
         }
 
         /// <summary>
@@ -125,7 +125,7 @@ namespace VALNEVIK.Brivodex.RF.Resources.Utilities
                     {
                         // ProductCode names are themselves localised through the enum lookup,
                         // which calls back into this method.
-                        string productName = ((ProductCode)productProfile.ProductCode).GetLocalisedText(productProfile);
+                        string productName = productProfile.ProductCode.GetLocalisedText(productProfile);
                         lexiconValue = lexiconValue.Replace("<<PRODUCTNAME>>", productName);
                     }
 
@@ -133,8 +133,8 @@ namespace VALNEVIK.Brivodex.RF.Resources.Utilities
                     {
                         // This nested lookup reaches this same method again; a provider text that
                         // itself contained the placeholder would keep recursing.
-                        string appProviderP3 = LocalisationUtils.GetLocalisedText("Application_Provider", productProfile);
-                        lexiconValue = lexiconValue.Replace("<<APPLICATIONPROVIDER>>", appProviderP3);
+                        string applicationProvider = LocalisationUtils.GetLocalisedText("Application_Provider", productProfile);
+                        lexiconValue = lexiconValue.Replace("<<APPLICATIONPROVIDER>>", applicationProvider);
                     }
                     return lexiconValue;
                 }

@@ -45,8 +45,7 @@ namespace VALNEVIK.Brivodex.RF.Resources.Utilities
             // means a missing key; callers can tell the two apart.
             if (resourceManager == null) { return string.Empty; }
 
-            var localisedValue = resourceManager.GetString(key);
-            return localisedValue;
+            return resourceManager.GetString(key);
         }
 
         /// <summary>
