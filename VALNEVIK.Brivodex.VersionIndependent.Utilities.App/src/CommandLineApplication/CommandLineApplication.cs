@@ -619,9 +619,9 @@ namespace VALNEVIK.Brivodex.VersionIndependent.Utilities.App.CommandLineApplicat
         /// </remarks>
         protected virtual IEnumerable<string> FindArgs(Func<CommandLineArgumentAttribute, bool> predicate)
         {
-            var mandatoryArgs = this.CommandLineArgumentAttributes.Where(a => predicate(a));
+            var matchingArgs = this.CommandLineArgumentAttributes.Where(a => predicate(a));
 
-            foreach (var a in mandatoryArgs)
+            foreach (var a in matchingArgs)
             {
                 // A null ShortName looks up a key with a null Name, which normally finds nothing
                 // and yields null.

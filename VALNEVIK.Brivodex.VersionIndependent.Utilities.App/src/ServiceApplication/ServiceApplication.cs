@@ -101,8 +101,8 @@ namespace VALNEVIK.Brivodex.VersionIndependent.Utilities.App.ServiceApplication
             catch (Exception ex)
             {
                 _logger.ErrorException("ServiceApplication.Run.", ex);
-                // 5 is the exit code for any unexpected failure.
-                return 5;
+                // ServiceError is the exit code for any unexpected failure.
+                return (int)ErrorLevel.ServiceError;
             }
         }
 

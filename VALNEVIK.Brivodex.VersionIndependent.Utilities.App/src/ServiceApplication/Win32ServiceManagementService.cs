@@ -23,7 +23,7 @@ namespace VALNEVIK.Brivodex.VersionIndependent.Utilities.App.ServiceApplication
         /// <summary>
         /// timeoutTolerance is in seconds; 300 waits up to five minutes for each status wait.
         /// </summary>
-        public void StartWin32Service(string name, double timeoutTolerance = (double) 300)
+        public void StartWin32Service(string name, double timeoutTolerance = 300)
         {
             _logger.Debug("Win32ServiceManagementService.StartWin32Service({0}, {1})", name, timeoutTolerance.ToString());
 
@@ -64,7 +64,7 @@ namespace VALNEVIK.Brivodex.VersionIndependent.Utilities.App.ServiceApplication
             }            
         }
 
-        public void StopWin32Service(string name, double timeoutTolerance = (double) 300)
+        public void StopWin32Service(string name, double timeoutTolerance = 300)
         {
             _logger.Debug("Win32ServiceManagementService.StopWin32Service({0}, {1})", name, timeoutTolerance.ToString());
 

@@ -162,10 +162,10 @@ namespace VALNEVIK.Brivodex.VersionIndependent.Utilities.App.ServiceApplication
                 throw new ArgumentNullException("cmd");
             }
         
-            return GetNetShProcessStartInfo(cmd);
+            return StartNetSh(cmd);
         }
 
-        private static Process GetNetShProcessStartInfo(string args)
+        private static Process StartNetSh(string args)
         {
             var netshPath = Path.Combine(Environment.SystemDirectory, "netsh.exe");
             return Process.Start(new ProcessStartInfo

@@ -24,26 +24,26 @@ namespace VALNEVIK.Brivodex.VersionIndependent.Utilities.App.VersionManagement
                 // A string with no dot throws IndexOutOfRangeException and a non-numeric part
                 // throws FormatException; neither is caught here.
                 var versionParts = input.Split('.');
-                var contextualLeft = int.Parse(versionParts[0]);
-                var contextualRight = int.Parse(versionParts[1]);
+                var major = int.Parse(versionParts[0]);
+                var minor = int.Parse(versionParts[1]);
 
                 var otherVersionParts = version.Split('.');
-                var otherContextLeft = int.Parse(otherVersionParts[0]);
-                var otherContextRight = int.Parse(otherVersionParts[1]);
+                var otherMajor = int.Parse(otherVersionParts[0]);
+                var otherMinor = int.Parse(otherVersionParts[1]);
 
                 // Major parts decide the result first; minor parts are only compared when the
                 // majors are equal, e.g. 2012.10 < 2013.0 is true.
-                if(contextualLeft > otherContextLeft)
+                if(major > otherMajor)
                 {
                     return false;
                 }
 
-                if(contextualLeft < otherContextLeft)
+                if(major < otherMajor)
                 {
                     return true;
                 }
 
-                return contextualRight < otherContextRight;
+                return minor < otherMinor;
             }
             finally
             {
