@@ -142,15 +142,15 @@ namespace VALNEVIK.Brivodex.FormServices
 			opType = _auditablehelper.GetAuditHistoryOperationType(changes);
 			if (changes.Any())
 			{
-				var auditId = AuditHistoryTypes.FormPaymentSettings.ToString();
+				var entityType = AuditHistoryTypes.FormPaymentSettings.ToString();
 				auditDetails = new AuditHistoryDetails
 				{
 					Created = dateCreated,
 					ResourceId = savedSettings.Id,
 					ResourceName = savedSettings.AccountName,
-					EntityType = auditId,
+					EntityType = entityType,
 					OperationType = opType,
-					Metadata = string.Format("{0}Id: {1}", auditId, savedSettings.Id),
+					Metadata = string.Format("{0}Id: {1}", entityType, savedSettings.Id),
 					AuditChanges = changes
 				};
 			}

@@ -91,9 +91,9 @@ namespace VALNEVIK.Brivodex.FormServices
 
 		public byte[] CreateFormAppendixPdf(int appendixTemplateType, IFormAppendixData appendixData)
 		{
-			var pdfAppendixRenderer = new FormAppendixPdfRendererResolver();
+			var rendererResolver = new FormAppendixPdfRendererResolver();
 
-			var renderer = pdfAppendixRenderer.Resolve(appendixTemplateType);
+			var renderer = rendererResolver.Resolve(appendixTemplateType);
 
 			return renderer.Render(appendixData);
 		}
