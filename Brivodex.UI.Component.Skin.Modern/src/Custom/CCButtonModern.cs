@@ -21,7 +21,7 @@ namespace Brivodex.UI.Component.Skin.Modern.Custom
             var descriptor = new StyleDescriptor<CCButton>()
                 .Once(p =>
                 {
-                    p.ImageHeight = 64;
+                    p.ImageHeight = Variables.NavigationItemImageHeight;
                     // A delegate, so the width is read from whichever normal image is assigned
                     // when it is evaluated, not at setup time.
                     p.MiddleImageWidth = () => p.MiddleImageNormal.Width;

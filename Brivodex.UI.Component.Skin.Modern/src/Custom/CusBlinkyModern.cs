@@ -17,7 +17,7 @@ namespace Brivodex.UI.Component.Skin.Modern.Custom
         protected override IStyleDescriptor<CusBlinky> CreateDescriptor() => new StyleDescriptor<CusBlinky>()
             .Once(c =>
             {
-                c.TipWindow.Width = 260;
+                c.TipWindow.Width = Variables.DefaultBlinkyTipFormWith;
                 // The control calls this itself, so icons are set again each time it refreshes its
                 // look, not only when the skin first applies.
                 c.UpdateLookAndFeel = UpdateLookAndFeel;
@@ -25,9 +25,9 @@ namespace Brivodex.UI.Component.Skin.Modern.Custom
 
         private void UpdateLookAndFeel(CusBlinky sender)
         {
-            sender.WarningIcon = (Image)Resources.hux_warning_20x20;
-            sender.InformationIcon = (Image)Resources.hux_info_20x20;
-            sender.ErrorIcon = (Image)Resources.hux_error_20x20;
+            sender.WarningIcon = Resources.hux_warning_20x20;
+            sender.InformationIcon = Resources.hux_info_20x20;
+            sender.ErrorIcon = Resources.hux_error_20x20;
             // Icon width follows the shared icon button size, which keeps it in line with the
             // close button width on the tip form.
             sender.IconWidth = Variables.DefaultIconButtonSize.Width;

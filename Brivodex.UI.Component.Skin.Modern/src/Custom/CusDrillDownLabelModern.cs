@@ -48,10 +48,9 @@ namespace Brivodex.UI.Component.Skin.Modern.Custom
         private void OnDrillDownEnabledChanged(CusDrillDownLabel sender)
         {
             sender.DrillDownButton.FillDrillDownComponent(SkinFont.Icons);
-            var colours = sender.DrillDownButton.Enabled
+            sender.DrillDownButton.ForeColor = sender.DrillDownButton.Enabled
                 ? SkinPalette.BrandStrong
                 : SkinPalette.NeutralBase;
-            sender.DrillDownButton.ForeColor = colours;
         }
     }
 }

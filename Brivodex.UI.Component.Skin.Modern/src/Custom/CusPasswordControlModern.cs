@@ -21,7 +21,7 @@ namespace Brivodex.UI.Component.Skin.Modern.Custom
                     // AutoHeight must be off before Height is set, otherwise the editor sizes
                     // itself from its font and ignores 32.
                     p.Properties.AutoHeight = false;
-                    p.Height = 32;
+                    p.Height = Variables.DefaultTextEditHeight;
                 })
                 ;
             // The password box uses the same shared text-edit styling as the plain text editors.

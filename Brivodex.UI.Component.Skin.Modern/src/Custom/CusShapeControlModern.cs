@@ -17,7 +17,7 @@ namespace Brivodex.UI.Component.Skin.Modern.Custom
            .Once(control =>
            {
 
-                control.LineWidth = 2;
+                control.LineWidth = Variables.LineWidth;
 
                 // Left and right arrows use the same margin, shifted 2 px down, so the pair keep
                 // matching vertical alignment.

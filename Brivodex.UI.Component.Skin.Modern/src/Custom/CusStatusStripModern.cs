@@ -18,7 +18,7 @@ namespace Brivodex.UI.Component.Skin.Modern.Custom
             new StyleDescriptor<CusStatusStrip>()
                 .Once(c =>
                 {
-                    var border = new Border(4);
+                    var border = new Border(Variables.DefaultRoundSectionBorderRadius);
                     // The painter is stored on the control first because ToolStripComponent reads
                     // it back from there.
                     c.RoundedBackgroundPainter = new CachedRoundedBackgroundPainter(border);

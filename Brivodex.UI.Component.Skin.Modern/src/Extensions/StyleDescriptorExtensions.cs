@@ -135,10 +135,10 @@ namespace Brivodex.UI.Component.Skin.Modern.Extensions
             button.Size = new Size(32, 32);
         }
 
-        public static void ToolStripComponent<TToolStripComponet>(this TToolStripComponet toolStrip, ISkinFont skinFont,
+        public static void ToolStripComponent<TToolStrip>(this TToolStrip toolStrip, ISkinFont skinFont,
             ISkinManager skinManager, ISkinPalette skinPalette,
             VALNEVIK.Brivodex.UI.Controls.Custom.Border.CachedRoundedBackgroundPainter painter)
-            where TToolStripComponet : ToolStrip
+            where TToolStrip : ToolStrip
         {
             toolStrip.BackColor = skinPalette.NeutralWeakest;
             toolStrip.Font = skinFont.Paragraph;

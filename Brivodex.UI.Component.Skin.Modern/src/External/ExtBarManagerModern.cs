@@ -51,9 +51,9 @@ namespace Brivodex.UI.Component.Skin.Modern.External
         /// from x = 12 that is 176 wide. Hover gets a grey fill, other states white; both use a
         /// simple border in the base neutral colour.
         /// </summary>
-        void SetBarEditItemNormalAndHoverStyle(BarEditLinkViewInfo barEditLink, BarLinkState state, int barEditItemWdith)
+        void SetBarEditItemNormalAndHoverStyle(BarEditLinkViewInfo barEditLink, BarLinkState state, int barEditItemWidth)
         {
-            barEditLink.EditRectangle = new Rectangle(12, barEditLink.EditRectangle.Y, barEditItemWdith - 24, barEditLink.EditRectangle.Height);
+            barEditLink.EditRectangle = new Rectangle(12, barEditLink.EditRectangle.Y, barEditItemWidth - 24, barEditLink.EditRectangle.Height);
             if (state == BarLinkState.Highlighted)
             {
                 barEditLink.EditViewInfo.DefaultBorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
@@ -103,9 +103,9 @@ namespace Brivodex.UI.Component.Skin.Modern.External
             {
                 item.ItemAppearance.SetFont(SkinFont.Paragraph);
                 item.ItemAppearance.Normal.ForeColor = SkinPalette.NeutralStronger;
-                if (item is BarEditItem)
+                if (item is BarEditItem editItem)
                 {
-                    (item as BarEditItem).EditHeight = 32;
+                    editItem.EditHeight = 32;
                 }
             }
         }

@@ -21,7 +21,7 @@ namespace Brivodex.UI.Component.Skin.Modern.External
                     // AutoHeight must be off, or the editor sizes itself from its font and the
                     // fixed height below is ignored.
                     _.Properties.AutoHeight = false;
-                    _.Height = 32;
+                    _.Height = Variables.DefaultTextEditHeight;
                     _.Font = SkinFont.Labels;
                 });
             // Applied after the Once block; the shared text-edit rules are added to the same

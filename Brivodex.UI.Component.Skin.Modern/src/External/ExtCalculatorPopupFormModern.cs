@@ -18,9 +18,9 @@ namespace Brivodex.UI.Component.Skin.Modern.External
             return new StyleDescriptor<ExtCalculatorPopupForm>()
                 .Once(_ =>
                 {
-                    _.DeltaSize = 6;
+                    _.DeltaSize = Variables.DefaultCalculatorPopupFormDeltaSize;
                     _.ButtonSize = Variables.DefaultCalculatorButtonSize;
-                    _.ButtonIndent = 4;
+                    _.ButtonIndent = Variables.DefaultCalculatorButtonIndent;
                     _.BackColor = SkinPalette.NeutralWeakest;
                     // ToList takes a snapshot of the buttons, so setting a class or enabled state
                     // cannot disturb the enumeration.

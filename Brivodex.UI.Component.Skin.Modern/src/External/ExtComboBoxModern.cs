@@ -29,7 +29,7 @@ namespace Brivodex.UI.Component.Skin.Modern.External
                     p.Font = SkinFont.Paragraph;
                     //Important Note: Always Make Sure AutoHeight = false
                     p.Properties.AutoHeight = false;
-                    p.Height = 32;
+                    p.Height = Variables.DefaultTextEditHeight;
                 });
             descriptor.TextEditComponent(SkinPalette);
 

@@ -28,7 +28,7 @@ namespace Brivodex.UI.Component.Skin.Modern.External
                     p.Properties.ShowPopupShadow = true;
                     p.Properties.AppearanceDropDown.BackColor = SkinPalette.NeutralWeakest;
 
-                    p.Height = 32;
+                    p.Height = Variables.DefaultTextEditHeight;
                 });
 
             // Shared text edit styling applies first; while the editor is disabled every editor

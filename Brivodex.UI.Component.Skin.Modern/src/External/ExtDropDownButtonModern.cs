@@ -24,7 +24,7 @@ namespace Brivodex.UI.Component.Skin.Modern.External
                 {
                     _.LookAndFeel.UseWindowsXPTheme = false;
                     _.Font = SkinFont.Paragraph;
-                    _.Height = 32;
+                    _.Height = Variables.DefaultButtonHeight;
 
                     // The class is read once here; the per-state rules below depend on it as well.
                     if (_.ButtonClass == DropDownButtonClass.Secondary)

@@ -15,11 +15,11 @@ namespace Brivodex.UI.Component.Skin.Modern.External
                 // The 24 pixel edit height matches the dropdown grid row and header heights below.
                 p.Border = new Border(1.6F , SkinPalette.BrandStrong);
 
-                p.Height = 24;
+                p.Height = Variables.DefaultGridLookUpEditHeight;
 
                 p.Properties.MaskBoxPadding = Variables.DefaultTextEditMaskBoxPadding;
 
-                p.Properties.View.RowHeight = 24;
+                p.Properties.View.RowHeight = Variables.DefaultTableRowHeight;
                 p.Properties.View.ColumnPanelRowHeight = 24;
 
                 p.SetFont(SkinFont);

@@ -21,7 +21,7 @@ namespace Brivodex.UI.Component.Skin.Modern.External
                 p.OptionsView.EnableAppearanceEvenRow = true;
                 p.OptionsView.EnableAppearanceOddRow = true;
 
-                p.RowHeight = 24;
+                p.RowHeight = Variables.DefaultTableRowHeight;
                 p.ColumnPanelRowHeight = 24;
 
                 p.Appearance.FocusedCell.Options.UseBackColor = true;
@@ -48,7 +48,7 @@ namespace Brivodex.UI.Component.Skin.Modern.External
                 // These callbacks are invoked by the view when drawing drill-down icons, custom
                 // cells and cell editors, so they follow this skin's palette.
                 p.DrillDownReskinCallBack = RefreshDrilldownModernSkin;
-                p.CustomDrawCellCallBack = RefReshCustomDrawCell;
+                p.CustomDrawCellCallBack = RefreshCustomDrawCell;
                 p.SetFont(SkinFont);
 
                 p.RenderSkinForCellEditing = RenderSkinForCellEditing;
@@ -72,7 +72,7 @@ namespace Brivodex.UI.Component.Skin.Modern.External
             if (e.IsGetData)
             {
                 // The drill-down column is kept at 24 pixels, the same as the row height.
-                e.Column.Width = 24;
+                e.Column.Width = Variables.DefaultTableDrilldownSize;
 
                 var color = state == DrillDownState.ExpandedRowIsFullyExpanded
                     ? SkinPalette.NeutralBase
@@ -83,7 +83,7 @@ namespace Brivodex.UI.Component.Skin.Modern.External
             }
         }
 
-        private void RefReshCustomDrawCell(GridCellInfo cellInfo)
+        private void RefreshCustomDrawCell(GridCellInfo cellInfo)
         {
             // A transparent back colour lets the row's odd or even colour show through the custom
             // drawn cell.

@@ -13,7 +13,7 @@ namespace Brivodex.UI.Component.Skin.Modern.External
 
         protected override IStyleDescriptor<ExtMarqueeProgressBar> CreateDescriptor()
         {
-            var descriptor = new StyleDescriptor<ExtMarqueeProgressBar>()
+            return new StyleDescriptor<ExtMarqueeProgressBar>()
                 .Once(p =>
                 {
                     // The 12-pixel height with a border of 6 gives fully rounded ends, since 6 is
@@ -21,7 +21,6 @@ namespace Brivodex.UI.Component.Skin.Modern.External
                     p.Height = 12;
                     p.Border = new Border(6);
                 });
-            return descriptor;
         }
     }
 }

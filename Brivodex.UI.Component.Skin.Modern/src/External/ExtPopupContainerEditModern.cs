@@ -26,7 +26,7 @@ namespace Brivodex.UI.Component.Skin.Modern.External
                     // AutoHeight must be off before Height is set, otherwise the editor sizes
                     // itself from its font and the 32-pixel height is ignored.
                     p.Properties.AutoHeight = false;
-                    p.Height = 32;
+                    p.Height = Variables.DefaultTextEditHeight;
                     p.Font = SkinFont.Labels;
 
                     // Clearing first leaves exactly one drop-down button, even if the control was

@@ -24,7 +24,7 @@ namespace Brivodex.UI.Component.Skin.Modern.External
                     p.AutoSize = true;
                     p.MaximumSize = new Size(0, 0);
                     p.Font = SkinFont.Paragraph;
-                    p.Height = 32;
+                    p.Height = Variables.DefaultButtonHeight;
                     p.Padding = new WF.Padding(16, 0, 16, 0);
                     // Any image is cleared so the buttons show text only, centred both ways.
                     p.ImageOptions.Image = null;

@@ -21,7 +21,7 @@ namespace Brivodex.UI.Component.Skin.Modern.External
                     // AutoHeight must be off before Height is set, otherwise the 32-pixel height
                     // is ignored.
                     p.Properties.AutoHeight = false;
-                    p.Height = 32;
+                    p.Height = Variables.DefaultTextEditHeight;
                 });
             // Shared text-edit colours and states are applied after the size and font.
             descriptor.TextEditComponent(SkinPalette);

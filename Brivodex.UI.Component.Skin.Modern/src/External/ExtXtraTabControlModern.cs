@@ -12,13 +12,12 @@ namespace Brivodex.UI.Component.Skin.Modern.External
 
         protected override IStyleDescriptor<ExtXtraTabControl> CreateDescriptor()
         {
-            var descriptor = new StyleDescriptor<ExtXtraTabControl>()
+            return new StyleDescriptor<ExtXtraTabControl>()
                 .Once(p =>
                 {
                     // Sets how far the first tab header is offset from the control's edge.
                     p.HeaderIndent = 12;
                 });
-            return descriptor;
         }
     }
 }

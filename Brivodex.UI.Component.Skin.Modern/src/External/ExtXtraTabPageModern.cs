@@ -12,7 +12,7 @@ namespace Brivodex.UI.Component.Skin.Modern.External
 
         protected override IStyleDescriptor<ExtXtraTabPage> CreateDescriptor()
         {
-            var descriptor = new StyleDescriptor<ExtXtraTabPage>()
+            return new StyleDescriptor<ExtXtraTabPage>()
                 .Once(p =>
                 {
                     // Header sets the font and inactive colour; the active and disabled headers
@@ -22,7 +22,6 @@ namespace Brivodex.UI.Component.Skin.Modern.External
                     p.Appearance.HeaderActive.ForeColor = SkinPalette.White;
                     p.Appearance.HeaderDisabled.ForeColor = SkinPalette.NeutralBase;
                 });
-            return descriptor;
         }
     }
 }

@@ -23,7 +23,7 @@ namespace Brivodex.UI.Component.Skin.Modern.Form
             return new StyleDescriptor<BasePopup>()
                 .Once(p =>
                 {
-                    p.BottomPanelHeight = 40;
+                    p.BottomPanelHeight = Variables.DefaultPopupBottomPanelHeight;
                     p.ContentPanelBackColor = SkinPalette.NeutralWeakest;
                     p.ContentPanelBackColor2 = SkinPalette.NeutralWeakest;
                     p.BottomPanelBackColor = SkinPalette.NeutralWeakest;

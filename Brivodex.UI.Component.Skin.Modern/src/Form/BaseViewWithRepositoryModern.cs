@@ -28,11 +28,11 @@ namespace Brivodex.UI.Component.Skin.Modern.Form
                 {
                     // The lookup popup is styled through this callback each time it is shown, not
                     // once here.
-                    p.RenderSkinForPopupGridLookUpEditForm = ReSKinLookUpEditForm;
+                    p.RenderSkinForPopupGridLookUpEditForm = ReskinLookUpEditForm;
                     p.SkinOffset = 17;
                 });
         }
-        private void ReSKinLookUpEditForm(PopupGridLookUpEditForm grdForm)
+        private void ReskinLookUpEditForm(PopupGridLookUpEditForm grdForm)
         {
             // The size is increased on every call, even when the separator already exists and the
             // buttons are not laid out again.
@@ -76,18 +76,18 @@ namespace Brivodex.UI.Component.Skin.Modern.Form
 
                     // Each button is placed to the left of the previous one, so this call order
                     // sets the order from right to left.
-                    if (grdForm.TryGetButtonByName("btnUse", out ExtSimpleButton useButton)) RePositionButtons(useButton, graphics, ref x, y);
+                    if (grdForm.TryGetButtonByName("btnUse", out ExtSimpleButton useButton)) PositionButton(useButton, graphics, ref x, y);
 
                     if (grdForm.TryGetButtonByName("btnNew", out ExtSimpleButton newButton))
                     {
                         newButton.ButtonClass = ButtonClass.Primary;
-                        RePositionButtons(newButton, graphics, ref x, y);
+                        PositionButton(newButton, graphics, ref x, y);
                     }
 
                     if (grdForm.TryGetButtonByName("btnEasyAdd", out ExtSimpleButton easyAddButton))
                     {
                         easyAddButton.ButtonClass = ButtonClass.Primary;
-                        RePositionButtons(easyAddButton, graphics, ref x, y);
+                        PositionButton(easyAddButton, graphics, ref x, y);
                     }
 
                     if (grdForm.TryGetButtonByName("btnClose", out ExtSimpleButton closeButton))
@@ -124,7 +124,7 @@ namespace Brivodex.UI.Component.Skin.Modern.Form
         /// The button width is its text width plus 16. x then moves left by that width and the
         /// 4-pixel margin: a 40-pixel text at x 100 gives width 56 and a new x of 40.
         /// </summary>
-        private void RePositionButtons(ExtSimpleButton button, Graphics g, ref int x, int y)
+        private void PositionButton(ExtSimpleButton button, Graphics g, ref int x, int y)
         {
             var size = g.MeasureString(button.Text, button.Font);
             button.Width = (int)size.Width + 16;

@@ -60,17 +60,17 @@ namespace Brivodex.UI.Component.Skin.Modern.Form
                 {
                     // The form type is matched through its ToString name, so renaming an enum
                     // member stops its colour from being applied.
-                    ApplTopStripBackColor(p.PurchasesFormType.ToString(), p);
+                    ApplyTopStripBackColor(p.PurchasesFormType.ToString(), p);
                 })
                 .When(c => c.PurchasesFormTypeVisible == false, p =>
                 {
                     // With the type selector hidden, the header text is matched instead, which is
                     // why both "ReceiveItems" and "Receive items" appear below.
-                    ApplTopStripBackColor(p.PurchasesTypeText, p);
+                    ApplyTopStripBackColor(p.PurchasesTypeText, p);
                 });
         }
 
-        public void ApplTopStripBackColor(string purchasesType, EnterPurchases enterPurchases)
+        public void ApplyTopStripBackColor(string purchasesType, EnterPurchases enterPurchases)
         {
             // Types that are not listed leave the current back colour as it is.
             switch (purchasesType)

@@ -25,7 +25,7 @@ namespace Brivodex.UI.Component.Skin.Modern.Standard
                     // fit its text.
                     p.MaximumSize = new System.Drawing.Size(0, 0);
                     p.Font = SkinFont.Paragraph;
-                    p.Height = 32;
+                    p.Height = Variables.DefaultButtonHeight;
                     p.ImageOptions.Image = null;
                     p.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
                     p.Appearance.TextOptions.VAlignment = DevExpress.Utils.VertAlignment.Center;

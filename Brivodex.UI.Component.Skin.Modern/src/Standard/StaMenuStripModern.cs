@@ -20,7 +20,7 @@ namespace Brivodex.UI.Component.Skin.Modern.Standard
             return new StyleDescriptor<StaMenuStrip>()
                 .Once(p =>
                 {
-                    Border border = new Border(4);
+                    Border border = new Border(Variables.DefaultRoundSectionBorderRadius);
                     // The painter is stored on the strip so the renderer and the strip share the
                     // same cached painter.
                     p.RoundedBackgroundPainter = new CachedRoundedBackgroundPainter(border);

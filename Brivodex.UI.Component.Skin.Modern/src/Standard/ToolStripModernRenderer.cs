@@ -77,22 +77,20 @@ namespace Brivodex.UI.Component.Skin.Modern.Standard
             var thickness = _separatorThickness;
 
             var contentRect = e.Item.ContentRectangle;
-            // The names do not match their roles: the line runs from (x2, x1) to (y2, y1), so x2
-            // and y2 hold the x ends and x1 and y1 the y ends.
-            int x1 = contentRect.Y, y1 = contentRect.Y, x2 = contentRect.X, y2 = contentRect.X;
+            int startY = contentRect.Y, endY = contentRect.Y, startX = contentRect.X, endX = contentRect.X;
             if (e.Vertical)
             {
                 // A vertical separator is drawn 32 pixels tall, centred: with a height of 40 the
                 // line starts 4 pixels below the top and ends at y 36.
-                x1 = contentRect.Y + ((contentRect.Height - 32) / 2);
-                y1 = 36;
+                startY = contentRect.Y + ((contentRect.Height - 32) / 2);
+                endY = 36;
             }
             else
             {
                 // A horizontal separator is inset by the side padding; with X 0 and width 100 it
                 // runs from x 9 to x 93, in a lighter colour, one pixel thick.
-                x2 = contentRect.X + _paddingleftAndRight + 1;
-                y2 = contentRect.Width - _paddingleftAndRight + 1;
+                startX = contentRect.X + _paddingleftAndRight + 1;
+                endX = contentRect.Width - _paddingleftAndRight + 1;
                 lineColor = _skinManager.SkinPalette.NeutralWeaker;
                 thickness = 1;
             }
@@ -107,7 +105,7 @@ namespace Brivodex.UI.Component.Skin.Modern.Standard
 
             using (var pen = new Pen(lineColor, thickness))
             {
-                e.Graphics.DrawLine(pen, x2, x1, y2, y1);
+                e.Graphics.DrawLine(pen, startX, startY, endX, endY);
             }
         }
         protected override void OnRenderItemCheck(ToolStripItemImageRenderEventArgs e)
@@ -176,8 +174,8 @@ namespace Brivodex.UI.Component.Skin.Modern.Standard
                     ? new KeysConverter().ConvertToString(renderedItem.ShortcutKeys)
                     : renderedItem.ShortcutKeyDisplayString;
                     var shortCutTextSize = TextRenderer.MeasureText(shortCutText, e.TextFont);
-                    var shortCurstRect = new Rectangle(e.TextRectangle.Right - shortCutTextSize.Width, e.TextRectangle.Top + offSetY, shortCutTextSize.Width, e.TextRectangle.Height);
-                    TextRenderer.DrawText(e.Graphics, shortCutText, e.TextFont, shortCurstRect, renderedColor, TextFormatFlags.Right | TextFormatFlags.VerticalCenter);
+                    var shortcutRect = new Rectangle(e.TextRectangle.Right - shortCutTextSize.Width, e.TextRectangle.Top + offSetY, shortCutTextSize.Width, e.TextRectangle.Height);
+                    TextRenderer.DrawText(e.Graphics, shortCutText, e.TextFont, shortcutRect, renderedColor, TextFormatFlags.Right | TextFormatFlags.VerticalCenter);
                     return;
                 }
                 using (var stringFormat = new StringFormat())
@@ -247,10 +245,10 @@ namespace Brivodex.UI.Component.Skin.Modern.Standard
                 var renderedIcon = renderedButton.IsDropDownOpened ? "\uF2B6" : "\uF2A3";
                 using (var newFont = new Font(_skinManager.SkinFont.Icons.FontFamily, 12, GraphicsUnit.Pixel))
                 {
-                    var width = e.ArrowRectangle.X + ((e.ArrowRectangle.Width - e.Graphics.MeasureString(renderedIcon, newFont).Width) / 2) - 7;
-                    var height = e.ArrowRectangle.Y + ((e.ArrowRectangle.Height - e.Graphics.MeasureString(renderedIcon, newFont).Height) / 2);
+                    var x = e.ArrowRectangle.X + ((e.ArrowRectangle.Width - e.Graphics.MeasureString(renderedIcon, newFont).Width) / 2) - 7;
+                    var y = e.ArrowRectangle.Y + ((e.ArrowRectangle.Height - e.Graphics.MeasureString(renderedIcon, newFont).Height) / 2);
 
-                    TextRenderer.DrawText(e.Graphics, renderedIcon, newFont, new Point((int)width, (int)height), Color.Black);
+                    TextRenderer.DrawText(e.Graphics, renderedIcon, newFont, new Point((int)x, (int)y), Color.Black);
                 }
             }
         }
@@ -278,7 +276,6 @@ namespace Brivodex.UI.Component.Skin.Modern.Standard
         {
             if (e.Item is object && e.Item.Enabled)
             {
-                var g = e.Graphics;
                 // The button highlight is a fixed 15-pixel-high band starting at _startY, not the
                 // full item height.
                 var itemRect = new Rectangle(0, _startY, e.Item.Size.Width - 1, 15);
