@@ -56,14 +56,14 @@ namespace Brivodex
         private static StaToolStrip ToolStrip()
         {
             var tools = new StaToolStrip();
-            var find = new StaToolStripDropDownButton { Text = "Open", IconType = IconType.Open };
-            find.DropDownItems.Add(new StaToolStripItem { Text = "Item 1" });
-            find.DropDownItems.Add(new StaToolStripItem { Text = "Item 2" });
+            var open = new StaToolStripDropDownButton { Text = "Open", IconType = IconType.Open };
+            open.DropDownItems.Add(new StaToolStripItem { Text = "Item 1" });
+            open.DropDownItems.Add(new StaToolStripItem { Text = "Item 2" });
             tools.Items.AddRange(new ToolStripItem[]
             {
                 new StaToolStripButton { Text = "Dashboard", IconType = IconType.Dashboard },
                 new ToolStripSeparator(),
-                find,
+                open,
                 new StaToolStripButton { Text = "Print", IconType = IconType.Print, Enabled = false },
                 new StaToolStripButton { Text = "Help" }
             });

@@ -36,7 +36,7 @@ namespace VALNEVIK.Brivodex.UI.Framework.Skin
             CurrentSkin = skin;
             _skins = skinAssembly.GetTypes()
                 .Where(t => !t.IsAbstract && typeof(IComponentSkin).IsAssignableFrom(t))
-                .Select(t => (IComponentSkin)Activator.CreateInstance(t, (ISkinManager)this))
+                .Select(t => (IComponentSkin)Activator.CreateInstance(t, this))
                 .ToDictionary(s => s.ComponentType);
         }
 
