@@ -1,4 +1,4 @@
-// Stand-in for the payroll service's company file data of the pay run jobs: the employees with their
+// Stand-in for the payroll service's company file data that pay runs use: the employees with their
 // standard pay, the pay run in progress and its saved document, the company's Single Touch Payroll
 // registration, preferences and custom lists.
 using System;

@@ -87,14 +87,13 @@ namespace VALNEVIK.Brivodex.ServiceModel.Proxy
 
         private BasicHttpBinding CreateBinding()
         {
-            var binding = new BasicHttpBinding(EndpointAddress.Scheme == Uri.UriSchemeHttps ? BasicHttpSecurityMode.Transport : BasicHttpSecurityMode.None)
+            return new BasicHttpBinding(EndpointAddress.Scheme == Uri.UriSchemeHttps ? BasicHttpSecurityMode.Transport : BasicHttpSecurityMode.None)
             {
                 MaxReceivedMessageSize = MaxMessageSize,
                 MaxBufferSize = (int)MaxMessageSize,
                 MaxBufferPoolSize = MaxMessageSize,
                 ReaderQuotas = XmlDictionaryReaderQuotas.Max
             };
-            return binding;
         }
 
         /// <summary>
