@@ -35,6 +35,7 @@ namespace Brivodex.Tests.Part005
                 .GetBlockBlobReference(received.Item2.AsString);
             Assert.Equal("r1", received.Item1.RequestId);
             Assert.Equal(asJson, payload.DownloadText().StartsWith("{"));
+            Assert.True(received.Item2.ExpirationTime > received.Item2.NextVisibleTime);
 
             provider.DeleteMessage(received.Item2);
             Assert.False(payload.Exists());

@@ -15,10 +15,10 @@ namespace AR.Cloud.Common.Classic.Storage.Queue
     public partial class CloudQueueProvider<TRequestType> : ICloudQueueProvider<TRequestType>
     {
         /// <summary>
-        /// Default lifetime of an enqueued reference; the blob it points to is not given this
-        /// lifetime.
+        /// Default lifetime of an enqueued reference, longer than MessageVisibilityTimeout so that
+        /// a message whose work fails comes back; the blob it points to is not given this lifetime.
         /// </summary>
-        public static readonly TimeSpan MessageTtl = TimeSpan.FromMinutes(5);
+        public static readonly TimeSpan MessageTtl = TimeSpan.FromDays(7);
 
         /// <summary>
         /// A dequeued message stays hidden from other readers this long; work that runs longer can
