@@ -4,13 +4,17 @@ namespace Brivodex.Tests.Part006
     using System.Collections.Generic;
     using System.Linq;
     using PayrollTypedWireServer;
+    using VALNEVIK.ARLive.Dynamic;
     using VALNEVIK.Brivodex.API.Core;
     using VALNEVIK.Brivodex.API.Core.Validation;
     using VALNEVIK.Brivodex.API.Entities.PayrollAU;
     using VALNEVIK.Brivodex.API.ValueObjects;
     using VALNEVIK.Brivodex.ApplicationServices.Container.API;
     using VALNEVIK.Brivodex.BusinessLayer.Framework.Core;
+    using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.DeductionPayrollCategory.Adapter;
+    using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.EntitlementPayrollCategory.Adapter;
     using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.ExpensePayrollCategory;
+    using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.ExpensePayrollCategory.Adapter;
     using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.WagesPayrollCategory;
     using Xunit;
 
@@ -56,6 +60,32 @@ namespace Brivodex.Tests.Part006
             IExpensePayrollCategoryContainer loaded = _containers.GetCompositeObjectById(Enumerable.Empty<IObjectSetVersion>(), read.Id).ObjectContainer;
             Assert.Equal(new[] { 5, 7 }, loaded.SelectedEmployees);
             Assert.Equal(3, loaded.ExpensePayrollCategoryRules.Count());
+        }
+
+        [Fact]
+        public void RepliedWagesCategoryKeepsItsWageTypeAndExemptions()
+        {
+            IWagesPayrollCategory wages = ARLiveDynamicType<IWagesPayrollCategory>.NewOrderedInstance();
+            wages.WageType = "Hourly";
+            wages.ExemptPayrollCategories.Add(ARLiveDynamicType<IWagesExemptPayrollCategoryRef>.NewOrderedInstance());
+            IExpensePayrollCategoryContainer expense = ARLiveDynamicType<IExpensePayrollCategoryContainer>.NewOrderedInstance();
+            expense.LimitPayrollCategory = wages;
+            IDeductionPayrollCategoryContainer deduction = ARLiveDynamicType<IDeductionPayrollCategoryContainer>.NewOrderedInstance();
+            deduction.WagesPayrollCategory = wages;
+            IEntitlementPayrollCategoryContainer entitlement = ARLiveDynamicType<IEntitlementPayrollCategoryContainer>.NewOrderedInstance();
+            Wire.Set(entitlement, nameof(entitlement.WagesPayrollCategory), wages);
+
+            foreach (IWagesPayrollCategory read in new[]
+            {
+                (IWagesPayrollCategory)ExpensePayrollCategoryContainerContractAdapter.ApplyWire(expense).LimitPayrollCategory,
+                DeductionPayrollCategoryContainerContractAdapter.ApplyWire(deduction).WagesPayrollCategory,
+                EntitlementPayrollCategoryContainerContractAdapter.ApplyWire(entitlement).WagesPayrollCategory
+            })
+            {
+                Assert.IsNotType(wages.GetType(), read);
+                Assert.Equal("Hourly", read.WageType);
+                Assert.Single(read.ExemptPayrollCategories);
+            }
         }
 
         [Fact]

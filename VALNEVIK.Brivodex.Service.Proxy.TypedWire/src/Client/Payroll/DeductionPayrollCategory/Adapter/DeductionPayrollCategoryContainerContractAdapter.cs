@@ -8,6 +8,7 @@ using VALNEVIK.Brivodex.ApplicationServices.Container.API;
 using VALNEVIK.ARLive.Dynamic;
 using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Shared;
 using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.DeductionPayrollCategory;
+using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.SuperannuationPayrollCategory.Adapter;
 
 namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.DeductionPayrollCategory.Adapter
 {
@@ -35,8 +36,8 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.DeductionPayr
         };
 
         /// <summary>
-        /// Wage type and exempt categories are left off copied wages categories, so those two stay
-        /// unset on the copy.
+        /// Wage type and exempt categories are left off wages categories sent to the service, so
+        /// those two stay unset on the wire copy.
         /// </summary>
         private static readonly HashSet<string> WagesLeafExcluded = new HashSet<string>(StringComparer.Ordinal)
         {
@@ -100,9 +101,9 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.DeductionPayr
             target.DeductionPayrollCategory = wire.DeductionPayrollCategory == null
                 ? null
                 : DeductionPayrollCategoryClientAdapter.FromWire(wire.DeductionPayrollCategory);
-            target.WagesPayrollCategory = Copy(wire.WagesPayrollCategory);
+            target.WagesPayrollCategory = SuperannuationPayrollCategoryContainerContractAdapter.FromWireWages(wire.WagesPayrollCategory);
             target.WagesGroupPayrollCategory = Copy(wire.WagesGroupPayrollCategory);
-            target.LimitPayrollCategory = Copy(wire.LimitPayrollCategory);
+            target.LimitPayrollCategory = SuperannuationPayrollCategoryContainerContractAdapter.FromWireWages(wire.LimitPayrollCategory);
             target.LimitGroupPayrollCategory = Copy(wire.LimitGroupPayrollCategory);
             target.NewDeductionExemptPayrollCategoryRef = wire.NewDeductionExemptPayrollCategoryRef == null
                 ? null

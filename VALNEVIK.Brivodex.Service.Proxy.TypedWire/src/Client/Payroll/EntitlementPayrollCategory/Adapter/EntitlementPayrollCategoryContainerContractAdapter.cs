@@ -6,6 +6,7 @@ using VALNEVIK.ARLive.Dynamic;
 using VALNEVIK.Brivodex.API.Entities.PayrollAU;
 using VALNEVIK.Brivodex.ApplicationServices.Container;
 using VALNEVIK.Brivodex.ApplicationServices.Container.API;
+using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.SuperannuationPayrollCategory.Adapter;
 using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Shared;
 
 namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.EntitlementPayrollCategory.Adapter
@@ -129,8 +130,8 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.EntitlementPa
             target.RemoveLinkedEmployees = wire.RemoveLinkedEmployees == null
                 ? null
                 : wire.RemoveLinkedEmployees.ToArray();
-            // The category is converted back through the client adapter; other nested leaves are
-            // rebuilt as wire copies, and the wages leaf keeps its wage type.
+            // The category and the wages leaf are converted back to local copies (the wages leaf
+            // keeps its wage type and exempt categories); other nested leaves are wire copies.
             target.PayrollCategory = wire.PayrollCategory == null
                 ? null
                 : EntitlementPayrollCategoryClientAdapter.FromWire(wire.PayrollCategory);
@@ -149,9 +150,7 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.EntitlementPa
             SetIfWritable(
                 target,
                 "WagesPayrollCategory",
-                wire.WagesPayrollCategory == null
-                    ? null
-                    : TypedWirePropertyCopier.CreateWire(wire.WagesPayrollCategory));
+                SuperannuationPayrollCategoryContainerContractAdapter.FromWireWages(wire.WagesPayrollCategory));
             SetIfWritable(
                 target,
                 "HourlyGroupPayrollCategory",

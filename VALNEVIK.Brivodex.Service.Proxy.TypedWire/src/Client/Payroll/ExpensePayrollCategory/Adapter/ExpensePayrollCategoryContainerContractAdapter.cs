@@ -7,6 +7,8 @@ using VALNEVIK.Brivodex.API.ValueObjects;
 using VALNEVIK.Brivodex.ApplicationServices.Container;
 using VALNEVIK.Brivodex.ApplicationServices.Container.API;
 using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.DeductionPayrollCategory;
+using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.SuperannuationPayrollCategory;
+using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.SuperannuationPayrollCategory.Adapter;
 using VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Shared;
 
 namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.ExpensePayrollCategory.Adapter
@@ -105,8 +107,8 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.ExpensePayrol
             container.ExemptList = CopyExemptList(wire.ExemptList);
             container.AddLinkedEmployees = CopyIntSequence(wire.AddLinkedEmployees);
             container.RemoveLinkedEmployees = CopyIntSequence(wire.RemoveLinkedEmployees);
-            container.WagesPayrollCategory = ToWirePayrollCategoryBase(wire.WagesPayrollCategory);
-            container.LimitPayrollCategory = ToWirePayrollCategoryBase(wire.LimitPayrollCategory);
+            container.WagesPayrollCategory = FromWirePayrollCategoryBase(wire.WagesPayrollCategory);
+            container.LimitPayrollCategory = FromWirePayrollCategoryBase(wire.LimitPayrollCategory);
 
             SetIfWritable(
                 container,
@@ -183,6 +185,53 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.ExpensePayrol
             }
 
             return TypedWirePropertyCopier.CreateWire(category);
+        }
+
+        /// <summary>
+        /// Creates the local copy of a payroll category from a reply, switching on its runtime
+        /// interface as ToWirePayrollCategoryBase does; each leaf goes back through its own
+        /// adapter, so wage type and exempt categories are kept.
+        /// </summary>
+        private static IPayrollCategoryBase FromWirePayrollCategoryBase(IPayrollCategoryBase category)
+        {
+            if (category == null)
+            {
+                return null;
+            }
+
+            IWagesPayrollCategory wages = category as IWagesPayrollCategory;
+            if (wages != null)
+            {
+                return SuperannuationPayrollCategoryContainerContractAdapter.FromWireWages(wages);
+            }
+
+            IWagesGroupPayrollCategory wagesGroup = category as IWagesGroupPayrollCategory;
+            if (wagesGroup != null)
+            {
+                return TypedWirePropertyCopier.CreateLocal(wagesGroup);
+            }
+
+            IDeductionPayrollCategory deduction = category as IDeductionPayrollCategory;
+            if (deduction != null)
+            {
+                return DeductionPayrollCategoryClientAdapter.FromWire(deduction);
+            }
+
+            ISuperannuationDeductionBeforeTaxPayrollCategory beforeTax = category as
+                ISuperannuationDeductionBeforeTaxPayrollCategory;
+            if (beforeTax != null)
+            {
+                return SuperannuationPayrollCategoryClientAdapter.FromWire(beforeTax);
+            }
+
+            ISuperannuationDeductionAfterTaxPayrollCategory afterTax = category as
+                ISuperannuationDeductionAfterTaxPayrollCategory;
+            if (afterTax != null)
+            {
+                return SuperannuationPayrollCategoryClientAdapter.FromWire(afterTax);
+            }
+
+            return TypedWirePropertyCopier.CreateLocal(category);
         }
 
         /// <summary>

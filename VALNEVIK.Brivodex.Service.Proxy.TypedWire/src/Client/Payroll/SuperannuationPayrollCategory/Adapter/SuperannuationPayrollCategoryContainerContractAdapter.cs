@@ -149,7 +149,7 @@ namespace VALNEVIK.Brivodex.Service.Proxy.TypedWire.Client.Payroll.Superannuatio
             return wire;
         }
 
-        private static IWagesPayrollCategory FromWireWages(IWagesPayrollCategory category)
+        internal static IWagesPayrollCategory FromWireWages(IWagesPayrollCategory category)
         {
             if (category == null) return null;
 
