@@ -497,9 +497,9 @@ namespace VALNEVIK.Brivodex.VersionIndependent.Utilities.App.CommandLineApplicat
         {
             if (!predicate())
             {
-                // Calls Usage with error code 0 and then returns. It does not stop execution or
-                // throw.
-                this.Usage(customErrorMessage, 0);
+                // Shows the usage, then stops the tool with the invalid arguments error code.
+                this.Usage(customErrorMessage, (int)ErrorManagement.ErrorLevel.InvalidArguments);
+                throw new CommandLineArgumentException(customErrorMessage, (int)ErrorManagement.ErrorLevel.InvalidArguments);
             }
         }
 

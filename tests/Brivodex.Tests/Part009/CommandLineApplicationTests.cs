@@ -60,6 +60,16 @@ namespace Brivodex.Tests.Part009
             Assert.Equal(missing, string.Join(",", application.Missing()));
         }
 
+        [Fact]
+        public void RequireStopsTheToolWhenItsConditionFails()
+        {
+            var application = new CountApplication();
+            application.Require(() => true, "count must be set");
+
+            var error = Assert.Throws<CommandLineArgumentException>(() => application.Require(() => false, "count must be set"));
+            Assert.Equal(2, error.ErrorCode);
+        }
+
         private class CountParameters
         {
             [CommandLineArgument("count", "c", "A mandatory number", typeof(int?), false, "")]
